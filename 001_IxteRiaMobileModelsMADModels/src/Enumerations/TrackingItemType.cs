@@ -1,0 +1,12 @@
+namespace IxteRia.Mobile.Models.MADModels.Enumerations
+{
+	/// <summary>
+	/// ProblemTrackingHistory is zero and is the value of an unset item.
+	/// </summary>
+	public enum TrackingItemType
+	{
+		ProblemTrackingHistory,
+		YourOrders,
+		Appointments
+	}
+}

@@ -1,0 +1,14 @@
+namespace IxteRia.Mobile.Models.MADModels.Enumerations
+{
+	/// <summary>
+	/// None is last, not zero, so an unset value reads as Data.
+	/// </summary>
+	public enum UsageHistoryType
+	{
+		Data,
+		SMS,
+		Wifi,
+		Voice,
+		None
+	}
+}

@@ -1,0 +1,14 @@
+namespace IxteRia.Mobile.Models.MADModels.Responses
+{
+    /// <summary>
+    /// Has no members, so deserializing into it keeps no reply fields.
+    /// </summary>
+    public class ResponseJaguar
+    {
+        #region Constructors
+        public ResponseJaguar()
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using IxteRia.Mobile.ViewModels.Base;
+
+namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    public class LetsHelpYouMoveViewModel3 : ViewModelBase
+    {
+        public LetsHelpYouMoveViewModel3()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using IxteRia.Mobile.ViewModels.Base;
+
+namespace IxteRia.Mobile.ViewModels.CommandCentre.Subscription
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    public class UpgradeViewModel : ViewModelBase
+    {
+        public UpgradeViewModel()
+        {
+        }
+    }
+}

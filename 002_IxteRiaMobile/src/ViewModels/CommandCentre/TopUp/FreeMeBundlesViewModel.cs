@@ -1,0 +1,121 @@
+using System.Collections.ObjectModel;
+using IxteRia.Mobile.Models;
+using IxteRia.Mobile.ViewModels.CommandCentre.TopUp.Base;
+
+namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
+{
+    /// <summary>
+    /// Static lists; the first entry of each is preselected and the last hides its separator line.
+    /// </summary>
+    public class FreeMeBundlesViewModel : BaseTopupViewModel
+    {
+        #region Ctor
+        public FreeMeBundlesViewModel()
+        {
+            Title = "Free Me Bundles";
+
+
+            BundleTypes = new ObservableCollection<PrepaidModel>
+            {
+                new PrepaidModel
+                {
+                    Name = "Once Off",
+                    IsSelected = true,
+                },
+                new PrepaidModel
+                {
+                    Name = "Weekend",
+                },
+                new PrepaidModel
+                {
+                    Name = "Hourly",
+                    ShowLine = false,
+                },
+            };
+
+
+            Bundles = new ObservableCollection<PrepaidModel>
+            {
+                new PrepaidModel
+                {
+                    // Prices are fixed here, not loaded from a service; 500MB and 1GB both cost
+                    // 150.
+                    Name = "10MB",
+                    Amount = 7.30,
+                    IsSelected = true,
+                },
+                new PrepaidModel
+                {
+                    Name = "50MB",
+                    Amount = 12,
+                },
+                new PrepaidModel
+                {
+                    Name = "100MB",
+                    Amount = 20,
+                },
+                new PrepaidModel
+                {
+                    Name = "150MB",
+                    Amount = 29,
+                },
+                new PrepaidModel
+                {
+                    Name = "250MB",
+                    Amount = 70,
+                },
+                new PrepaidModel
+                {
+                    Name = "500MB",
+                    Amount = 150,
+                },
+                new PrepaidModel
+                {
+                    Name = "1GB",
+                    Amount = 150,
+                },
+                new PrepaidModel
+                {
+                    Name = "2GB",
+                    Amount = 200,
+                },
+                new PrepaidModel
+                {
+                    Name = "3GB",
+                    Amount = 305,
+                    ShowLine = false,
+                },
+            };
+
+            // Card is the default way to pay; airtime is the alternative.
+            PaymentMethods = new ObservableCollection<PrepaidModel>
+            {
+                new PrepaidModel
+                {
+                    Name = "Credit Card",
+                    IsSelected = true,
+
+                },
+
+                new PrepaidModel
+                {
+                    Name = "Airtime",
+                    ShowLine = false,
+                },
+            };
+        }
+        #endregion
+
+        #region PROTERTIES
+        /// <summary>
+        /// Plain auto-properties raise no change notification, so lists must be assigned before
+        /// binding.
+        /// </summary>
+        public ObservableCollection<PrepaidModel> BundleTypes { get; set; }
+        public ObservableCollection<PrepaidModel> Bundles { get; set; }
+        public ObservableCollection<PrepaidModel> PaymentMethods { get; set; }
+
+        #endregion
+
+    }
+}

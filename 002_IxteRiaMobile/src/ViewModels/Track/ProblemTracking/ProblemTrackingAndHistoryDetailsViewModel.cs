@@ -1,0 +1,45 @@
+using Newtonsoft.Json.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using IxteRia.Mobile.Models.Track;
+using IxteRia.Mobile.Models.Track.TroubleTicket;
+using IxteRia.Mobile.Helpers;
+using IxteRia.Mobile.Models;
+using IxteRia.Mobile.Utils;
+using IxteRia.Mobile.ViewModels.Base;
+using Xamarin.Forms;
+
+namespace IxteRia.Mobile.ViewModels.Track.ProblemTracking
+{
+    public class ProblemTrackingAndHistoryDetailsViewModel : ViewModelBase
+    {
+        private TroubleTicketResponse _problem;
+        public TroubleTicketResponse Problem
+        {
+            get => _problem;
+            set
+            {
+                _problem = value;
+                OnPropertyChanged(nameof(Problem));
+            }
+        }
+
+        /// <summary>
+        /// Hands the current ticket to the entry page, which accepts only
+        /// ProblemTrackingHistoryModel, so it receives null there.
+        /// </summary>
+        public ICommand GotoProblemTrackingEnterDetailsPageCommand => new AsyncCommand(() => NavigationService.NavigateToAsync<ProblemTrackingAndHistoryEnterDetailsViewModel>(Problem));
+
+        public override Task InitializeAsync(object navigationData)
+        {
+            // The empty instance is replaced at once; data that is not a TroubleTicketResponse
+            // leaves Problem null.
+            Problem = new TroubleTicketResponse();
+            Problem = navigationData as TroubleTicketResponse;
+            
+            return base.InitializeAsync(navigationData);
+        }
+    }
+
+   
+}

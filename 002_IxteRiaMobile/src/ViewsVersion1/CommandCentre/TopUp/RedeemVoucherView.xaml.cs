@@ -1,0 +1,22 @@
+namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
+{
+    using Xamarin.Forms;
+    using Xamarin.Forms.Xaml;
+    using XF.Material.Forms.UI.Dialogs;
+
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [XamlFilePath("ViewsVersion1/CommandCentre/TopUp/RedeemVoucherView.xaml")]
+    public partial class RedeemVoucherView : ContentPage
+    {
+        #region Constructors
+
+        public RedeemVoucherView()
+        {
+            // Builds the controls from the compiled XAML; named elements stay null until this has
+            // run.
+            this.InitializeComponent();
+        }
+
+        #endregion
+    }
+}

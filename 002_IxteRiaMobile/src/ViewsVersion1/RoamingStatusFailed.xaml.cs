@@ -1,0 +1,19 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using XF.Material.Forms.UI.Dialogs.Configurations;
+
+namespace IxteRia.Mobile.ViewsVersion1
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class RoamingStatusFailed : ContentPage
+    {
+        public RoamingStatusFailed()
+        {
+            // Sets no BindingContext, so BackCommand and CurrentState stay unbound until one is
+            // assigned.
+            InitializeComponent();
+        }
+    }
+
+
+}

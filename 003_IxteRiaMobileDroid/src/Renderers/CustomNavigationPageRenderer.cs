@@ -1,0 +1,53 @@
+using Android.Content;
+using Android.Graphics;
+using Android.Support.V7.Widget;
+using Android.Views;
+using IxteRia.Mobile.Droid.Renderers;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xamarin.Forms.Platform.Android.AppCompat;
+
+[assembly: ExportRenderer(typeof(NavigationPage), typeof(CustomNavigationPageRenderer))]
+namespace IxteRia.Mobile.Droid.Renderers
+{
+    public class CustomNavigationPageRenderer : NavigationPageRenderer
+    {
+        #region Fields
+        Toolbar toolbar;
+        #endregion
+
+        #region Constructors
+        public CustomNavigationPageRenderer(Context context) : base(context)
+        {
+        }
+        #endregion
+
+        public override void OnViewAdded(Android.Views.View child)
+        {
+            base.OnViewAdded(child);
+            // Exact type match, so a subclass of Toolbar is not picked up.
+            if (child.GetType() == typeof(Toolbar))
+            {
+                toolbar = (Toolbar)child;
+                toolbar.ChildViewAdded += Toolbar_ChildViewAdded;
+            }
+        }
+
+        /// <summary>
+        /// Only the first title view gets the font: the handler unsubscribes after one match, so
+        /// text views added later keep the default typeface.
+        /// </summary>
+        private void Toolbar_ChildViewAdded(object sender, ViewGroup.ChildViewAddedEventArgs e)
+        {
+            // Exact type check; a plain TextView or other subclass is ignored.
+            if (e.Child.GetType() == typeof(global::Android.Support.V7.Widget.AppCompatTextView))
+            {
+                var v = (global::Android.Support.V7.Widget.AppCompatTextView)e.Child;
+                Typeface tf = Typeface.CreateFromAsset(Context.ApplicationContext.Assets, "Prirodex123-Regular.ttf");
+                v.Typeface = tf; //Change the font for your ToolbarTextView
+
+                toolbar.ChildViewAdded -= Toolbar_ChildViewAdded;
+            }
+        }
+    }
+}
