@@ -6,8 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Essentials;
 
 
-using System.ComponentModel.DataAnnotations;
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Services.Navigation;
 using IxteRia.Mobile;
 using IxteRia.Mobile.Utils;
@@ -15,7 +13,6 @@ using IxteRia.Mobile.Controls;
 using IxteRia.Mobile.MADManagers;
 using IxteRia.Mobile.ViewModels;
 using IxteRia.Mobile.ViewModels.Base;
-using IxteRia.Mobile.ViewModels.Validations;
 using IxteRia.Mobile.Models;
 using Acr.UserDialogs;
 using IxteRia.Mobile.Models.MADModels.Requests;

@@ -5,8 +5,6 @@ using Xamarin.Forms;
 using Xamarin.Essentials;
 
 
-using System.ComponentModel.DataAnnotations;
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Services.Navigation;
 using IxteRia.Mobile;
 using IxteRia.Mobile.Utils;

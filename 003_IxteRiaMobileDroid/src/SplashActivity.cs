@@ -4,7 +4,7 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Android.Support.V7.App;
+using AndroidX.AppCompat.App;
 using Android.Graphics;
 
 namespace IxteRia.Mobile.Droid

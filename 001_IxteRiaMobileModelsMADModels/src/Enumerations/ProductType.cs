@@ -9,6 +9,10 @@ namespace IxteRia.Mobile.Models.MADModels.Enumerations
 		Mobile,
 		FixedLine,
 		FixedLineLookAlike,
-		ISP
+		ISP,
+		Integrated,
+		Voice,
+		LTE,
+		Fixed = FixedLine
 	}
 }

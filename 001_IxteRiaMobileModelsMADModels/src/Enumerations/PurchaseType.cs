@@ -10,5 +10,7 @@ namespace IxteRia.Mobile.Models.MADModels.Enumerations
 		ISPTopUp,
 		FLLATopup,
 		GetAirtime,
+		Bundles = PurchaseBundle,
+		Airtime = GetAirtime,
 	}
 }

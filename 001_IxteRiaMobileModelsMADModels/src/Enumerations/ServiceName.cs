@@ -10,6 +10,7 @@ namespace IxteRia.Mobile.Models.MADModels.Enumerations
 		UBI,
 		Domain,
 		Web_Hosting,
-		Mailing_list
+		Mailing_list,
+		Wireless
 	}
 }

@@ -7,6 +7,13 @@ namespace IxteRia.Mobile.Models.MADModels.Enumerations
 	{
 		ProblemTrackingHistory,
 		YourOrders,
-		Appointments
+		Appointments,
+		Appointment = Appointments,
+		APPOINTMENT = Appointments,
+		TrackOrder = YourOrders,
+		Order = YourOrders,
+		ProblemTracking = ProblemTrackingHistory,
+		Assurance = ProblemTrackingHistory,
+		Fault = ProblemTrackingHistory
 	}
 }

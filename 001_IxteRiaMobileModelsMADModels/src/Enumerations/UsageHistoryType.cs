@@ -9,6 +9,12 @@ namespace IxteRia.Mobile.Models.MADModels.Enumerations
 		SMS,
 		Wifi,
 		Voice,
-		None
+		None,
+		Sms = SMS,
+		WifI = Wifi,
+		UsageHistoryTypeData = Data,
+		UsageHistoryTypeSms = SMS,
+		UsageHistoryTypeWiFi = Wifi,
+		UsageHistoryTypeVoice = Voice
 	}
 }

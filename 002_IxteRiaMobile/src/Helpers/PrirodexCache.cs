@@ -5,7 +5,7 @@ using IxteRia.Mobile.Exceptions;
 using IxteRia.Mobile.ViewModels.Base;
 using IxteRia.Mobile.Repository.Cache;
 using IxteRia.Mobile.Services.Json;
-using IxteRia.Mobile.Models.Profile;
+using Converter = IxteRia.Mobile.Models.JsonSerializer.Converter;
 
 namespace IxteRia.Mobile.Helpers
 {

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels;
-using IxteRia.Mobile.Models.Results;
 
 namespace IxteRia.Mobile.MADManagers
 {

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Responses;
 using IxteRia.Mobile.Models.MADModels;
-using IxteRia.Mobile.Models.Results;
 using GetCustomerAssociatedServicesResponse = IxteRia.Mobile.Models.MADModels.Responses.GetCustomerAssociatedServicesResponse;
 using MyProfileResponse = IxteRia.Mobile.Models.MADModels.Responses.MyProfileResponse;
 

@@ -158,30 +158,30 @@ namespace IxteRia.Mobile.MADManagers
             // Only the caller's contact, product and symptom details vary; priority, severity,
             // status, role and escalation flags are fixed here.
             var result = await _issueService.CreateTicketInteractionAsync(
-                enableDirectCompletion: true,
-            autoEscalate: true,
+                serviceEntitled: true,
+            ucocIndicator: true,
             bssStack: bssStack,
             clientReference: "testClientReference02",
             ticketType: ticketType,
-            ticketSubType: ticketSubType,
-            contact_Policy: "CRM",
-            customerPriority_ID: 1,
-            customerSeverity_ID: 1,
-            direction_ID: 1,
-            preferAgentFullLoad: false,
-            preferAgentPartialLoad: 0,
-            status_ID: "NEW",
-            aPID: apid,
-            friendlyName_REF_TYPE: "Product",
-            friendlyName_REF: number,
+            ticketSubtype: ticketSubType,
+            targetSystem: "CRM",
+            priority: 1,
+            urgency: 1,
+            severity: 1,
+            escalationIndicator: false,
+            isDirectRoutingRequired: 0,
+            ticketStatus: "NEW",
+            affectedEntityId: apid,
+            affectedEntityType: "Product",
+            affectedEntityAlias: number,
             description: description,
             symptom: symptom,
             probableRootCause: probableRootCause,
             firstName: firstName,
             lastName: lastName,
-            interactionTicketRole_ID: "TicketPrimary",
+            contactType: "TicketPrimary",
             mobile:mobile,
-            emaiAddress:emailAddress,
+            emailAddress:emailAddress,
             viewName: viewName);
 
             CheckServiceResponse(result);
@@ -192,7 +192,7 @@ namespace IxteRia.Mobile.MADManagers
         public async Task<GetBusinessEntityMigrationStatusResponse> GetBusinessEntityMigrationStatusAsync(string serviceId, string viewName)
         {
             var result = await _issueService.GetBusinessEntityMigrationStatusAsync(
-            businessPermissions: "e",
+            serviceInd: "e",
             serviceId: serviceId,
             viewName: viewName);
             CheckServiceResponse(result);

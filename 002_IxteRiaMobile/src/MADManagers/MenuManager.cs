@@ -1,11 +1,9 @@
 using IxteRia.Mobile.Models.MADModels.Enumerations;
 using IxteRia.Mobile.Models.MADModels.Responses;
-using IxteRia.Mobile.Models.OpenModel;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Managers.Settings;
 using IxteRia.Mobile.Services.MADServices;
 using IxteRia.Mobile.Models.MADModels;
-using IxteRia.Mobile.Models.MADModels.Responses.GetSolrContentResponse;
 using IxteRia.Mobile.Models.MADModels.Requests;
 
 namespace IxteRia.Mobile.MADManagers

@@ -5,7 +5,6 @@ using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Models.MADModels;
 using IxteRia.Mobile.Models.MADModels.Responses;
 using IxteRia.Mobile.Helpers;
-using IxteRia.Mobile.MADManagers.Interfaces;
 using IxteRia.Mobile.Models.MADModels;
 using IxteRia.Mobile.Services.MADServices;
 

@@ -11,7 +11,6 @@ using IxteRia.Mobile.Models.MADModels.Enumerations;
 using IxteRia.Mobile.Exceptions;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Interfaces.MADInterfaces.Interfaces;
-using IxteRia.Mobile.Interfaces.MADInterfaces.Managers;
 using IxteRia.Mobile.Managers.Settings;
 using IxteRia.Mobile.Models.MADModels;
 using IxteRia.Mobile.Models.ViewModels;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Requests;
 using IxteRia.Mobile.Models.MADModels.Responses;
 using IxteRia.Mobile.Exceptions;
-using IxteRia.Mobile.Managers.Base;
 using IxteRia.Mobile.Managers.Settings;
 using IxteRia.Mobile.Models.MADModels;
 using IxteRia.Mobile.Services.MADServices;

@@ -19,6 +19,7 @@ namespace IxteRia.Mobile.ViewModels
 			}
 		}
 
+		Color _color;
 		public Color Color
 		{
 			get => _color;
@@ -26,6 +27,7 @@ namespace IxteRia.Mobile.ViewModels
 		}
 
 
+		Color _colorText;
 		public Color ColorText
 		{
 			get => _colorText;

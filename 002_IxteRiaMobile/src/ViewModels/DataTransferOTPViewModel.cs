@@ -1,3 +1,4 @@
+using StateSquid = Xamarin.Forms.StateSquid;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;

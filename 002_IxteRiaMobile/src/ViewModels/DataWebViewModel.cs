@@ -10,7 +10,6 @@ using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels;
 using IxteRia.Mobile.ViewModels.Base;
-using IxteRia.Mobile.ViewModels.IdentityVM;
 using IxteRia.Mobile.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.StateSquid;

@@ -1,3 +1,4 @@
+using StateSquid = Xamarin.Forms.StateSquid;
 using MvvmHelpers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

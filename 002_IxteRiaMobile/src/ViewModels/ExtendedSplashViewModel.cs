@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.MADManagers;
 using IxteRia.Mobile.ViewModels.Base;

@@ -11,6 +11,7 @@ namespace IxteRia.Mobile.ViewModels
     /// </summary>
     public class GetStartedViewModel : BasePrepaidViewModel
     {
+        Color _colorText;
         public Color ColorText
         {
             get => _colorText;

@@ -1,12 +1,6 @@
 using System.Threading.Tasks;
 using IxteRia.Mobile.ViewModels.Base;
-using IxteRia.Mobile.ViewModels.Tabs.Activation;
-using IxteRia.Mobile.ViewModels.Tabs.Communicate;
-using IxteRia.Mobile.ViewModels.Tabs.Connected;
 using IxteRia.Mobile.ViewModels.Tabs.Dashboard;
-using IxteRia.Mobile.ViewModels.Tabs.Entertain;
-using IxteRia.Mobile.ViewModels.Tabs.Profile;
-using IxteRia.Mobile.ViewModels.Tabs.Upgrade;
 
 namespace IxteRia.Mobile.ViewModels
 {

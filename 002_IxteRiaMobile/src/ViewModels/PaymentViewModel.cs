@@ -1,3 +1,4 @@
+using StateSquid = Xamarin.Forms.StateSquid;
 using Microsoft.AppCenter.Analytics;
 using System;
 using System.Collections.ObjectModel;
@@ -9,7 +10,6 @@ using IxteRia.Mobile.Managers.Settings;
 using IxteRia.Mobile.MADManagers;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Models.MADModels.Responses;
-using IxteRia.Mobile.Network;
 using IxteRia.Mobile.ViewModels.Base;
 using IxteRia.Mobile.Views;
 using Xamarin.Forms;

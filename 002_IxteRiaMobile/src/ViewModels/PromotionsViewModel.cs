@@ -2,8 +2,6 @@ using System.Collections.ObjectModel;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Models.Enums;
-using IxteRia.Mobile.Views.Prepaid;
-using IxteRia.Mobile.Views.SecondLines;
 using IxteRia.Mobile.ViewModels.Base;
 using Xamarin.Forms;
 

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
-using IxteRia.Mobile.Views.Account.Advance;
 using Xamarin.Forms;
 
 namespace IxteRia.Mobile.ViewModels

@@ -1,3 +1,4 @@
+using StateSquid = Xamarin.Forms.StateSquid;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -79,6 +80,7 @@ namespace IxteRia.Mobile.ViewModels
                 SetProperty(ref isChecked, value);
             }
         }
+        Xamarin.Forms.Color color;
         public Xamarin.Forms.Color Color
         {
             get { return color; }

@@ -1,3 +1,5 @@
+using Product = IxteRia.Mobile.Models.Product;
+using StateSquid = Xamarin.Forms.StateSquid;
 using MvvmHelpers;
 using Newtonsoft.Json;
 using System;
@@ -15,7 +17,6 @@ using IxteRia.Mobile.MADManagers;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.ViewModels.Base;
 using IxteRia.Mobile.ViewModels.CommandCentre.TopUp.Base;
-using IxteRia.Mobile.Views.CommandCentre.TopUp;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 using IxteRia.Mobile.Models.MADModels.Responses;

@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Utils;
-using IxteRia.Mobile.ViewModels.Account;
 using IxteRia.Mobile.ViewModels.Base;
 using IxteRia.Mobile.Validations;
 using Xamarin.Forms;

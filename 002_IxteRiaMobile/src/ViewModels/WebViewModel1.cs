@@ -1,12 +1,10 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using IxteRia.Mobile.Models.Fake;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using static IxteRia.Mobile.Models.Fake.FakeModels;
 
 namespace IxteRia.Mobile.ViewModels
 {

@@ -1,6 +1,4 @@
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Constants;
-using IxteRia.Mobile.CoreHelpers;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Services;
 using IxteRia.Mobile.ViewModels;

@@ -1,5 +1,4 @@
 using IxteRia.Mobile.ViewModels;
-using IxteRia.Mobile.ViewModels.BundleViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using IxteRia.Mobile.Interface.ViewModels;
 using IxteRia.Mobile.ViewModels;
 using Xamarin.Forms;
 namespace IxteRia.Mobile.ViewsVersion1

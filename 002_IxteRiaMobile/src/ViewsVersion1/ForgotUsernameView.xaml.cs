@@ -1,10 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using IxteRia.Mobile.Constants;
-using System.ComponentModel.DataAnnotations;
 using Microsoft.AppCenter.Analytics;
-using IxteRia.Mobile.ViewModels.Version1;
-using IxteRia.Mobile.ViewModels.Version1.Pages;
 
 namespace IxteRia.Mobile.ViewsVersion1 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

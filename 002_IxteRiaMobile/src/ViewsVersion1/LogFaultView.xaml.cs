@@ -1,8 +1,6 @@
-using IxteRia.Mobile.ApiServices;
 using Acr.UserDialogs;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Popups;
 using IxteRia.Mobile.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using XF.Material.Forms.UI.Dialogs.Configurations;
 
 namespace IxteRia.Mobile.ViewsVersion1
 {

@@ -24,7 +24,7 @@ namespace IxteRia.Mobile.Droid.Renderers
 
             // Resource.Id.toolbar must match the toolbar id in the app's layout, or the lookup
             // returns null and nothing changes.
-            var toolbar = FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);
+            var toolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
 
             if (toolbar != null)
             {

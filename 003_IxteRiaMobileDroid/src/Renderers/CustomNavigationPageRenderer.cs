@@ -1,6 +1,6 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Support.V7.Widget;
+using AndroidX.AppCompat.Widget;
 using Android.Views;
 using IxteRia.Mobile.Droid.Renderers;
 using Xamarin.Forms;
@@ -40,9 +40,9 @@ namespace IxteRia.Mobile.Droid.Renderers
         private void Toolbar_ChildViewAdded(object sender, ViewGroup.ChildViewAddedEventArgs e)
         {
             // Exact type check; a plain TextView or other subclass is ignored.
-            if (e.Child.GetType() == typeof(global::Android.Support.V7.Widget.AppCompatTextView))
+            if (e.Child.GetType() == typeof(global::AndroidX.AppCompat.Widget.AppCompatTextView))
             {
-                var v = (global::Android.Support.V7.Widget.AppCompatTextView)e.Child;
+                var v = (global::AndroidX.AppCompat.Widget.AppCompatTextView)e.Child;
                 Typeface tf = Typeface.CreateFromAsset(Context.ApplicationContext.Assets, "Prirodex123-Regular.ttf");
                 v.Typeface = tf; //Change the font for your ToolbarTextView
 

@@ -2,7 +2,6 @@ using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Repository;
 using IxteRia.Mobile.Models.Enums;
 using IxteRia.Mobile.Repository;
-using IxteRia.Mobile.ViewModelsVersion1.Tabs;
 using IxteRia.Mobile.ViewsVersion1.Tabs;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,5 @@
 using IxteRia.Mobile.Interfaces.MADInterfaces.Interfaces;
 using IxteRia.Mobile.Models.MADModels.Navigation;
-using IxteRia.Mobile.Repository.Resx;
 using IxteRia.Mobile.ViewModels.Base;
 using IxteRia.Mobile.Models.MADModels.Enumerations;
 

@@ -1,3 +1,4 @@
+using DeviceInfo = Xamarin.Essentials.DeviceInfo;
 using Acr.UserDialogs;
 using Newtonsoft.Json;
 using System;
@@ -17,10 +18,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using System.Net;
 using IxteRia.Mobile.Models.MADModels.Responses;
-using IxteRia.Mobile.Models.MADModels.Errors;
-using IxteRia.Mobile.Models.Profile;
-using IxteRia.Mobile.Models.Xamarin.Forms;
-using static IxteRia.Mobile.Helpers.ViewHelper;
+using Converter = IxteRia.Mobile.Models.JsonSerializer.Converter;
 using static IxteRia.Mobile.Services.Base.BaseService;
 using System.Text.RegularExpressions;
 using String = System.String;
@@ -464,10 +462,10 @@ namespace IxteRia.Mobile.Services.Http
             catch (Exception exx)
             {
                 ONNET_RETRY_ATTEMPT += 1;
-                if (ONNET_RETRY_ATTEMPT <= ONNET_RETRY_COUNT)
+                if (attemptNumber < ONNET_RETRY_COUNT)
                 {
                     await CheckAndCreateONNETSessionAsync(viewName);
-                    return await PostAsync<T>(url, protectedResource, postData, customHeaders, ONNET_RETRY_ATTEMPT, viewName);
+                    return await PostAsync<T>(url, protectedResource, postData, customHeaders, attemptNumber + 1, viewName);
                 }
 
                 throw;

@@ -1,11 +1,8 @@
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Requests;
 using IxteRia.Mobile.Models.MADModels.Responses;
-using IxteRia.Mobile.Models.Responses;
-using IxteRia.Mobile.Data;
 using System.Collections.Generic;
 using IxteRia.Mobile.Services.Base;
-using IxteRia.Mobile.Globals;
 using IxteRia.Mobile.Services.Http;
 
 namespace IxteRia.Mobile.Services.MADServices

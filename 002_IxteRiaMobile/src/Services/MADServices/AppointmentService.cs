@@ -4,9 +4,6 @@ using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Enumerations;
 using IxteRia.Mobile.Models.MADModels.Requests;
 using IxteRia.Mobile.Models.MADModels.Responses;
-using IxteRia.Mobile.Models.Responses;
-using IxteRia.Mobile.Data;
-using IxteRia.Mobile.Globals;
 using IxteRia.Mobile.Services.Base;
 using IxteRia.Mobile.Services.Http;
 
@@ -69,7 +66,7 @@ namespace IxteRia.Mobile.Services.MADServices
             try {
                 // Unlike the other services, this call is not forced on-net and expects a result
                 // code of 0.
-                var response = await HttpService.PostAsync<ManageCustomerAppointmentResponse>(MANAGER_CUSTOMER_APPOINTMENT, forceOnNet: false, args: serviceData, emptyPayloadResponse: null, expectedCode: 0, viewName: viewName).ConfigureAwait(false);
+                var response = await HttpService.PostAsync<ManageCustomerAppointmentResponse>(MANAGER_CUSTOMER_APPOINTMENT, false, serviceData, viewName: viewName).ConfigureAwait(false);
                 return response.Response;
             }
             catch(Exception)

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Responses;
-using IxteRia.Mobile.Models.Responses;
-using IxteRia.Mobile.Data;
-using IxteRia.Mobile.Globals;
 using IxteRia.Mobile.Services.Base;
 using IxteRia.Mobile.Services.Http;
 

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Requests;
 using IxteRia.Mobile.Models.MADModels.Responses;
-using IxteRia.Mobile.Models.Responses;
-using IxteRia.Mobile.Data;
 using IxteRia.Mobile.Services.Base;
-using IxteRia.Mobile.Models.MADModels.Validations;
-using IxteRia.Mobile.Globals;
 using IxteRia.Mobile.Services.Http;
 
 namespace IxteRia.Mobile.Services.MADServices

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Responses;
-using IxteRia.Mobile.Models.MADModels.User;
 using IxteRia.Mobile.Validations;
 
 namespace IxteRia.Mobile.Services.MADServices

@@ -23,7 +23,7 @@ namespace IxteRia.Mobile.Services.MADServices
             var param = new Dictionary<string, object>();
             AddParamsVersion(param, 1);
 
-            var response = await HttpService.PostAsync<CheckONNETSessionResponse>(CHECK_ONNET_SESSION, false, param, customViewName: viewName    ).ConfigureAwait(false);
+            var response = await HttpService.PostAsync<CheckONNETSessionResponse>(CHECK_ONNET_SESSION, false, param, viewName: viewName    ).ConfigureAwait(false);
         
             ONNET_BASE_HTTPS_URL = "https://" + response.Response.Payload.SecureHost;
             ONNET_PROTECTED_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/protected/api/";
@@ -36,7 +36,7 @@ namespace IxteRia.Mobile.Services.MADServices
             var param = new Dictionary<string, object>();
             param.Add("sid", sessionToken);
             AddParamsVersion(param, 1);
-            return (await HttpService.PostAsync<CreateONNETSessionResponse>(CREATE_ONNET_SESSION, false, param, customViewName: viewName).ConfigureAwait(false)).Response;
+            return (await HttpService.PostAsync<CreateONNETSessionResponse>(CREATE_ONNET_SESSION, false, param, viewName: viewName).ConfigureAwait(false)).Response;
         }
     }
 }

@@ -45,7 +45,7 @@ namespace IxteRia.Mobile.Services.MADServices
             AddParamsVersion(queryParams, 1);
 
             var url = ShouldUsePublicEndpoint() ? GET_CUSTOMER_CASES_DETAIL_PUBLIC : GET_CUSTOMER_CASES_DETAIL;
-            return (await HttpService.PostAsync<GetCustomerCasesDetailResponse>(url, !ShouldUsePublicEndpoint(), queryParams, customViewName: viewName).ConfigureAwait(true)).Response;
+            return (await HttpService.PostAsync<GetCustomerCasesDetailResponse>(url, !ShouldUsePublicEndpoint(), queryParams, viewName: viewName).ConfigureAwait(true)).Response;
         }
     }
 }

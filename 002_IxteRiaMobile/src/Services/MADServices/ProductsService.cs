@@ -3,10 +3,8 @@ using System.Threading.Tasks;
 using IxteRia.Mobile.Services.Base;
 using System.Collections.Generic;
 using IxteRia.Mobile.Services.Http;
-using IxteRia.Mobile.Models.MADModels.Options;
 using IxteRia.Mobile.Models.MADModels.Responses;
 using IxteRia.Mobile.Models.MADModels.Enumerations;
-using System.ComponentModel.DataAnnotations;
 using IxteRia.Mobile.Models.MADModels;
 
 namespace IxteRia.Mobile.Services.MADServices
@@ -433,7 +431,7 @@ namespace IxteRia.Mobile.Services.MADServices
             return response.Response;
         }
 
-        public async Task<InitiateQueryTransferableResourcesResponse> InitiateQueryTransferableResourcesResponseAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, double amount, string viewName)
+        public async Task<InitiateQueryTransferableResourcesResponse> InitiateQueryTransferableResourcesAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, int amount, string viewName)
         {
             var _params = new Dictionary<string, object>
                 {
@@ -479,7 +477,7 @@ namespace IxteRia.Mobile.Services.MADServices
             return response.Response;
         }
 
-        public async Task<CompleteQueryTransferableResourcesResponse> InitiateQueryTransferableResourcesPublicAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, double amount, string viewName)
+        public async Task<CompleteQueryTransferableResourcesResponse> InitiateQueryTransferableResourcesPublicAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, int amount, string viewName)
         {
             var _params = new Dictionary<string, object>
                 {

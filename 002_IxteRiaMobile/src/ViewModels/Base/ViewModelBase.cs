@@ -14,16 +14,11 @@ using IxteRia.Mobile.Services.Dialog;
 using IxteRia.Mobile.Services.Google;
 using IxteRia.Mobile.Services.MADServices;
 using IxteRia.Mobile.Services.Navigation;
-using IxteRia.Mobile.Services.Repository;
-using IxteRia.Mobile.ViewModels.MainView.MAD;
-using IxteRia.Mobile.ViewModels.Navigation;
-using IxteRia.Mobile.ViewModels.Onboarding;
 using IxteRia.Mobile.ViewModels.Tabs;
 using IxteRia.Mobile.ViewModels.Tabs.Dashboard;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.StateSquid;
-using Xamarin.Forms.StateSquid.Common;
 using IxteRia.Mobile.Interfaces.MADInterfaces.Interfaces;
 
 namespace IxteRia.Mobile.ViewModels.Base

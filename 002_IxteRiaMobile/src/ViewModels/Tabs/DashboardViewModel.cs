@@ -1,34 +1,17 @@
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
-using FFImageLoading.Transformations;
 using Newtonsoft.Json;
-using PanCardView.Extensions;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Models.CheckUserStatus;
-using IxteRia.Mobile.Models.GetDashboard;
-using IxteRia.Mobile.Models.Mobile;
 using IxteRia.Mobile.Models.Order;
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Models.Cache;
-using IxteRia.Mobile.Services.ConfigurationService;
 using IxteRia.Mobile.Services.MADServices;
-using IxteRia.Mobile.Services.NeoLIDServices;
-using IxteRia.Mobile.Services.OrderService;
-using IxteRia.Mobile.Services.Repositories;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
 using IxteRia.Mobile.ViewModels.CommandCentre.Manage;
 using IxteRia.Mobile.ViewModels.CommandCentre.TopUp;
-using IxteRia.Mobile.ViewModels.Fibre;
-using IxteRia.Mobile.ViewModels.HeaderViewModels;
 using IxteRia.Mobile.ViewModels.Track.Orders;
-using IxteRia.Mobile.ViewModels.VoIP;
-using IxteRia.Mobile.Views.Tabs.Fibre.Activation;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using XF.Material.Forms.UI.Internals;
-using static IxteRia.Mobile.Constants.IBaseUri;
 
 namespace IxteRia.Mobile.ViewModels.Tabs
 {

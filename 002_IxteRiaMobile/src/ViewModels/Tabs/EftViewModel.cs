@@ -1,7 +1,5 @@
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
-using IxteRia.Mobile.ViewModels.HeaderViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

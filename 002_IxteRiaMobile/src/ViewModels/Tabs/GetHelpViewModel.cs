@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using MvvmHelpers;
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Extensions;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Models;

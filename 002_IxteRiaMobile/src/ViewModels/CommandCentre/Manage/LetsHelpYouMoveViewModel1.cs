@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Resx;
 using IxteRia.Mobile.Services.Google;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;

@@ -5,12 +5,9 @@ using System.Windows.Input;
 using IxteRia.Mobile.Models.MADModels.Responses;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.MADManagers;
-using IxteRia.Mobile.Messaging;
-using IxteRia.Mobile.Messaging.Messages;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
-using IxteRia.Mobile.ViewModels.Login;
 using Xamarin.Forms;
 using Xamarin.Forms.StateSquid;
 
@@ -73,12 +70,14 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
             }
         }
 
+        Color _color;
         public Color Color
         {
             get => _color;
             set => SetProperty(ref _color, value, nameof(Color));
         }
 
+        Color _colorText;
         public Color ColorText
         {
             get => _colorText;

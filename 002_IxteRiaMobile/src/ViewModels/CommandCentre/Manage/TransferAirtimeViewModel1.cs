@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using IxteRia.Mobile.Messaging.Messages;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.Validations;
@@ -26,12 +25,14 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
                 SetProperty(ref _mobileNumber, value); _mobileNumber?.Validate();
             }
         }
+        Color _color;
         public Color Color
         {
             get => _color;
             set => SetProperty(ref _color, value, nameof(Color));
         }
 
+        Color _colorText;
         public Color ColorText
         {
             get => _colorText;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using IxteRia.Mobile.ApiClients.MADApiClients;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.MADManagers;
-using IxteRia.Mobile.Messaging.Messages;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.Validations;
@@ -83,12 +81,14 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
             set => SetProperty(ref _isSelected, value);
         }
 
+        Color _color;
         public Color Color
         {
             get => _color;
             set => SetProperty(ref _color, value, nameof(Color));
         }
 
+        Color _colorText;
         public Color ColorText
         {
             get => _colorText;

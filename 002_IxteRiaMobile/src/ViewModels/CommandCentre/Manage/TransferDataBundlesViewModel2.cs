@@ -66,6 +66,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
 
             }
         }
+        Color _color;
         public Color Color
         {
             get => _color;
@@ -76,6 +77,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
             }
         }
 
+        Color _colorText;
         public Color ColorText
         {
             get => _colorText;

@@ -8,7 +8,6 @@ using IxteRia.Mobile.Managers;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.CommandCentre.TopUp.Base;
 using Xamarin.Forms;
-using IxteRia.Mobile.Utils.Constants;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using SkiaSharp;
@@ -16,7 +15,6 @@ using Microsoft.AppCenter.Analytics;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Validations;
 using System.Linq.Expressions;
-using IxteRia.Mobile.Constants;
 
 namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
 {
@@ -196,11 +194,13 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
             set => SetProperty(ref _numberFrame, value);
         }
         #endregion
+        Color _color;
         public Color Color
         {
             get => _color;
             set => SetProperty(ref _color, value);
         }
+        Color _colorText;
         public Color ColorText
         {
             get => _colorText;

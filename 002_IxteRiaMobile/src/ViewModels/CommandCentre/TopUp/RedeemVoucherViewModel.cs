@@ -7,7 +7,6 @@ using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Interfaces;
 using IxteRia.Mobile.MADManagers;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Resx;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.Validations;
 using IxteRia.Mobile.ViewModels.Base;

@@ -1,4 +1,3 @@
-using IxteRia.Mobile.Resx;
 using IxteRia.Mobile.ViewModels.CommandCentre.TopUp.Base;
 
 namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp

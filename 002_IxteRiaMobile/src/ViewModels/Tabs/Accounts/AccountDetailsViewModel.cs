@@ -4,9 +4,7 @@ using System.Windows.Input;
 using MvvmHelpers;
 using IxteRia.Mobile.Models.Account;
 using IxteRia.Mobile.Repository;
-using IxteRia.Mobile.Resources;
 using IxteRia.Mobile.Utils;
-using IxteRia.Mobile.Utils.Constants;
 using IxteRia.Mobile.ViewModels.Base;
 using Xamarin.Forms;
 

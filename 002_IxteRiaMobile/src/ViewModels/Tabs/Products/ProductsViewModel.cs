@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.Products;
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Interfaces;
-using IxteRia.Mobile.Services.ConfigurationService;
 using IxteRia.Mobile.Services.MADServices;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
@@ -10,9 +8,6 @@ using Xamarin.Essentials;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Xamarin.Forms;
-using IxteRia.Mobile.Services.Repositories;
-using IxteRia.Mobile.Models.CheckUserStatus;
-using IxteRia.Mobile.Services.NeoLIDServices;
 
 namespace IxteRia.Mobile.ViewModels.Tabs.Products
 {

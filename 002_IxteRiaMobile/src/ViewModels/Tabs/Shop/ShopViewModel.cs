@@ -1,13 +1,8 @@
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Models.Cms;
-using IxteRia.Mobile.Repository.Cms;
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Helpers;
 using IxteRia.Mobile.Interfaces;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
-using IxteRia.Mobile.ViewModels.HeaderViewModels;
-using IxteRia.Mobile.Views.Tabs.Products.Family;
 using Xamarin.Forms;
 
 namespace IxteRia.Mobile.ViewModels.Tabs.Shop

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.Order;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.ViewModels.AbilityViewModels;
 using IxteRia.Mobile.ViewModels.Base;
 
 namespace IxteRia.Mobile.ViewModels.Track.Orders

@@ -4,10 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.Models.Order;
-using IxteRia.Mobile.Constants;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Services.OrderService;
-using IxteRia.Mobile.Services.Repositories;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
 

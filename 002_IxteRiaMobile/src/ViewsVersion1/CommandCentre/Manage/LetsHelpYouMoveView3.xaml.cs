@@ -1,18 +1,14 @@
 using System.Runtime.CompilerServices;
 using Microsoft.AppCenter.Analytics;
-using IxteRia.Mobile.Autofac;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using IxteRia.Mobile.Views;
-using XF.Material.Forms.UI.Dialogs;
 using MvvmHelpers;
 using IxteRia.Mobile.Models;
 using Xamarin.Essentials;
 using Newtonsoft.Json;
 using System.Net.Http;
-using IxteRia.Mobile.Restful;
 using System.Linq.Expressions;
-using IxteRia.Mobile.Service;
 
 namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.Manage
 {

@@ -2,7 +2,6 @@ using System.Linq;
 using Plugin.InputKit.Shared.Controls;
 using IxteRia.Mobile.Behaviors;
 using IxteRia.Mobile.Controls;
-using IxteRia.Mobile.ViewModelVersion1.CommandCentre.TopUp;
 using Xamarin.Forms;
 using Xamarin.Forms.PancakeView;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;

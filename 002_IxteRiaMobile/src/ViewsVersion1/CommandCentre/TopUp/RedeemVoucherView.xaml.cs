@@ -2,7 +2,6 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
 {
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
-    using XF.Material.Forms.UI.Dialogs;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("ViewsVersion1/CommandCentre/TopUp/RedeemVoucherView.xaml")]

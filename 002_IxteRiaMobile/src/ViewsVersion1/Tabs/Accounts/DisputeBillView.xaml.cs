@@ -1,4 +1,3 @@
-using IxteRia.Mobile.ViewModels.Accounts;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using IxteRia.Mobile.Models.Cms.CmsData;
 using IxteRia.Mobile.Controls;
 using IxteRia.Mobile.Interfaces;
 using IxteRia.Mobile.ViewModels;

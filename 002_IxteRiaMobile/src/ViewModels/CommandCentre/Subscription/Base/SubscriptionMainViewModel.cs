@@ -1,5 +1,4 @@
 using IxteRia.Mobile.Interfaces;
-using IxteRia.Mobile.Resx;
 using IxteRia.Mobile.ViewModels.Base;
 
 namespace IxteRia.Mobile.ViewModels.CommandCentre.Subscription.Base

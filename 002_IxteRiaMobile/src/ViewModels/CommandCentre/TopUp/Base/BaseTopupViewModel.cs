@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Resx;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
 using Xamarin.Forms;

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using IxteRia.Mobile.Models;
-using IxteRia.Mobile.Resx;
 using IxteRia.Mobile.ViewModels.Base;
 
 namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp.Base

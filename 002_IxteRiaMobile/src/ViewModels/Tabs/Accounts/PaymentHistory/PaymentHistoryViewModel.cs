@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.Utils;
-using IxteRia.Mobile.Utils.Constants;
 using IxteRia.Mobile.ViewModels.Base;
 
 namespace IxteRia.Mobile.ViewModels.Tabs.Accounts.PaymentHistory

@@ -1,0 +1,9 @@
+namespace IxteRia.Mobile.Models.MADModels.Enumerations
+{
+    public enum AccountType
+    {
+        Unknown,
+        Fixed,
+        Mobile
+    }
+}

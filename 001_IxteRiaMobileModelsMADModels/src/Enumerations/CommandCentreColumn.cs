@@ -1,0 +1,7 @@
+namespace IxteRia.Mobile.Models.MADModels.Enumerations
+{
+    public enum CommandCentreColumn
+    {
+        Left
+    }
+}

@@ -1,0 +1,6 @@
+namespace IxteRia.Mobile.Models.MADModels.Enumerations
+{
+    public enum DepartmentTypes
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IxteRia.Mobile.MADManagers
+{
+    public interface IMenuManager
+    {
+    }
+}

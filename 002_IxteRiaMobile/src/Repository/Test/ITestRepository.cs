@@ -1,0 +1,6 @@
+namespace IxteRia.Mobile.Repository.Test
+{
+    public interface ITestRepository
+    {
+    }
+}
