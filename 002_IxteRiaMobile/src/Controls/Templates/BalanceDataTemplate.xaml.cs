@@ -11,7 +11,7 @@ namespace IxteRia.Mobile.Controls.Templates
             InitializeComponent();
 
             // Moves any translation offset back to rest linearly over 350 milliseconds.
-            TranslateTo(0, 0, 350, Easing.Linear);
+            this.TranslateTo(0, 0, 350, Easing.Linear);
         }
     }
 }

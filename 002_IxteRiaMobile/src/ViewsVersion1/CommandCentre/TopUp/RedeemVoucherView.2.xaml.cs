@@ -4,8 +4,6 @@ using IxteRia.Mobile.Controls;
 using InputRadioButton = Plugin.InputKit.Shared.Controls.RadioButton;
 namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp {
     public partial class RedeemVoucherView : ContentPage {
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private Grid MainGrid;
 
         private DataTemplate CreateLoadingTemplate() {
             return new DataTemplate(() => {

@@ -4,7 +4,6 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
     using Xamarin.Forms.Xaml;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("ViewsVersion1/CommandCentre/TopUp/RedeemVoucherView.xaml")]
     public partial class RedeemVoucherView : ContentPage
     {
         #region Constructors
