@@ -2,6 +2,9 @@
 using System;
 using HeadlessHost;
 
+// The commands come from standard input; the app's own console reads get an empty console, as on a phone.
+var commands = Console.In;
+Console.SetIn(System.IO.TextReader.Null);
 HeadlessPlatform.Init();
 try
 {
@@ -18,7 +21,7 @@ while (!HeadlessPlatform.QuitRequested)
 {
     Console.Write(screen.Render());
     Console.Write("> ");
-    var command = Console.ReadLine();
+    var command = commands.ReadLine();
     if (command == null || command.Trim() == "quit")
         break;
     if (Console.IsInputRedirected)

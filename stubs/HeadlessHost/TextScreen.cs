@@ -184,6 +184,8 @@ namespace HeadlessHost
                     return $"[image {ImageName(image.Source)}]";
                 case ActivityIndicator busy when busy.IsRunning:
                     return "(busy)";
+                case WebView web when web.Source is UrlWebViewSource url:
+                    return $"[web page {url.Url}]";
                 default:
                     return null;
             }
