@@ -155,6 +155,10 @@ namespace MadServer
 
         public object ChangeRoaming(string serviceId, string option, string action) => WithSubscriber(serviceId, sub =>
         {
+            if (!sub.RoamingEligible)
+            {
+                return Fail("api-pwsrr-003", "This number is not eligible for international roaming.");
+            }
             if (action == "Remove")
             {
                 sub.Roaming = "None";
@@ -239,7 +243,8 @@ namespace MadServer
             var sizes = TransferSizesMb.Where(mb => mb * MB <= data.Last().Remaining);
             return Ok(new
             {
-                resourceList = data.Select(r => new { unitsType = r.Type, unitsTypeName = r.TypeName, unitsLeftAmount = Num(r.Remaining) }).ToList(),
+                // The largest data resource is the one that can be transferred.
+                resourceList = data.Skip(data.Count - 1).Select(r => new { unitsType = r.Type, unitsTypeName = r.TypeName, unitsLeftAmount = Num(r.Remaining) }).ToList(),
                 demoninationList = new[] { new { productName = "Data", denominations = sizes.Select(mb => new { desc = mb >= 1024 ? mb / 1024 + "GB" : mb + "MB", amount = mb.ToString(Inv) }).ToList() } },
                 remainingMonthlyLimit = "2048",
                 remainingDailyLimit = "500",
@@ -590,6 +595,7 @@ namespace MadServer
         public string SecurityLevel { get; set; }
         /// <summary>None, SMS_only or Full_roaming.</summary>
         public string Roaming { get; set; }
+        public bool RoamingEligible { get; set; } = true;
         public List<AirtimeBalance> Balances { get; set; } = new List<AirtimeBalance>();
         public List<FreeResource> Resources { get; set; } = new List<FreeResource>();
         /// <summary>Names of the catalog categories this subscriber may buy.</summary>

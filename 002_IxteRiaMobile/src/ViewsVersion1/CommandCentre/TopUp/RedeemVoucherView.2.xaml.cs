@@ -57,10 +57,10 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp {
         /// </summary>
         private object FindResource(string key) {
             if (Resources != null && Resources.TryGetValue(key, out var value)) {
-                return value;
+                return OnPlatformValue.Of(value);
             }
             if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value)) {
-                return value;
+                return OnPlatformValue.Of(value);
             }
             return null;
         }

@@ -13,6 +13,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
             // Builds the controls from the compiled XAML; named elements stay null until this has
             // run.
             this.InitializeComponent();
+            BindableLayout.SetItemTemplate(NumbersGroup, CreateNumberTemplate());
         }
 
         #endregion
