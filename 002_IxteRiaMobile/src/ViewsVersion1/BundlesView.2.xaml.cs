@@ -5,11 +5,17 @@ using Xamarin.Forms.StateSquid;
 
 namespace IxteRia.Mobile.ViewsVersion1 {
     public partial class BundlesView : global::Xamarin.Forms.ContentPage {
+        private global::IxteRia.Mobile.Controls.CustomScrollView ScrollView;
+        private PancakeView PancakePopUp;
+        private global::Xamarin.Forms.ScrollView mainScollView;
+        private Label titleLabel;
+        private global::Plugin.InputKit.Shared.Controls.RadioButtonGroupView buttongroupView;
+
         /// <summary>
         /// Builds the page tree; named views register before templates resolve.
         /// </summary>
         private void InitializeComponent() {
-            object Resource(string key) => Resources.TryGetValue(key, out var value) ? value : Application.Current.Resources[key];
+            object Resource(string key) => Resources.TryGetValue(key, out var value) ? value : PlatformResource.Value(Application.Current.Resources[key]);
 
             var prepaidScrollView = new global::IxteRia.Mobile.Controls.CustomScrollView();
             var pancakePopUp = new PancakeView();
@@ -220,6 +226,86 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             bodyGrid.Children.Add(contentGrid);
             stateGrid.Children.Add(bodyGrid);
             Content = stateGrid;
+        }
+
+        /// <summary>
+        /// MessageDataTemplate: the row shown for the "empty" bundle.
+        /// </summary>
+        private sealed class cj {
+            internal object[] parentValues;
+            internal BundlesView root;
+
+            internal object LoadDataTemplate() => root.CreateBundlesUnavailableTemplate().CreateContent();
+        }
+
+        /// <summary>
+        /// RadioButtonDataTemplate: one bundle as a radio button (the fragment in BundlesView.xaml).
+        /// </summary>
+        private sealed class ck {
+            internal object[] parentValues;
+            internal BundlesView root;
+
+            internal object LoadDataTemplate() {
+                var radioButton = new global::Plugin.InputKit.Shared.Controls.RadioButton();
+                radioButton.SetBinding(global::Plugin.InputKit.Shared.Controls.RadioButton.IsCheckedProperty, "IsSelected", BindingMode.TwoWay);
+                radioButton.SetBinding(global::Plugin.InputKit.Shared.Controls.RadioButton.TextProperty, "Description");
+                radioButton.SetBinding(global::Plugin.InputKit.Shared.Controls.RadioButton.TextColorProperty, "IsSelected", converter: (IValueConverter)root.FindResource("SelectedToColorConverter"));
+                radioButton.FontFamily = (string)root.FindResource("PrirodexBold");
+                radioButton.TextFontSize = (double)root.FindResource("MidMediumSize");
+                radioButton.HeightRequest = 20;
+                radioButton.Color = (Color)root.FindResource("PrirodexBlue");
+                radioButton.CircleColor = (Color)root.FindResource("PrirodexBodyGrey");
+                radioButton.WidthRequest = 20;
+                radioButton.Margin = new Thickness(0, 6);
+                radioButton.SetBinding(global::Plugin.InputKit.Shared.Controls.RadioButton.CommandParameterProperty, ".");
+                radioButton.SetBinding(global::Plugin.InputKit.Shared.Controls.RadioButton.ClickCommandProperty, new Binding("BindingContext.ChangeSelectedBundleCommand", source: root.ScrollView));
+                return new StackLayout { Padding = new Thickness(3), Children = { radioButton } };
+            }
+        }
+
+        /// <summary>
+        /// The loading view of the page's loading state.
+        /// </summary>
+        private sealed class cl {
+            internal object[] parentValues;
+            internal BundlesView root;
+
+            internal object LoadDataTemplate() {
+                var loading = new global::IxteRia.Mobile.Controls.LottieLoadingControl { BackgroundColor = (Color)root.FindResource("WhiteColor") };
+                loading.SetBinding(global::IxteRia.Mobile.Controls.LottieLoadingControl.NewAnimationProperty, "Animation");
+                loading.SetBinding(global::IxteRia.Mobile.Controls.LottieLoadingControl.IsBusyProperty, "IsBusy");
+                loading.SetValue(global::IxteRia.Mobile.Controls.LottieLoadingControl.TextProperty, "Please be patient while loading...");
+                loading.SetBinding(VisualElement.IsVisibleProperty, "IsBusy");
+                return loading;
+            }
+        }
+
+        /// <summary>
+        /// One bundle category tab: a round frame with the name, coloured by IsSelected.
+        /// </summary>
+        private sealed class cm {
+            internal object[] parentValues;
+            internal BundlesView root;
+
+            internal object LoadDataTemplate() {
+                var nameLabel = new Label { HorizontalTextAlignment = TextAlignment.Center, VerticalOptions = LayoutOptions.Center, FontSize = 13.2 };
+                nameLabel.FontFamily = (string)root.FindResource("PrirodexBold");
+                nameLabel.TextColor = (Color)root.FindResource("WhiteColor");
+                nameLabel.SetBinding(Label.TextProperty, "Name");
+                var tabFrame = new Frame { HeightRequest = 70, WidthRequest = 70, HorizontalOptions = LayoutOptions.Center, Padding = new Thickness(0), CornerRadius = 40, Content = nameLabel };
+                tabFrame.SetBinding(VisualElement.BackgroundColorProperty, "IsSelected", converter: (IValueConverter)root.FindResource("BoolToSelectedConverter"));
+                return new StackLayout { Margin = new Thickness(4, 12), Children = { tabFrame } };
+            }
+        }
+
+        /// <summary>
+        /// One bundle type as a radio button.
+        /// </summary>
+        private sealed class cn {
+            internal object[] parentValues;
+            internal BundlesView root;
+
+            internal object LoadDataTemplate() => root.CreateBundleTypeTemplate().CreateContent();
         }
     }
 }

@@ -53,7 +53,7 @@ namespace IxteRia.Mobile.ViewsVersion1
                 return value;
             }
 
-            return Application.Current.Resources[key];
+            return PlatformResource.Value(Application.Current.Resources[key]);
         }
     }
 }

@@ -5,7 +5,6 @@ using InputRadioButton = Plugin.InputKit.Shared.Controls.RadioButton;
 
 namespace IxteRia.Mobile.ViewsVersion1
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EmergencyTopUpView : ContentPage
     {
         public EmergencyTopUpView()
@@ -29,7 +28,7 @@ namespace IxteRia.Mobile.ViewsVersion1
         {
             if (Resources != null && Resources.TryGetValue(key, out var value))
                 return value;
-            return Application.Current.Resources[key];
+            return PlatformResource.Value(Application.Current.Resources[key]);
         }
 
         private object CreateLoadingView()

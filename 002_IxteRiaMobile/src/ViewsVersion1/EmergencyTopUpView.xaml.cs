@@ -12,6 +12,9 @@ namespace IxteRia.Mobile.ViewsVersion1
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EmergencyTopUpView : ContentPage
     {
+        private ScrollView ScrollView;
+        private StackLayout MainStacklayout;
+
         /// <summary>
         /// Builds the page in code; the root grid's CurrentState binding lets StateLayout swap in
         /// the full-screen loading template.
@@ -25,7 +28,7 @@ namespace IxteRia.Mobile.ViewsVersion1
             var rootGrid = new Grid { BackgroundColor = FromResources<Color>("WhiteColor") };
             rootGrid.SetBinding(StateLayout.StateProperty, "CurrentState");
             rootGrid.SetValue(StateLayout.FullScreenProperty, true);
-            rootGrid.SetValue(StateLayout.LoadingTemplateProperty, new StateDataTemplate { Template = new DataTemplate(LoadLoadingTemplate) });
+            rootGrid.SetValue(StateLayout.LoadingTemplateProperty, new StateDataTemplate { Template = LoadingTemplate });
             rootGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(55) });
             rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
 
@@ -163,7 +166,7 @@ namespace IxteRia.Mobile.ViewsVersion1
                 BackgroundColor = FromResources<Color>("WhiteColor")
             };
             amountGroup.SetBinding(BindableLayout.ItemsSourceProperty, "MainList");
-            BindableLayout.SetItemTemplate(amountGroup, new DataTemplate(LoadAmountTemplate));
+            BindableLayout.SetItemTemplate(amountGroup, AmountOptionTemplate);
             amountStack.Children.Add(amountGroup);
             scrollGrid.Children.Add(amountStack);
 
@@ -287,7 +290,7 @@ namespace IxteRia.Mobile.ViewsVersion1
         /// </summary>
         private static T FromResources<T>(string key)
         {
-            return (T)Application.Current.Resources[key];
+            return (T)PlatformResource.Value(Application.Current.Resources[key]);
         }
     }
 }

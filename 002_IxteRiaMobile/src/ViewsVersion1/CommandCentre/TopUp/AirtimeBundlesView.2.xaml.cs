@@ -16,7 +16,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
             {
                 return value;
             }
-            return Application.Current.Resources[key];
+            return PlatformResource.Value(Application.Current.Resources[key]);
         }
 
         private DataTemplate CreateLoadingTemplate()

@@ -10,6 +10,8 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
     {
         private sealed partial class el
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 // Builds one row for the bundle list: a radio button for the option and a numeric
@@ -39,7 +41,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 radioButton1.CircleColor = (Color)FindResource("PrirodexBodyGrey");
                 radioButton1.WidthRequest = 20.0;
                 // An empty path passes the row's own item as the command parameter.
-                radioButton1.SetBinding(RadioButton.CommandParameterProperty, new Binding());
+                radioButton1.SetBinding(RadioButton.CommandParameterProperty, new Binding("."));
                 // The command lives on the page's context, not on the item, so the binding's
                 // source is the element named MainGrid.
                 radioButton1.SetBinding(RadioButton.ClickCommandProperty, new Binding("BindingContext.ChangeSelectedCommand", source: FindByName("MainGrid")));
@@ -77,7 +79,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                         return elementValue;
                 }
                 if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out object applicationValue))
-                    return applicationValue;
+                    return PlatformResource.Value(applicationValue);
                 throw new XamlParseException($"StaticResource not found for key {key}", new XmlLineInfo());
             }
 

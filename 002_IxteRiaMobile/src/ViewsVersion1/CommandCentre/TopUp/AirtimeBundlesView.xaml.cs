@@ -4,7 +4,6 @@ using IxteRia.Mobile.Behaviors;
 using IxteRia.Mobile.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.PancakeView;
-using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Xamarin.Forms.StateSquid;
 using Xamarin.Forms.Xaml;
 
@@ -13,6 +12,10 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AirtimeBundlesView : ContentPage
     {
+        private Grid MainGrid;
+        private Grid ScrollView;
+        private ContentPage TransferAirtimeContentPage;
+
         public AirtimeBundlesView()
         {
             InitializeComponent();
@@ -24,7 +27,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
         /// </summary>
         private static T GetResource<T>(string key)
         {
-            return (T)Application.Current.Resources[key];
+            return (T)PlatformResource.Value(Application.Current.Resources[key]);
         }
 
         /// <summary>
@@ -33,13 +36,13 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
         private void InitializeComponent()
         {
             NavigationPage.SetHasNavigationBar(this, false);
-            SetBinding(TitleProperty, "Title");
+            this.SetBinding(TitleProperty, "Title");
             BackgroundColor = GetResource<Color>("WhiteColor");
 
             var mainGrid = new Grid();
             mainGrid.SetBinding(StateLayout.StateProperty, "CurrentState");
             mainGrid.SetValue(StateLayout.FullScreenProperty, true);
-            var loadingTemplate = new StateDataTemplate { Template = new DataTemplate(LoadLoadingTemplate) };
+            var loadingTemplate = new StateDataTemplate { Template = CreateLoadingTemplate() };
             mainGrid.SetValue(StateLayout.LoadingTemplateProperty, loadingTemplate);
             mainGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
             mainGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
@@ -187,7 +190,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
             var numbersGroup = new RadioButtonGroupView();
             numbersGroup.SetBinding(IsVisibleProperty, "NumberFrame");
             numbersGroup.SetBinding(BindableLayout.ItemsSourceProperty, "Numbers", BindingMode.TwoWay);
-            BindableLayout.SetItemTemplate(numbersGroup, new DataTemplate(LoadNumberTemplate));
+            BindableLayout.SetItemTemplate(numbersGroup, CreateNumberTemplate());
             numberStack.Children.Add(numbersGroup);
 
             var numberEntry = new CustomEntry
@@ -255,7 +258,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 BackgroundColor = GetResource<Color>("WhiteColor")
             };
             amountsGroup.SetBinding(BindableLayout.ItemsSourceProperty, "Amounts", BindingMode.TwoWay);
-            BindableLayout.SetItemTemplate(amountsGroup, new DataTemplate(LoadAmountTemplate));
+            BindableLayout.SetItemTemplate(amountsGroup, new DataTemplate(new el { parentValues = new object[] { this } }.LoadDataTemplate));
             amountStack.Children.Add(amountsGroup);
             amountOuterStack.Children.Add(amountStack);
             formGrid.Children.Add(amountOuterStack);
@@ -285,6 +288,10 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
             TransferAirtimeContentPage = this;
             MainGrid = mainGrid;
             ScrollView = scrollGrid;
+            Xamarin.Forms.Internals.INameScope names = new Xamarin.Forms.Internals.NameScope();
+            Xamarin.Forms.Internals.NameScope.SetNameScope(this, names);
+            names.RegisterName("MainGrid", mainGrid);
+            names.RegisterName("TransferAirtimeContentPage", this);
 
             Content = mainGrid;
         }

@@ -57,10 +57,10 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp {
         /// </summary>
         private object FindResource(string key) {
             if (Resources != null && Resources.TryGetValue(key, out var value)) {
-                return OnPlatformValue.Of(value);
+                return PlatformResource.Value(value);
             }
             if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value)) {
-                return OnPlatformValue.Of(value);
+                return PlatformResource.Value(value);
             }
             return null;
         }

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewDetailedUsageView : ContentPage
     {
         /// <summary>

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
 {
     [XamlFilePath("ViewsVersion1/Tabs/Products/ViewDetailedUsageView.xaml")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewDetailedUsageView : ContentPage
     {
         private DataTemplate CreateBalanceTemplate ()
@@ -125,7 +124,7 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
         {
             if (Resources != null && Resources.TryGetValue (key, out var value))
                 return (T) value;
-            return (T) Application.Current.Resources[key];
+            return (T) PlatformResource.Value(Application.Current.Resources[key]);
         }
     }
 }

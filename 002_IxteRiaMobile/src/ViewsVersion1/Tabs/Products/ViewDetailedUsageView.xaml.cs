@@ -94,7 +94,7 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
             var content = new Grid();
             content.SetBinding(StateLayout.StateProperty, "CurrentState");
             content.SetValue(StateLayout.FullScreenProperty, true);
-            content.SetValue(StateLayout.LoadingTemplateProperty, new StateDataTemplate { Template = new DataTemplate(CreateLoadingView) });
+            content.SetValue(StateLayout.LoadingTemplateProperty, new StateDataTemplate { Template = CreateLoadingTemplate() });
             content.RowDefinitions.Add(new RowDefinition { Height = new GridLength(50) });
             content.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
 
@@ -206,7 +206,7 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
             var balancesList = new StackLayout { Margin = new Thickness(0), Padding = new Thickness(0) };
             balancesList.SetBinding(BindableLayout.ItemsSourceProperty, "Balances");
             Grid.SetRow(balancesList, 1);
-            BindableLayout.SetItemTemplate(balancesList, new DataTemplate(CreateBalanceView));
+            BindableLayout.SetItemTemplate(balancesList, CreateBalanceTemplate());
             balancesContainer.Children.Add(balancesList);
             listGrid.Children.Add(balancesContainer);
             balancesGrid.Children.Add(listGrid);
@@ -261,7 +261,7 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
                 return value;
             // The dictionary indexer throws KeyNotFoundException when the key exists in neither
             // place.
-            return Application.Current.Resources[key];
+            return PlatformResource.Value(Application.Current.Resources[key]);
         }
     }
 }

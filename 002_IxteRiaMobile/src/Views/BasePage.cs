@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace IxteRia.Mobile.Views
+{
+    /// <summary>
+    /// Base page of AggregateTrafficView.
+    /// </summary>
+    public class BasePage : ContentPage
+    {
+    }
+}

@@ -1,0 +1,271 @@
+using System.IO;
+using System.Linq;
+using HeadlessHost;
+using IxteRia.Mobile.Controls;
+using IxteRia.Mobile.ViewModels;
+using IxteRia.Mobile.ViewModels.CommandCentre.Manage;
+using IxteRia.Mobile.ViewModels.CommandCentre.TopUp;
+using IxteRia.Mobile.ViewModels.Tabs;
+using IxteRia.Mobile.ViewModels.Tabs.Dashboard;
+using IxteRia.Mobile.ViewsVersion1;
+using IxteRia.Mobile.ViewsVersion1.Tabs.Dashboard;
+using IxteRia.Mobile.ViewsVersion1.Tabs.GetHelp;
+using Xunit;
+
+namespace IxteRia.Mobile.Tests
+{
+    /// <summary>
+    /// The jobs a tap path reaches, run from the dashboard through the view models as the program
+    /// joins them, against MadServer.
+    /// </summary>
+    [Collection("app")]
+    public class JobTests
+    {
+        readonly AppFixture _app;
+
+        public JobTests(AppFixture app)
+        {
+            _app = app;
+        }
+
+        /// <summary>Starts the app on this phone as a returning user and waits for the dashboard.</summary>
+        DashboardViewModel2 Dashboard(string phone = AppFixture.Unprotected)
+        {
+            _app.State.Phone = phone;
+            var first = _app.NewPreferences();
+            File.WriteAllText(first, "{\"preferences\":{\"VersionTracking.Versions\":\"1.0\"}}");
+            Screen.Start();
+            Screen.WaitFor<DashboardViewV2>();
+            return Screen.ViewModel<DashboardViewModel2>();
+        }
+
+        /// <summary>Taps a dashboard tile.</summary>
+        static void Tile(DashboardViewModel2 dashboard, string name) =>
+            Screen.Run(dashboard.GotoSelectedPrepaidCommand, dashboard.Prepaids.Single(p => p.Name == name));
+
+        /// <summary>The text of the popup on screen.</summary>
+        static string Popup()
+        {
+            Screen.WaitFor<ExtendedDialogControl>();
+            return Screen.ViewModel<ExtendedDialogControlViewModel>().Description;
+        }
+
+        [Fact]
+        public void J8_MoNiceDealWithOtp()
+        {
+            Tile(Dashboard(), "Mo'Nice");
+            var deals = Screen.ViewModel<TelbemexViewModel>();
+            Screen.WaitFor<TelbemexView>();
+            var before = _app.State.Airtime(AppFixture.Unprotected);
+            var deal = _app.State.Find(AppFixture.Unprotected).Deals.Single(d => d.Key == deals.SelectedBundle.Key);
+
+            Screen.Run(deals.BuyCommand);
+            var otp = Screen.ViewModel<TelbemexOTPViewModel>();
+            var code = _app.State.GetOtp(otp.PaymentModel.Reference);
+            otp.FirstInput = code.Substring(0, 1);
+            otp.SecondInput = code.Substring(1, 1);
+            otp.ThirdInput = code.Substring(2, 1);
+            Screen.Run(otp.BuyCommand);
+            Assert.Equal("Incorrect OTP Pin length", Popup());
+
+            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            otp.FourthInput = code.Substring(3, 1);
+            Screen.Run(otp.BuyCommand);
+
+            Screen.WaitFor<SuccessView>();
+            Assert.Equal(before - deal.Price, _app.State.Airtime(AppFixture.Unprotected), 2);
+        }
+
+        [Fact]
+        public void J9_TransferAirtimeWithTheIssuedOtp()
+        {
+            Tile(Dashboard(), "Transfer Airtime");
+            var number = Screen.ViewModel<TransferAirtimeViewModel1>();
+            number.MobileNumber.Value = "(083) 765";
+            Screen.Run(number.NextCommand);
+            Assert.Equal("Please enter a valid mobile number", Popup());
+
+            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            number.MobileNumber.Value = "(083) 765 4321";
+            Screen.Run(number.NextCommand);
+            var amount = Screen.ViewModel<TransferAirtimeViewModel>();
+            Screen.Run(amount.ChangeSelectedTransferAmountCommand, amount.TransferAmounts[1]);
+            var donor = _app.State.Airtime(AppFixture.Unprotected);
+            var recipient = _app.State.Airtime(AppFixture.Protected);
+            Screen.Run(amount.TransferCommand);
+
+            var otp = Screen.ViewModel<AirtimeTransferOTPViewModel>();
+            var code = _app.State.GetOtp(AppFixture.Unprotected);
+            otp.FirstInput = code.Substring(0, 1);
+            otp.SecondInput = code.Substring(1, 1);
+            otp.ThirdInput = code.Substring(2, 1);
+            otp.FourthInput = code.Substring(3, 1);
+            otp.FifthInput = code.Substring(4, 1);
+            otp.SixthInput = code.Substring(5, 1);
+            Screen.Run(otp.NextCommand);
+
+            Screen.WaitFor<AirtimeTransferSuccessView>();
+            Assert.Equal(donor - 20, _app.State.Airtime(AppFixture.Unprotected), 2);
+            Assert.Equal(recipient + 20, _app.State.Airtime(AppFixture.Protected), 2);
+        }
+
+        [Fact]
+        public void J9_WrongOtpMovesNothing()
+        {
+            Tile(Dashboard(), "Transfer Airtime");
+            var number = Screen.ViewModel<TransferAirtimeViewModel1>();
+            number.MobileNumber.Value = "(083) 765 4321";
+            Screen.Run(number.NextCommand);
+            Screen.Run(Screen.ViewModel<TransferAirtimeViewModel>().TransferCommand);
+            var donor = _app.State.Airtime(AppFixture.Unprotected);
+
+            var otp = Screen.ViewModel<AirtimeTransferOTPViewModel>();
+            var wrong = _app.State.GetOtp(AppFixture.Unprotected) == "123456" ? "654321" : "123456";
+            otp.FirstInput = wrong.Substring(0, 1);
+            otp.SecondInput = wrong.Substring(1, 1);
+            otp.ThirdInput = wrong.Substring(2, 1);
+            otp.FourthInput = wrong.Substring(3, 1);
+            otp.FifthInput = wrong.Substring(4, 1);
+            otp.SixthInput = wrong.Substring(5, 1);
+            Screen.Run(otp.NextCommand);
+
+            Assert.Equal("The OTP entered is incorrect", Popup());
+            Assert.Equal(donor, _app.State.Airtime(AppFixture.Unprotected));
+        }
+
+        [Fact]
+        public void J10_TransferDataWithTheIssuedOtp()
+        {
+            Tile(Dashboard(), "Transfer Data");
+            var number = Screen.ViewModel<TransferDataBundlesViewModel1>();
+            number.MobileNumber.Value = "(071) 987 6543";
+            Screen.Run(number.NextCommand);
+            var amounts = Screen.ViewModel<TransferDataBundlesViewModel2>();
+            var hundred = amounts.Prepaids.Single(p => p.Name == "100MB");
+            Screen.Run(amounts.ChangeSelectedTransferAmountCommand, hundred);
+            var donor = _app.State.DataBytes(AppFixture.Unprotected);
+            var recipient = _app.State.DataBytes(AppFixture.LowAirtime);
+            Screen.Run(amounts.TransferCommand);
+
+            var otp = Screen.ViewModel<DataTransferOTPViewModel>();
+            var code = _app.State.GetOtp(AppFixture.Unprotected);
+            otp.FirstInput = code.Substring(0, 1);
+            otp.SecondInput = code.Substring(1, 1);
+            otp.ThirdInput = code.Substring(2, 1);
+            otp.FourthInput = code.Substring(3, 1);
+            otp.FifthInput = code.Substring(4, 1);
+            otp.SixthInput = code.Substring(5, 1);
+            Screen.Run(otp.NextCommand);
+
+            Screen.WaitFor<DataTransferSuccessView>();
+            Assert.Equal(donor - 100 * 1024 * 1024, _app.State.DataBytes(AppFixture.Unprotected));
+            Assert.Equal(recipient + 100 * 1024 * 1024, _app.State.DataBytes(AppFixture.LowAirtime));
+        }
+
+        [Fact]
+        public void J11_VoucherCreditsOnce()
+        {
+            var dashboard = Dashboard();
+            Tile(dashboard, "Load Vouchers");
+            var voucher = Screen.ViewModel<RedeemVoucherViewModel>();
+            var before = _app.State.Airtime(AppFixture.Unprotected);
+            void Enter(string number)
+            {
+                voucher.FirstInput = number.Substring(0, 4);
+                voucher.SecondInput = number.Substring(4, 4);
+                voucher.ThirdInput = number.Substring(8, 4);
+                voucher.FourthInput = number.Substring(12, 4);
+            }
+
+            Screen.Run(voucher.ChangeSelectedNumberCommand, voucher.Numbers.Single(n => n.Name == "Another Number"));
+            Assert.Equal("Your about to top up a different number.", Popup());
+            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            voucher.MobileNumber.Value = "(082) 123 4567";
+            Enter("5555666677778888");
+            voucher.FourthInput = "888";
+            Screen.Run(voucher.RedeemCommand);
+            Assert.Equal("voucher incorrect", Popup());
+            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+
+            Enter("5555666677778888");
+            Screen.Run(voucher.RedeemCommand);
+            Assert.Contains("R100.00 has been loaded", Popup());
+            Assert.Equal(before + 100, _app.State.Airtime(AppFixture.Unprotected), 2);
+
+            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            Enter("5555666677778888");
+            Screen.Run(voucher.RedeemCommand);
+            Assert.Equal("This voucher has already been used.", Popup());
+            Assert.Equal(before + 100, _app.State.Airtime(AppFixture.Unprotected), 2);
+        }
+
+        [Fact]
+        public void J12_J13_HelpLinksOpenAndSmsUsShows()
+        {
+            var output = new StringWriter();
+            var console = System.Console.Out;
+            System.Console.SetOut(output);
+            try
+            {
+                Screen.Run(Dashboard().MoreCommand);
+                var help = Screen.ViewModel<GetHelpViewModel>();
+                Screen.Run(help.GotoSelectedMenuItemCommand, help.GetHelpMenuItems.Single(i => i.Title == "Check Coverage"));
+                Screen.Run(help.GotoSelectedMenuItemCommand, help.GetHelpMenuItems.Single(i => i.Title == "Talk To Us"));
+                var talk = Screen.ViewModel<TalkToUsViewModel>();
+                Screen.Run(talk.SelectGetHelpMenuItemCommand, talk.GetHelpMenuItems.Single(i => i.Title == "Email"));
+                Screen.Run(talk.SelectGetHelpMenuItemCommand, talk.GetHelpMenuItems.Single(i => i.Title == "SMS"));
+            }
+            finally
+            {
+                System.Console.SetOut(console);
+            }
+
+            Assert.IsType<ViewsVersion1.Tabs.GetHelp.SMSUsView>(Screen.Page);
+            Assert.Contains("[open] https://", output.ToString());
+            Assert.Contains("[open] mailto:", output.ToString());
+        }
+
+        [Fact]
+        public void J14_RoamingChangeNeedsTheTermsTicked()
+        {
+            Screen.Run(Dashboard().MoreCommand);
+            var help = Screen.ViewModel<GetHelpViewModel>();
+            Screen.Run(help.GotoSelectedMenuItemCommand, help.GetHelpMenuItems.Single(i => i.Title == "Roaming Status"));
+            var roaming = Screen.ViewModel<RoamingStatusViewModel>();
+            var option = roaming.RoamingList.First(o => o.Value == "SMS_only");
+            Screen.Run(roaming.ChangeAmountsCommand, option);
+
+            Screen.Run(roaming.NextCommand);
+            Assert.IsType<RoamingStatusView>(Screen.Page);
+
+            roaming.IsChecked = true;
+            Screen.Run(roaming.NextCommand);
+            Screen.Run(Screen.ViewModel<RoamingChangeStatusViewModel>().SuccessCommand);
+
+            Screen.WaitFor<RoamingStatusSuccessView>();
+            Assert.Equal("SMS_only", _app.State.Find(AppFixture.Unprotected).Roaming);
+        }
+
+        [Fact]
+        public void J14_IneligibleNumberReachesTheNotEligiblePage()
+        {
+            Screen.Run(Dashboard(AppFixture.LowAirtime).MoreCommand);
+            var help = Screen.ViewModel<GetHelpViewModel>();
+            Screen.Run(help.GotoSelectedMenuItemCommand, help.GetHelpMenuItems.Single(i => i.Title == "Roaming Status"));
+            var roaming = Screen.ViewModel<RoamingStatusViewModel>();
+            roaming.IsChecked = true;
+            Screen.Run(roaming.NextCommand);
+            Screen.Run(Screen.ViewModel<RoamingChangeStatusViewModel>().SuccessCommand);
+
+            Screen.WaitFor<RoamingNotEligibleView>();
+        }
+
+        [Fact]
+        public void J15_EmergencyTileIsComingSoon()
+        {
+            Tile(Dashboard(), "Emergency TopUp");
+
+            Assert.StartsWith("We are working to make this available", Popup());
+        }
+    }
+}
