@@ -185,10 +185,31 @@ namespace HeadlessHost
                 case ActivityIndicator busy when busy.IsRunning:
                     return "(busy)";
                 case WebView web when web.Source is UrlWebViewSource url:
-                    return $"[web page {url.Url}]";
+                    return $"[web page {url.Url}] {PageText(url.Url)}";
                 default:
                     return null;
             }
+        }
+
+        static readonly Dictionary<string, string> pageTexts = new Dictionary<string, string>();
+
+        /// <summary>The text a web view shows for a page: the page loaded once, its tags left out.</summary>
+        static string PageText(string url)
+        {
+            if (!pageTexts.TryGetValue(url, out var text))
+            {
+                try
+                {
+                    using (var client = new System.Net.Http.HttpClient())
+                        text = System.Text.RegularExpressions.Regex.Replace(client.GetStringAsync(url).GetAwaiter().GetResult(), "<[^>]*>|\\s+", " ").Trim();
+                }
+                catch (Exception exception)
+                {
+                    text = $"(not loaded: {exception.Message})";
+                }
+                pageTexts[url] = text;
+            }
+            return text;
         }
 
         static bool IsTappable(Element element) => element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();

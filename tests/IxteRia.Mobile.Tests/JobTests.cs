@@ -28,10 +28,14 @@ namespace IxteRia.Mobile.Tests
             _app = app;
         }
 
-        /// <summary>Starts the app on this phone as a returning user and waits for the dashboard.</summary>
+        /// <summary>
+        /// Starts the app on this phone as a returning user, with R150 main airtime, and waits for
+        /// the dashboard.
+        /// </summary>
         DashboardViewModel2 Dashboard(string phone = AppFixture.Unprotected)
         {
             _app.State.Phone = phone;
+            _app.State.Find(phone).Balances[0].Amount = 150;
             var first = _app.NewPreferences();
             File.WriteAllText(first, "{\"preferences\":{\"VersionTracking.Versions\":\"1.0\"}}");
             Screen.Start();
@@ -48,6 +52,100 @@ namespace IxteRia.Mobile.Tests
         {
             Screen.WaitFor<ExtendedDialogControl>();
             return Screen.ViewModel<ExtendedDialogControlViewModel>().Description;
+        }
+
+        [Fact]
+        public void J4_DashboardShowsTitleAndBalancesAndRefreshes()
+        {
+            var dashboard = Dashboard();
+            Assert.Equal("Thandi - " + AppFixture.Unprotected, dashboard.Title);
+            var airtime = dashboard.Adverts[0].DonutChart.Single(d => d.Title == "AIRTIME");
+            Assert.Equal(_app.State.Airtime(AppFixture.Unprotected), airtime.LeftValue, 2);
+
+            _app.State.Find(AppFixture.Unprotected).Balances[0].Amount -= 7;
+            Screen.Run(dashboard.RefreshCommand);
+
+            Assert.Equal(_app.State.Airtime(AppFixture.Unprotected), dashboard.Adverts[0].DonutChart.Single(d => d.Title == "AIRTIME").LeftValue, 2);
+        }
+
+        [Fact]
+        public void J5_DetailedUsageTabs()
+        {
+            Tile(Dashboard(), "View Balance");
+            var usage = Screen.ViewModel<ViewModels.Tabs.Products.ViewDetailedUsageViewModel>();
+            var subscriber = _app.State.Find(AppFixture.Unprotected);
+
+            Screen.Run(usage.AirtimeCommand);
+            Assert.Equal(subscriber.Balances.Count, usage.Balances.Count);
+            Assert.Equal("R" + _app.State.Airtime(AppFixture.Unprotected), usage.TotalAmount);
+            Screen.Run(usage.DataCommand);
+            Assert.Equal("DATA", usage.Usage.Title);
+            Assert.Equal(subscriber.Resources.Count(r => r.Service == "GPRS"), usage.Usage.UsageBalances.Count);
+            Screen.Run(usage.VoiceCommand);
+            Assert.Equal("Min Left", usage.Usage.LeftText);
+            Screen.Run(usage.SMSCommand);
+            Assert.Equal(Models.Enums.UsageType.SMS, usage.Usage.UsageType);
+        }
+
+        [Fact]
+        public void J6_AirtimeTopUpForAnotherNumberShowsTheUnpaidCardPage()
+        {
+            Tile(Dashboard(), "Airtime TopUp");
+            var topUp = Screen.ViewModel<AirtimeBundlesViewModel>();
+            Screen.Run(topUp.ChangeSelectedNumberCommand, topUp.Numbers.Single(n => n.Name == "Another Number"));
+            Assert.Equal("You are about to top up a different number.", Popup());
+            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            topUp.MobileNumber.Value = "(083) 765 4321";
+            Screen.Run(topUp.ChangeSelectedCommand, topUp.Amounts.Single(a => a.Name == "R 20"));
+
+            Screen.Run(topUp.NextCommand);
+            var payment = Screen.ViewModel<AirtimePaymentViewModel>();
+            Assert.Equal("0837654321", payment.PaymentModel.MobileNumber);
+            Screen.Run(payment.BuyCommand);
+
+            var page = Screen.ViewModel<WebViewModel1>().Airtimelink;
+            Assert.Equal("https://apps.prirodex.example/fascis/public/air/prepaidApp?msisdn=0837654321&amount=2000", page);
+            Assert.False(_app.State.IsPaid("0837654321", "2000"));
+        }
+
+        [Fact]
+        public void J7_BundleBoughtWithAirtime()
+        {
+            Tile(Dashboard(), "Data TopUp");
+            var bundles = Screen.ViewModel<BundlesViewModel>();
+            var before = _app.State.Airtime(AppFixture.Unprotected);
+            bundles.SelectedPrepaid = bundles.Prepaids.Single(p => p.Name.Trim() == "Data");
+            Screen.Run(bundles.ChangeSelectedPrepaidCommand);
+            Screen.Run(bundles.ChangeSelectedBundleTypeCommand, bundles.BundleTypes.Single(t => t.Name == "Weekend"));
+            Screen.Run(bundles.NextCommand);
+            Assert.IsType<BundlesView>(Screen.Page);
+            Assert.Equal("Please Select Your Bundle Types/Bundle!", Screen.Alert().Message);
+            Screen.Alert().Answer("OK");
+
+            Screen.Run(bundles.ChangeSelectedBundleTypeCommand, bundles.BundleTypes.Single(t => t.Name == "Daily"));
+            var bundle = bundles.Bundles.Last();
+            Screen.Run(bundles.ChangeSelectedBundleCommand, bundle);
+            Screen.Run(bundles.NextCommand);
+            Screen.Run(Screen.ViewModel<PaymentViewModel>().PaymentCommand);
+
+            Screen.WaitFor<BundlesSuccessView>();
+            Assert.Equal(before - bundle.Amount, _app.State.Airtime(AppFixture.Unprotected), 2);
+        }
+
+        [Fact]
+        public void J7_CardPaymentShowsTheUnpaidPage()
+        {
+            Tile(Dashboard(), "Data TopUp");
+            var bundles = Screen.ViewModel<BundlesViewModel>();
+            var before = _app.State.Airtime(AppFixture.Unprotected);
+            Screen.Run(bundles.NextCommand);
+            var payment = Screen.ViewModel<PaymentViewModel>();
+            Screen.Run(payment.ChangeSelectedPaymentMethodCommand, payment.PaymentMethods.Single(m => m.Name == "Credit/Debit Card"));
+            Screen.Run(payment.PaymentCommand);
+
+            var page = Screen.ViewModel<DataWebViewModel>().Datalink;
+            Assert.StartsWith("https://apps.operator.example/fascis/public/bp/prepaidApp?msisdn=" + AppFixture.Unprotected + "&spCode=", page);
+            Assert.Equal(before, _app.State.Airtime(AppFixture.Unprotected));
         }
 
         [Fact]

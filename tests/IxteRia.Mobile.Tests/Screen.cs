@@ -29,7 +29,7 @@ namespace IxteRia.Mobile.Tests
             while (!(Page is T))
             {
                 if (clock.Elapsed > TimeSpan.FromSeconds(30))
-                    throw new TimeoutException($"{typeof(T).Name} not shown; on screen: {Page?.GetType().Name}");
+                    throw new TimeoutException($"{typeof(T).Name} not shown; on screen: {Page?.GetType().Name} {(Page?.BindingContext as ViewModels.ExtendedDialogControlViewModel)?.Description}");
                 HeadlessPlatform.RunUntilIdle();
             }
             return (T)Page;

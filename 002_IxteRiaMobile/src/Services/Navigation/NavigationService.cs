@@ -47,8 +47,9 @@ namespace IxteRia.Mobile.Services.Navigation
 
         /// <summary>
         /// Set by InitializeAsync: the next page shown becomes the root of a new navigation stack.
+        /// Shared, since each view model resolves its own navigation service.
         /// </summary>
-        bool _restart;
+        static bool _restart;
 
         static Application CurrentApplication => Application.Current;
 

@@ -443,13 +443,11 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
                 // The carousel is rebuilt with whatever charts were collected before a failure, so
                 // partial results are still shown.
                 await LoadBundles(donutCharts);
-                // Refresh reloads everything, then rebuilds the carousel again with the chart list
-                // captured from this run.
+                // Refresh reloads everything; the reload rebuilds the carousel with its own charts.
                 RefreshCommand = new Command(async () =>
                 {
                     this.IsBusy = true;
                     await LoadDataBundles();
-                    await LoadBundles(donutCharts);
                     this.IsBusy = false;
                 });
                 this.IsBusy = false;
