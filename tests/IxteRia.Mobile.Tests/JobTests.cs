@@ -47,6 +47,14 @@ namespace IxteRia.Mobile.Tests
         static void Tile(DashboardViewModel2 dashboard, string name) =>
             Screen.Run(dashboard.GotoSelectedPrepaidCommand, dashboard.Prepaids.Single(p => p.Name == name));
 
+        /// <summary>Types a code into the OTP boxes, one digit a box.</summary>
+        static void EnterOtp(object otpViewModel, string code)
+        {
+            var boxes = new[] { "FirstInput", "SecondInput", "ThirdInput", "FourthInput", "FifthInput", "SixthInput" };
+            for (var i = 0; i < code.Length; i++)
+                otpViewModel.GetType().GetProperty(boxes[i]).SetValue(otpViewModel, code.Substring(i, 1));
+        }
+
         /// <summary>The text of the popup on screen.</summary>
         static string Popup()
         {
@@ -160,9 +168,7 @@ namespace IxteRia.Mobile.Tests
             Screen.Run(deals.BuyCommand);
             var otp = Screen.ViewModel<TelbemexOTPViewModel>();
             var code = _app.State.GetOtp(otp.PaymentModel.Reference);
-            otp.FirstInput = code.Substring(0, 1);
-            otp.SecondInput = code.Substring(1, 1);
-            otp.ThirdInput = code.Substring(2, 1);
+            EnterOtp(otp, code.Substring(0, 3));
             Screen.Run(otp.BuyCommand);
             Assert.Equal("Incorrect OTP Pin length", Popup());
 
@@ -194,12 +200,7 @@ namespace IxteRia.Mobile.Tests
 
             var otp = Screen.ViewModel<AirtimeTransferOTPViewModel>();
             var code = _app.State.GetOtp(AppFixture.Unprotected);
-            otp.FirstInput = code.Substring(0, 1);
-            otp.SecondInput = code.Substring(1, 1);
-            otp.ThirdInput = code.Substring(2, 1);
-            otp.FourthInput = code.Substring(3, 1);
-            otp.FifthInput = code.Substring(4, 1);
-            otp.SixthInput = code.Substring(5, 1);
+            EnterOtp(otp, code);
             Screen.Run(otp.NextCommand);
 
             Screen.WaitFor<AirtimeTransferSuccessView>();
@@ -219,12 +220,7 @@ namespace IxteRia.Mobile.Tests
 
             var otp = Screen.ViewModel<AirtimeTransferOTPViewModel>();
             var wrong = _app.State.GetOtp(AppFixture.Unprotected) == "123456" ? "654321" : "123456";
-            otp.FirstInput = wrong.Substring(0, 1);
-            otp.SecondInput = wrong.Substring(1, 1);
-            otp.ThirdInput = wrong.Substring(2, 1);
-            otp.FourthInput = wrong.Substring(3, 1);
-            otp.FifthInput = wrong.Substring(4, 1);
-            otp.SixthInput = wrong.Substring(5, 1);
+            EnterOtp(otp, wrong);
             Screen.Run(otp.NextCommand);
 
             Assert.Equal("The OTP entered is incorrect", Popup());
@@ -247,12 +243,7 @@ namespace IxteRia.Mobile.Tests
 
             var otp = Screen.ViewModel<DataTransferOTPViewModel>();
             var code = _app.State.GetOtp(AppFixture.Unprotected);
-            otp.FirstInput = code.Substring(0, 1);
-            otp.SecondInput = code.Substring(1, 1);
-            otp.ThirdInput = code.Substring(2, 1);
-            otp.FourthInput = code.Substring(3, 1);
-            otp.FifthInput = code.Substring(4, 1);
-            otp.SixthInput = code.Substring(5, 1);
+            EnterOtp(otp, code);
             Screen.Run(otp.NextCommand);
 
             Screen.WaitFor<DataTransferSuccessView>();
