@@ -1,6 +1,7 @@
 // Stands in for the operator's hosts as the app reaches them: the ONNET gateway (onnet.provider.example,
-// gateway.example, secure-gateway.example), the Mo'Nice and emergency top-up workflow services, Google place
-// autocomplete and the card payment pages, all on one 127.0.0.1 port that is also the app's HTTP proxy.
+// gateway.example, secure-gateway.example), the eportal and iam APIs (cases, orders, products, password), the
+// Mo'Nice and emergency top-up workflow services, Google place autocomplete and geocoding and the card payment
+// pages, all on one 127.0.0.1 port that is also the app's HTTP proxy.
 // Tests start it in-process with StartAsync; Program.Main does the same for a start script.
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
@@ -58,6 +59,8 @@ namespace MadServer
         private static void Map(WebApplication app, MadState state)
         {
             app.MapMethods("/onnet/{scope}/api/{op}", new[] { "GET", "POST" }, (HttpContext http, string op) => OnnetAsync(http, state, op)).RequireHost(OnnetHosts);
+            app.MapPost("/eportal/{scope}/api/{op}", (HttpContext http, string op) => OnnetAsync(http, state, op)).RequireHost("apps.provider.example", "apps.carrier.example");
+            app.MapPost("/iam/{scope}/api/{op}", (HttpContext http, string op) => OnnetAsync(http, state, op)).RequireHost("apps.carrier.example");
 
             app.MapGet("/workflow/telbemex/deals/{msisdn}", (string msisdn) => Send(state.Deals(msisdn))).RequireHost("rica.operator.example");
             app.MapPost("/workflow/telbemex/provision", async (HttpRequest request) =>
@@ -82,6 +85,7 @@ namespace MadServer
             }).RequireHost("validation.carrier.example");
 
             app.MapGet("/maps/api/place/autocomplete/json", (string input) => Send((200, state.SearchPlaces(input)))).RequireHost("maps.googleapis.com");
+            app.MapGet("/maps/api/geocode/json", (string address) => Send((200, state.Geocode(address)))).RequireHost("maps.googleapis.com");
 
             app.MapGet("/fascis/public/air/prepaidApp", (string msisdn, string amount) =>
                 Results.Content(state.PaymentPage("Airtime top up", msisdn, amount), "text/html")).RequireHost("apps.prirodex.example");
@@ -143,6 +147,10 @@ namespace MadServer
                 case "getEmergencyTopUpEligibility": reply = state.EmergencyEligibility(msisdn, Value("rechargeType")); break;
                 case "purchaseAirtimeAdvance": reply = state.PurchaseAdvance(msisdn, Value("airtimeIndicator"), Value("loanAmount"), Value("nameOfPurchase")); break;
                 case "getAirtimeAdvanceHistory": reply = state.AdvanceHistory(msisdn, Value("startDate"), Value("endDate")); break;
+                case "getCustomerCaseDetail": reply = state.CustomerCases(Value("serviceNumber")); break;
+                case "getCustomerOrders": reply = state.CustomerOrders(Value("idNumber"), msisdn); break;
+                case "getCustomerAssignedProducts": reply = state.AssignedProducts(msisdn); break;
+                case "changePassword": reply = state.ChangePassword(msisdn, Value("password"), Value("newPassword"), Value("newPassword2")); break;
                 default: return Send((404, MadState.Reply(MadState.FailCode, "api-404", "Unknown operation " + op)));
             }
             return Send((200, reply));

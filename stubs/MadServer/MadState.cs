@@ -1,6 +1,7 @@
 // Stands in for the operator's billing, network-control and OTP back end: subscribers (balances, free
-// resources, eligible bundles, roaming, security level, Mo'Nice deals, emergency top-up offers and loans),
-// vouchers and card payments, loaded from subscribers.json and changed only by requests (or a test's SetPaid).
+// resources, eligible bundles, roaming, security level, Mo'Nice deals, emergency top-up offers and loans,
+// support cases, orders, password), vouchers, places and card payments, loaded from subscribers.json and
+// changed only by requests (or a test's SetPaid).
 // Every reply is computed from the request and this state.
 using System.Globalization;
 using System.Security.Cryptography;
@@ -333,7 +334,8 @@ namespace MadServer
             {
                 return Fail("api-gete-014", "You are not eligible for Emergency Top Up at the moment.");
             }
-            var loan = new Loan { Id = "LN-" + NewId().Substring(0, 6), NameOfPurchase = nameOfPurchase, Amount = amount, Fee = (long)Math.Ceiling(amount * 0.1), Date = DateTimeOffset.Now };
+            // The app tells the user each emergency top up costs a R1 service fee.
+            var loan = new Loan { Id = "LN-" + NewId().Substring(0, 6), NameOfPurchase = nameOfPurchase, Amount = amount, Fee = 1, Date = DateTimeOffset.Now };
             sub.Loans.Add(loan);
             if (indicator == "1")
             {
@@ -349,7 +351,8 @@ namespace MadServer
             var to = DateTime.TryParse(endDate, Inv, DateTimeStyles.None, out var e) ? e.AddDays(1) : DateTime.MaxValue;
             var loans = sub.Loans.Where(l => l.Date.DateTime >= from && l.Date.DateTime < to).ToList();
             var outstanding = loans.Sum(l => l.Amount + l.Fee - l.Paid);
-            return Ok(new
+            // The history screen shows resultMessage above the loans.
+            return Reply(0, "api-gaah-000", outstanding > 0 ? $"You owe R{outstanding} on Emergency Top Up." : "You have no outstanding Emergency Top Up.", new
             {
                 VoiceBalance = loans.Where(l => l.NameOfPurchase == "Voice").Sum(l => l.Amount + l.Fee - l.Paid),
                 OutstandingAmount = outstanding,
@@ -359,7 +362,50 @@ namespace MadServer
                     repaymentAmount = l.Amount, totalRepaymentAmount = l.Amount + l.Fee, paidAmount = l.Paid, remainingAmount = l.Amount + l.Fee - l.Paid,
                     LoanStatus = l.Amount + l.Fee > l.Paid ? 1 : 2, accountId = sub.Msisdn, nameOfPurchase = l.NameOfPurchase, displayName = l.NameOfPurchase,
                 }).ToList(),
-            }, "api-gaah-000", outstanding > 0 ? $"You owe R{outstanding} on Emergency Top Up." : "You have no outstanding Emergency Top Up.");
+            });
+        });
+
+        // ---- eportal and iam: support cases, orders, assigned products, password
+
+        public object CustomerCases(string serviceNumber) => WithSubscriber(serviceNumber, sub =>
+            Ok(new
+            {
+                cases = sub.Cases.Select(c => new
+                {
+                    caseReference = c.Reference, caseTitle = c.Title, commentInfo = c.Description, status = c.Status, statusDescription = c.Status, caseFriendlyStatus = c.Status,
+                    customerReportedDate = c.Reported.ToString("s", Inv), closeCases = c.Status == "Resolved", logNotes = new string[0], severity = 3,
+                }).ToList(),
+                actionItems = sub.Cases.Count(c => c.Status != "Resolved"),
+                totalNumberOfRecords = sub.Cases.Count.ToString(Inv),
+            }, "api-gccd-000"));
+
+        /// <summary>Orders of the customer with this ID number; without one, of this session's SIM.</summary>
+        public object CustomerOrders(string idNumber, string msisdn) =>
+            WithSubscriber(string.IsNullOrEmpty(idNumber) ? msisdn : Subscribers.FirstOrDefault(s => s.IdNumber == idNumber)?.Msisdn, sub =>
+                Ok(new
+                {
+                    orderDetails = sub.Orders.Select(o => new
+                    {
+                        orderNumber = o.Number, orderStatus = o.Status, orderDate = o.Date.ToString("s", Inv), offerName = o.OfferName, translatedOfferName = o.OfferName,
+                        serviceID = sub.Msisdn, friendlyOrderStatus = o.Status, friendlyOrderMessage = o.Status + ": " + o.OfferName,
+                    }).ToList(),
+                }, "api-gco-000"));
+
+        public object AssignedProducts(string msisdn) => WithSubscriber(msisdn, sub =>
+            Ok(new[] { new { assignedProductId = "AP-" + sub.Msisdn, customerName = sub.Name, name = sub.ProductName, productType = "Mobile", productStatus = "Active", serviceId = sub.Msisdn } }, "api-gcap-000"));
+
+        public object ChangePassword(string msisdn, string password, string newPassword, string newPassword2) => WithSubscriber(msisdn, sub =>
+        {
+            if (password != sub.Password)
+            {
+                return Fail("api-cp-002", "The current password you entered is incorrect.");
+            }
+            if (string.IsNullOrEmpty(newPassword) || newPassword != newPassword2)
+            {
+                return Fail("api-cp-003", "The new passwords do not match.");
+            }
+            sub.Password = newPassword;
+            return Ok(null, "api-cp-000", "Your password has been changed.");
         });
 
         // ---- Workflow OTP services (Mo'Nice and emergency top-up); (HTTP status, JSON body)
@@ -458,9 +504,25 @@ namespace MadServer
 
         public object SearchPlaces(string input)
         {
-            var words = (input ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
-            var found = words.Length == 0 ? new List<Place>() : Places.Where(p => words.All(w => p.Description.Contains(w, StringComparison.OrdinalIgnoreCase))).ToList();
+            var found = FindPlaces(input);
             return new { predictions = found.Select(p => new { description = p.Description, place_id = p.PlaceId }).ToList(), status = found.Count > 0 ? "OK" : "ZERO_RESULTS" };
+        }
+
+        public object Geocode(string address)
+        {
+            var found = FindPlaces(address);
+            return new
+            {
+                results = found.Select(p => new { formatted_address = p.Description, place_id = p.PlaceId, geometry = new { location = new { lat = p.Lat, lng = p.Lng } } }).ToList(),
+                status = found.Count > 0 ? "OK" : "ZERO_RESULTS",
+            };
+        }
+
+        /// <summary>The places whose description holds every word of the text.</summary>
+        private List<Place> FindPlaces(string text)
+        {
+            var words = (text ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            return words.Length == 0 ? new List<Place>() : Places.Where(p => words.All(w => p.Description.Contains(w, StringComparison.OrdinalIgnoreCase))).ToList();
         }
 
         public string PaymentPage(string title, string msisdn, string reference)
@@ -603,6 +665,10 @@ namespace MadServer
         public List<Deal> Deals { get; set; } = new List<Deal>();
         public EmergencyOffers Emergency { get; set; }
         public List<Loan> Loans { get; set; } = new List<Loan>();
+        public string IdNumber { get; set; }
+        public string Password { get; set; }
+        public List<SupportCase> Cases { get; set; } = new List<SupportCase>();
+        public List<Order> Orders { get; set; } = new List<Order>();
         /// <summary>What requests did to this subscriber (bundles, vouchers, transfers, deals, advances).</summary>
         public List<string> History { get; set; } = new List<string>();
     }
@@ -681,6 +747,24 @@ namespace MadServer
         public DateTimeOffset Date { get; set; }
     }
 
+    public sealed class SupportCase
+    {
+        public string Reference { get; set; }
+        public string Title { get; set; }
+        public string Description { get; set; }
+        /// <summary>Open, In Progress or Resolved.</summary>
+        public string Status { get; set; }
+        public DateTime Reported { get; set; }
+    }
+
+    public sealed class Order
+    {
+        public string Number { get; set; }
+        public string OfferName { get; set; }
+        public string Status { get; set; }
+        public DateTime Date { get; set; }
+    }
+
     public sealed class Voucher
     {
         public string Number { get; set; }
@@ -692,5 +776,7 @@ namespace MadServer
     {
         public string Description { get; set; }
         public string PlaceId { get; set; }
+        public double Lat { get; set; }
+        public double Lng { get; set; }
     }
 }

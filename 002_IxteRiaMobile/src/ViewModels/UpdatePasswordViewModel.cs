@@ -1,6 +1,8 @@
+using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.Helpers;
+using IxteRia.Mobile.MADManagers;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
 using IxteRia.Mobile.Validations;
@@ -14,16 +16,18 @@ namespace IxteRia.Mobile.ViewModels
     /// </summary>
     public class UpdatePasswordViewModel : ViewModelBase
     {
+        private readonly IForgotPasswordManager _forgotPasswordManager;
         private string _confirmPassword;
         private string _passwordErrorText;
         private string _oldpasswordErrorText;
         private string _oldPassword;
         private string _password;
-        /// <summary>
-        /// Never assigned in the shown code, so setting ConfirmPassword or running Validate throws
-        /// a NullReferenceException until it is.
-        /// </summary>
-        private ValidatableObject<string> _confirmPasswordValidatableObject;
+        private ValidatableObject<string> _confirmPasswordValidatableObject = new ValidatableObject<string>();
+
+        public UpdatePasswordViewModel(IForgotPasswordManager forgotPasswordManager)
+        {
+            _forgotPasswordManager = forgotPasswordManager;
+        }
 
         /// <summary>
         /// Gets or set ConfirmPassword
@@ -154,8 +158,28 @@ namespace IxteRia.Mobile.ViewModels
                                                       && !string.IsNullOrEmpty(OldPassword);
         }
 
+        /// <summary>
+        /// Changes the password through the back end once the form is valid; the reply's message
+        /// is shown, and a failure keeps the user on the form.
+        /// </summary>
         private async Task UpdatePassword()
         {
+            if (!Validate())
+                return;
+            try
+            {
+                IsBusy = true;
+                var message = await _forgotPasswordManager.ChangePasswordAsync(OldPassword, Password, ConfirmPassword, "UpdatePasswordViewModel");
+                ShowCustomMessage("Notification", message, async () => await NavigationService.InitializeAsync());
+            }
+            catch (Exception ex)
+            {
+                ShowCustomMessage("Notification", ex.Message, null);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
     }
 }

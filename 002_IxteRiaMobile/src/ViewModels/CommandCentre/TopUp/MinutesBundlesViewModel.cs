@@ -1,6 +1,8 @@
 using System.Collections.ObjectModel;
+using System.Windows.Input;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.ViewModels.CommandCentre.TopUp.Base;
+using Xamarin.Forms;
 
 namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
 {
@@ -94,6 +96,11 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
         public ObservableCollection<PrepaidModel> PaymentMethods { get; set; }
 
         #endregion
+
+        /// <summary>
+        /// The radio lists above hide the base's pickers, so the confirmation names their ticked items.
+        /// </summary>
+        public new ICommand NextCommand => new Command(async () => await NavigationService.NavigateToAsync<TopUpConfirmationViewModel>(new TopUpNavigationModel(Selected(Bundles), Selected(BundleTypes), Selected(PaymentMethods), Title)));
 
     }
 }

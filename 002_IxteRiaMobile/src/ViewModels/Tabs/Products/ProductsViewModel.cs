@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.Products;
 using IxteRia.Mobile.Interfaces;
@@ -115,8 +117,31 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
             _productsService = productsService;
         }
 
+        /// <summary>
+        /// Loads the products assigned to this SIM's customer: the mobile ones are counted under
+        /// Mobile and the rest under Home.
+        /// </summary>
         public async Task RefreshData()
         {
+            try
+            {
+                IsBusy = true;
+                var products = (await _productsService.GetCustomerAssignedProductsAsync(SettingsManager.GetMSISDN(), "ProductsViewModel"))?.Payload;
+                if (products != null)
+                {
+                    MobileCount = products.Count(p => p.ProductType == "Mobile");
+                    HomeCount = products.Count - MobileCount;
+                    Products = new ObservableCollection<ProductsResponse>(products.Select(p => new ProductsResponse { Name = p.Name }));
+                }
+            }
+            catch (Exception)
+            {
+                ShowCustomMessage("Notification", " Sorry, We seem to have hit a technical error. Please try again", null);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         /// <summary>

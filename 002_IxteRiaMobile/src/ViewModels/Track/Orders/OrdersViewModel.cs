@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using IxteRia.Mobile.MADManagers;
 using IxteRia.Mobile.Models.Order;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Utils;
@@ -16,6 +17,8 @@ namespace IxteRia.Mobile.ViewModels.Track.Orders
     /// </summary>
     public class OrdersViewModel : ViewModelBase
     {
+        private readonly IOrdersManager _ordersManager;
+
         private List<OrderResponse> CompleteList { get; set; } = new List<OrderResponse>();
 
         private System.Collections.ObjectModel.ObservableCollection<OrderResponse> _orderReponses;
@@ -78,13 +81,32 @@ namespace IxteRia.Mobile.ViewModels.Track.Orders
             NavigationService.NavigateToAsync<OrderDetailsViewModel>(o);
         }
 
+        /// <summary>
+        /// Loads the orders of the signed-in customer's ID number (none before sign-in, when the
+        /// back end answers for this session's SIM) and shows them through the current search.
+        /// </summary>
         public override async Task InitializeAsync(object navigationData)
         {
-
+            try
+            {
+                IsBusy = true;
+                var payload = await _ordersManager.GetCustomerOrdersDetailsAsync(SettingsManager.GetProfile()?.IdNumber, "OrdersViewModel");
+                CompleteList = payload.OrderDetails.Select(o => new OrderResponse { Id = o.OrderNumber, Description = o.TranslatedOfferName ?? o.OfferName }).ToList();
+                Search(SearchTerm);
+            }
+            catch (Exception ex)
+            {
+                ShowCustomMessage("Notification", ex.Message, async () => await NavigationService.InitializeAsync());
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
-        public OrdersViewModel()
+        public OrdersViewModel(IOrdersManager ordersManager)
         {
+            _ordersManager = ordersManager;
         }
 
     }

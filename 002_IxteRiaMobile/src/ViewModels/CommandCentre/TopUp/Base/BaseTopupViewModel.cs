@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.Models;
@@ -86,6 +88,11 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp.Base
         /// the page title.
         /// </summary>
         public ICommand NextCommand => new Command(async () => await NavigationService.NavigateToAsync<TopUpConfirmationViewModel>(new TopUpNavigationModel(Bundle, BundleType, PaymentMethod, Title)));
+
+        /// <summary>
+        /// The text of the ticked item of a radio list, or null when none is ticked.
+        /// </summary>
+        protected static string Selected(IEnumerable<PrepaidModel> items) => items?.FirstOrDefault(i => i.IsSelected)?.Description;
 
         /// <summary>
         /// The lists are rebuilt on each navigation, replacing any earlier collections bound to the
