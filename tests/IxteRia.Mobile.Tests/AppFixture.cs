@@ -51,6 +51,14 @@ namespace IxteRia.Mobile.Tests
             return path;
         }
 
+        /// <summary>Starts the app on this phone as a returning user (a launch already recorded).</summary>
+        public void StartReturning(string phone)
+        {
+            State.Phone = phone;
+            File.WriteAllText(NewPreferences(), "{\"preferences\":{\"VersionTracking.Versions\":\"1.0\"}}");
+            Screen.Start();
+        }
+
         public void Dispose()
         {
             _store.Remove(Server.CaCertificate);

@@ -1,7 +1,5 @@
 using System.IO;
 using System.Linq;
-using HeadlessHost;
-using IxteRia.Mobile.Controls;
 using IxteRia.Mobile.ViewModels;
 using IxteRia.Mobile.ViewModels.CommandCentre.Manage;
 using IxteRia.Mobile.ViewModels.CommandCentre.TopUp;
@@ -34,11 +32,8 @@ namespace IxteRia.Mobile.Tests
         /// </summary>
         DashboardViewModel2 Dashboard(string phone = AppFixture.Unprotected)
         {
-            _app.State.Phone = phone;
             _app.State.Find(phone).Balances[0].Amount = 150;
-            var first = _app.NewPreferences();
-            File.WriteAllText(first, "{\"preferences\":{\"VersionTracking.Versions\":\"1.0\"}}");
-            Screen.Start();
+            _app.StartReturning(phone);
             Screen.WaitFor<DashboardViewV2>();
             return Screen.ViewModel<DashboardViewModel2>();
         }
@@ -46,21 +41,6 @@ namespace IxteRia.Mobile.Tests
         /// <summary>Taps a dashboard tile.</summary>
         static void Tile(DashboardViewModel2 dashboard, string name) =>
             Screen.Run(dashboard.GotoSelectedPrepaidCommand, dashboard.Prepaids.Single(p => p.Name == name));
-
-        /// <summary>Types a code into the OTP boxes, one digit a box.</summary>
-        static void EnterOtp(object otpViewModel, string code)
-        {
-            var boxes = new[] { "FirstInput", "SecondInput", "ThirdInput", "FourthInput", "FifthInput", "SixthInput" };
-            for (var i = 0; i < code.Length; i++)
-                otpViewModel.GetType().GetProperty(boxes[i]).SetValue(otpViewModel, code.Substring(i, 1));
-        }
-
-        /// <summary>The text of the popup on screen.</summary>
-        static string Popup()
-        {
-            Screen.WaitFor<ExtendedDialogControl>();
-            return Screen.ViewModel<ExtendedDialogControlViewModel>().Description;
-        }
 
         [Fact]
         public void J4_DashboardShowsTitleAndBalancesAndRefreshes()
@@ -101,8 +81,7 @@ namespace IxteRia.Mobile.Tests
             Tile(Dashboard(), "Airtime TopUp");
             var topUp = Screen.ViewModel<AirtimeBundlesViewModel>();
             Screen.Run(topUp.ChangeSelectedNumberCommand, topUp.Numbers.Single(n => n.Name == "Another Number"));
-            Assert.Equal("You are about to top up a different number.", Popup());
-            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            Assert.Equal("You are about to top up a different number.", Screen.Popup());
             topUp.MobileNumber.Value = "(083) 765 4321";
             Screen.Run(topUp.ChangeSelectedCommand, topUp.Amounts.Single(a => a.Name == "R 20"));
 
@@ -168,11 +147,9 @@ namespace IxteRia.Mobile.Tests
             Screen.Run(deals.BuyCommand);
             var otp = Screen.ViewModel<TelbemexOTPViewModel>();
             var code = _app.State.GetOtp(otp.PaymentModel.Reference);
-            EnterOtp(otp, code.Substring(0, 3));
+            Screen.EnterOtp(otp, code.Substring(0, 3));
             Screen.Run(otp.BuyCommand);
-            Assert.Equal("Incorrect OTP Pin length", Popup());
-
-            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            Assert.Equal("Incorrect OTP Pin length", Screen.Popup());
             otp.FourthInput = code.Substring(3, 1);
             Screen.Run(otp.BuyCommand);
 
@@ -187,9 +164,7 @@ namespace IxteRia.Mobile.Tests
             var number = Screen.ViewModel<TransferAirtimeViewModel1>();
             number.MobileNumber.Value = "(083) 765";
             Screen.Run(number.NextCommand);
-            Assert.Equal("Please enter a valid mobile number", Popup());
-
-            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            Assert.Equal("Please enter a valid mobile number", Screen.Popup());
             number.MobileNumber.Value = "(083) 765 4321";
             Screen.Run(number.NextCommand);
             var amount = Screen.ViewModel<TransferAirtimeViewModel>();
@@ -200,7 +175,7 @@ namespace IxteRia.Mobile.Tests
 
             var otp = Screen.ViewModel<AirtimeTransferOTPViewModel>();
             var code = _app.State.GetOtp(AppFixture.Unprotected);
-            EnterOtp(otp, code);
+            Screen.EnterOtp(otp, code);
             Screen.Run(otp.NextCommand);
 
             Screen.WaitFor<AirtimeTransferSuccessView>();
@@ -220,10 +195,10 @@ namespace IxteRia.Mobile.Tests
 
             var otp = Screen.ViewModel<AirtimeTransferOTPViewModel>();
             var wrong = _app.State.GetOtp(AppFixture.Unprotected) == "123456" ? "654321" : "123456";
-            EnterOtp(otp, wrong);
+            Screen.EnterOtp(otp, wrong);
             Screen.Run(otp.NextCommand);
 
-            Assert.Equal("The OTP entered is incorrect", Popup());
+            Assert.Equal("The OTP entered is incorrect", Screen.Popup());
             Assert.Equal(donor, _app.State.Airtime(AppFixture.Unprotected));
         }
 
@@ -243,7 +218,7 @@ namespace IxteRia.Mobile.Tests
 
             var otp = Screen.ViewModel<DataTransferOTPViewModel>();
             var code = _app.State.GetOtp(AppFixture.Unprotected);
-            EnterOtp(otp, code);
+            Screen.EnterOtp(otp, code);
             Screen.Run(otp.NextCommand);
 
             Screen.WaitFor<DataTransferSuccessView>();
@@ -267,24 +242,20 @@ namespace IxteRia.Mobile.Tests
             }
 
             Screen.Run(voucher.ChangeSelectedNumberCommand, voucher.Numbers.Single(n => n.Name == "Another Number"));
-            Assert.Equal("Your about to top up a different number.", Popup());
-            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            Assert.Equal("Your about to top up a different number.", Screen.Popup());
             voucher.MobileNumber.Value = "(082) 123 4567";
             Enter("5555666677778888");
             voucher.FourthInput = "888";
             Screen.Run(voucher.RedeemCommand);
-            Assert.Equal("voucher incorrect", Popup());
-            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
+            Assert.Equal("voucher incorrect", Screen.Popup());
 
             Enter("5555666677778888");
             Screen.Run(voucher.RedeemCommand);
-            Assert.Contains("R100.00 has been loaded", Popup());
+            Assert.Contains("R100.00 has been loaded", Screen.Popup());
             Assert.Equal(before + 100, _app.State.Airtime(AppFixture.Unprotected), 2);
-
-            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
             Enter("5555666677778888");
             Screen.Run(voucher.RedeemCommand);
-            Assert.Equal("This voucher has already been used.", Popup());
+            Assert.Equal("This voucher has already been used.", Screen.Popup());
             Assert.Equal(before + 100, _app.State.Airtime(AppFixture.Unprotected), 2);
         }
 
@@ -354,7 +325,7 @@ namespace IxteRia.Mobile.Tests
         {
             Tile(Dashboard(), "Emergency TopUp");
 
-            Assert.StartsWith("We are working to make this available", Popup());
+            Assert.StartsWith("We are working to make this available", Screen.Popup());
         }
     }
 }

@@ -35,7 +35,24 @@ namespace IxteRia.Mobile.Tests
             return (T)Page;
         }
 
-        /// <summary>The open alert (or popup text) that says this, answered with its first button.</summary>
+        /// <summary>The alert waiting for an answer.</summary>
         public static Dialog Alert() => HeadlessPlatform.Dialogs.Last();
+
+        /// <summary>The text of the popup on screen; the popup is then closed.</summary>
+        public static string Popup()
+        {
+            WaitFor<Controls.ExtendedDialogControl>();
+            var text = ViewModel<ViewModels.ExtendedDialogControlViewModel>().Description;
+            HeadlessPlatform.Run(() => Page.Navigation.PopModalAsync());
+            return text;
+        }
+
+        /// <summary>Types a code into the OTP boxes, one digit a box.</summary>
+        public static void EnterOtp(object otpViewModel, string code)
+        {
+            var boxes = new[] { "FirstInput", "SecondInput", "ThirdInput", "FourthInput", "FifthInput", "SixthInput" };
+            for (var i = 0; i < code.Length; i++)
+                otpViewModel.GetType().GetProperty(boxes[i]).SetValue(otpViewModel, code.Substring(i, 1));
+        }
     }
 }

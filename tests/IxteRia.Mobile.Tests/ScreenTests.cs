@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using HeadlessHost;
-using IxteRia.Mobile.Controls;
 using IxteRia.Mobile.Models.Enums;
 using IxteRia.Mobile.Services.Navigation;
 using IxteRia.Mobile.ViewModels;
@@ -35,9 +33,7 @@ namespace IxteRia.Mobile.Tests
         /// <summary>Starts the app on this phone as a returning user and waits for its first screen.</summary>
         void Start(string phone = AppFixture.Unprotected)
         {
-            _app.State.Phone = phone;
-            File.WriteAllText(_app.NewPreferences(), "{\"preferences\":{\"VersionTracking.Versions\":\"1.0\"}}");
-            Screen.Start();
+            _app.StartReturning(phone);
             if (phone == AppFixture.Protected)
                 Screen.WaitFor<ProtectedView>();
             else
@@ -49,23 +45,6 @@ namespace IxteRia.Mobile.Tests
         {
             HeadlessPlatform.Run(() => Locator.Instance.Resolve<INavigationService>().NavigateToAsync<T>());
             return Screen.Page.BindingContext as T;
-        }
-
-        static string Popup()
-        {
-            Screen.WaitFor<ExtendedDialogControl>();
-            var text = Screen.ViewModel<ExtendedDialogControlViewModel>().Description;
-            HeadlessPlatform.Run(() => Screen.Page.Navigation.PopModalAsync());
-            return text;
-        }
-
-        static void EnterOtp(EmergencTopUpOTPViewModel otp, string code)
-        {
-            otp.FirstInput = code.Substring(0, 1);
-            otp.SecondInput = code.Substring(1, 1);
-            otp.ThirdInput = code.Substring(2, 1);
-            otp.FourthInput = code.Length > 3 ? code.Substring(3, 1) : "";
-            Screen.Run(otp.BuyCommand);
         }
 
         /// <summary>The T&amp;C box ticked, the first airtime amount bought: the OTP screen.</summary>
@@ -99,15 +78,17 @@ namespace IxteRia.Mobile.Tests
             Start();
             var topUp = Open<EmergencyTopUpViewModel>();
             Screen.Run(topUp.BuyCommand);
-            Assert.Equal("T's and C's not read.", Popup());
+            Assert.Equal("T's and C's not read.", Screen.Popup());
 
             var otp = BuyAirtimeAdvance();
             var code = _app.State.GetOtp(otp.PaymentModel.Reference);
             var loans = _app.State.Find(AppFixture.Unprotected).Loans.Count;
-            EnterOtp(otp, code.Substring(0, 3));
-            Assert.Equal("Incorrect OTP Pin length", Popup());
-            EnterOtp(otp, code == "1234" ? "4321" : "1234");
-            Assert.Equal("please enter a valid OTP", Popup());
+            Screen.EnterOtp(otp, code.Substring(0, 3));
+            Screen.Run(otp.BuyCommand);
+            Assert.Equal("Incorrect OTP Pin length", Screen.Popup());
+            Screen.EnterOtp(otp, code == "1234" ? "4321" : "1234");
+            Screen.Run(otp.BuyCommand);
+            Assert.Equal("please enter a valid OTP", Screen.Popup());
 
             Assert.Equal(loans, _app.State.Find(AppFixture.Unprotected).Loans.Count);
         }
@@ -119,7 +100,8 @@ namespace IxteRia.Mobile.Tests
             var before = _app.State.Airtime(AppFixture.Unprotected);
             var otp = BuyAirtimeAdvance();
             var amount = double.Parse(otp.PaymentModel.BundleTitle.TrimStart('R'));
-            EnterOtp(otp, _app.State.GetOtp(otp.PaymentModel.Reference));
+            Screen.EnterOtp(otp, _app.State.GetOtp(otp.PaymentModel.Reference));
+            Screen.Run(otp.BuyCommand);
             Screen.WaitFor<EmergencyTopUpSuccessView>();
             Assert.Equal(before + amount, _app.State.Airtime(AppFixture.Unprotected), 2);
 
@@ -164,7 +146,7 @@ namespace IxteRia.Mobile.Tests
 
             form.OldPassword = current + "x";
             Screen.Run(form.UpdatePasswordCommand);
-            Assert.Equal("The current password you entered is incorrect.", Popup());
+            Assert.Equal("The current password you entered is incorrect.", Screen.Popup());
             Assert.Equal(current, subscriber.Password);
         }
 
@@ -179,7 +161,7 @@ namespace IxteRia.Mobile.Tests
             form.Password = form.ConfirmPassword = "Secret123";
             Screen.Run(form.UpdatePasswordCommand);
 
-            Assert.Equal("Your password has been changed.", Popup());
+            Assert.Equal("Your password has been changed.", Screen.Popup());
             Assert.Equal("Secret123", subscriber.Password);
             subscriber.Password = current;
         }
