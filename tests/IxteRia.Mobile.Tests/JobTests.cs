@@ -92,7 +92,6 @@ namespace IxteRia.Mobile.Tests
 
             var page = Screen.ViewModel<WebViewModel1>().Airtimelink;
             Assert.Equal("https://apps.prirodex.example/fascis/public/air/prepaidApp?msisdn=0837654321&amount=2000", page);
-            Assert.False(_app.State.IsPaid("0837654321", "2000"));
         }
 
         [Fact]

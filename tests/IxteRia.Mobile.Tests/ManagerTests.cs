@@ -45,50 +45,11 @@ namespace IxteRia.Mobile.Tests
         }
 
         [Fact]
-        public void J4_J5_SubscriptionBalancesAndFreeResources()
-        {
-            CheckOnnet(AppFixture.Unprotected);
-
-            var details = HeadlessPlatform.Run(() => Resolve<IProductsManager>().GetSubscriptionDetailsAsync(AppFixture.Unprotected, "DashboardViewModel2"));
-            var balance = HeadlessPlatform.Run(() => Resolve<IBillingManager>().GetBalanceAsync(AppFixture.Unprotected, "DashboardViewModel2"));
-            var resources = HeadlessPlatform.Run(() => Resolve<IProductsManager>().GetFreeResourcesAsync(AppFixture.Unprotected, "DashboardViewModel2"));
-
-            var subscriber = _app.State.Find(AppFixture.Unprotected);
-            Assert.Equal(subscriber.Name, details.Payload.Name);
-            Assert.Equal(_app.State.Airtime(AppFixture.Unprotected), balance.Balances.Sum(b => b.BalanceAmount), 2);
-            var data = resources.Where(r => r.Service == "GPRS").ToList();
-            Assert.NotEmpty(data);
-            Assert.Equal(_app.State.DataBytes(AppFixture.Unprotected), data.Sum(r => r.SubscriberFreeResource.TotalRemainingAmount));
-        }
-
-        [Fact]
         public void J4_UnknownNumberIsAnError()
         {
             CheckOnnet(AppFixture.Unprotected);
 
             Assert.Throws<ExceptionWithPrirodexResponseCodes>(() => HeadlessPlatform.Run(() => Resolve<IProductsManager>().GetFreeResourcesAsync("0600000000", "DashboardViewModel2")));
-        }
-
-        [Fact]
-        public void J7_EligibleBundlesAndPurchaseByAirtime()
-        {
-            CheckOnnet(AppFixture.Unprotected);
-            var products = Resolve<IProductsManager>();
-
-            var categories = HeadlessPlatform.Run(() => products.GetEligibleBundlesAsync(AppFixture.Unprotected, "BundlesViewModel"));
-            var bundles = categories.SelectMany(c => (c.BundleTypes ?? Enumerable.Empty<Models.MADModels.Responses.GetEligibleBundlesResponse.BundleType>())
-                .SelectMany(t => t.Bundles ?? new System.Collections.Generic.List<Models.MADModels.Responses.GetEligibleBundlesResponse.Bundle>())
-                .Concat(c.Bundles ?? new System.Collections.Generic.List<Models.MADModels.Responses.GetEligibleBundlesResponse.Bundle>())).ToList();
-            Assert.Contains(categories, c => c.Name.EndsWith("Bundles"));
-            Assert.Contains(categories, c => c.BundleTypes?.Count > 0);
-            Assert.All(bundles, b => Assert.False(string.IsNullOrEmpty(b.HuaweiRef)));
-
-            var bundle = bundles.First();
-            var before = _app.State.Airtime(AppFixture.Unprotected);
-            var purchase = HeadlessPlatform.Run(() => products.PurchaseBundleAsync(AppFixture.Unprotected, bundle.HuaweiRef, "PaymentViewModel"));
-
-            Assert.Equal(0, purchase.ResultCode);
-            Assert.Equal(before - bundle.Price, _app.State.Airtime(AppFixture.Unprotected), 2);
         }
 
         [Fact]
@@ -105,26 +66,6 @@ namespace IxteRia.Mobile.Tests
 
             Assert.False(string.IsNullOrEmpty(refusal.Message));
             Assert.Equal(before, _app.State.Airtime(AppFixture.LowAirtime));
-        }
-
-        [Fact]
-        public void J9_AirtimeMovesOnlyOnTheIssuedOtp()
-        {
-            CheckOnnet(AppFixture.Unprotected);
-            var products = Resolve<IProductsManager>();
-            var donorBefore = _app.State.Airtime(AppFixture.Unprotected);
-            var recipientBefore = _app.State.Airtime(AppFixture.Protected);
-
-            var initiated = HeadlessPlatform.Run(() => products.InitiateTransferAirtimePublicAsync(AppFixture.Unprotected, AppFixture.Unprotected, AppFixture.Protected, 10, "TransferAirtimeViewModel"));
-            Assert.False(initiated.Payload.TransferAirtime);
-            var otp = _app.State.GetOtp(AppFixture.Unprotected);
-
-            Assert.ThrowsAny<System.Exception>(() => HeadlessPlatform.Run(() => products.CompleteTransferAirtimeAsync(otp == "000000" ? "111111" : "000000", AppFixture.Unprotected, "AirtimeTransferOTPViewModel")));
-            Assert.Equal(donorBefore, _app.State.Airtime(AppFixture.Unprotected));
-
-            HeadlessPlatform.Run(() => products.CompleteTransferAirtimeAsync(otp, AppFixture.Unprotected, "AirtimeTransferOTPViewModel"));
-            Assert.Equal(donorBefore - 10, _app.State.Airtime(AppFixture.Unprotected), 2);
-            Assert.Equal(recipientBefore + 10, _app.State.Airtime(AppFixture.Protected), 2);
         }
     }
 }

@@ -54,9 +54,9 @@ namespace IxteRia.Mobile.Tests
         {
             var builder = new BaseResponseExceptionBuilder();
 
-            builder.BuildException(new RedeemVoucherResponse { ResultCode = 0 });
-            builder.BuildException(new RedeemVoucherResponse { ResultCode = 1, ResultMessageCode = "api-pwsrr-015" });
-            builder.BuildException(null);
+            Assert.Null(Record.Exception(() => builder.BuildException(new RedeemVoucherResponse { ResultCode = 0 })));
+            Assert.Null(Record.Exception(() => builder.BuildException(new RedeemVoucherResponse { ResultCode = 1, ResultMessageCode = "api-pwsrr-015" })));
+            Assert.Null(Record.Exception(() => builder.BuildException(null)));
         }
     }
 }
