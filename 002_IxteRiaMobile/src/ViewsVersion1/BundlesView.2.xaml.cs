@@ -270,14 +270,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             internal object[] parentValues;
             internal BundlesView root;
 
-            internal object LoadDataTemplate() {
-                var loading = new global::IxteRia.Mobile.Controls.LottieLoadingControl { BackgroundColor = (Color)root.FindResource("WhiteColor") };
-                loading.SetBinding(global::IxteRia.Mobile.Controls.LottieLoadingControl.NewAnimationProperty, "Animation");
-                loading.SetBinding(global::IxteRia.Mobile.Controls.LottieLoadingControl.IsBusyProperty, "IsBusy");
-                loading.SetValue(global::IxteRia.Mobile.Controls.LottieLoadingControl.TextProperty, "Please be patient while loading...");
-                loading.SetBinding(VisualElement.IsVisibleProperty, "IsBusy");
-                return loading;
-            }
+            internal object LoadDataTemplate() => root.LoadLoadingTemplate();
         }
 
         /// <summary>
@@ -287,15 +280,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             internal object[] parentValues;
             internal BundlesView root;
 
-            internal object LoadDataTemplate() {
-                var nameLabel = new Label { HorizontalTextAlignment = TextAlignment.Center, VerticalOptions = LayoutOptions.Center, FontSize = 13.2 };
-                nameLabel.FontFamily = (string)root.FindResource("PrirodexBold");
-                nameLabel.TextColor = (Color)root.FindResource("WhiteColor");
-                nameLabel.SetBinding(Label.TextProperty, "Name");
-                var tabFrame = new Frame { HeightRequest = 70, WidthRequest = 70, HorizontalOptions = LayoutOptions.Center, Padding = new Thickness(0), CornerRadius = 40, Content = nameLabel };
-                tabFrame.SetBinding(VisualElement.BackgroundColorProperty, "IsSelected", converter: (IValueConverter)root.FindResource("BoolToSelectedConverter"));
-                return new StackLayout { Margin = new Thickness(4, 12), Children = { tabFrame } };
-            }
+            internal object LoadDataTemplate() => root.LoadTabTemplate();
         }
 
         /// <summary>

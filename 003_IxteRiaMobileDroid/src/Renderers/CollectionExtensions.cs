@@ -10,7 +10,7 @@ namespace IxteRia.Mobile.Droid.Renderers
         /// The empty case builds the list with the parameterless constructor rather than copying
         /// from the input.
         /// </summary>
-        public static global::Java.Util.ArrayList ToArrayList(this ICollection input)
+        public static global::Java.Util.ArrayList ToArrayList(this System.Collections.ICollection input)
         {
             return input.Count == 0 ? new global::Java.Util.ArrayList() : new global::Java.Util.ArrayList(input);
         }

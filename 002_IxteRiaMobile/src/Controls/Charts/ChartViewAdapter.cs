@@ -2,14 +2,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Microcharts;
+using Microcharts.Forms;
 using Xamarin.Forms;
 
 namespace IxteRia.Mobile.Controls.Charts
 {
     /// <summary>
-    /// View holding a Microcharts chart that its subclass makes; keeps the label settings the app's charts share.
+    /// Microcharts' chart view, drawing the chart its subclass makes; keeps the label settings the app's charts share.
     /// </summary>
-    public abstract class ChartViewAdapter<TChart> : View where TChart : Chart
+    public abstract class ChartViewAdapter<TChart> : ChartView where TChart : Chart
     {
         public static readonly BindableProperty IsAnimatedProperty = BindableProperty.Create(nameof(IsAnimated), typeof(bool), typeof(ChartViewAdapter<TChart>), false, propertyChanged: OnIsAnimatedChanged);
         public static readonly BindableProperty LabelColorProperty = BindableProperty.Create(nameof(LabelColor), typeof(Color), typeof(ChartViewAdapter<TChart>), Color.Default);
@@ -66,6 +67,7 @@ namespace IxteRia.Mobile.Controls.Charts
                 _chart = CreateChart();
                 _chart.IsAnimated = IsAnimated;
                 SetSpecificProperties();
+                Chart = _chart;
             }
             return _chart;
         }
