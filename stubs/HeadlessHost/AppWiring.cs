@@ -31,6 +31,9 @@ namespace HeadlessHost
                 ?? throw new ArgumentException($"no view model {viewModelName}");
             return Locator.Instance.Resolve<INavigationService>().NavigateToAsync(type);
         }
+
+        /// <summary>The error text the app's ExtendedEntry shows under the field, if any.</summary>
+        public static string ErrorText(Element element) => (element as IxteRia.Mobile.Controls.ExtendedEntry)?.ErrorText;
     }
 
     /// <summary>The device facts the Android head gives, from this machine (a phone-sized virtual device).</summary>

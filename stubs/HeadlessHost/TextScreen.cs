@@ -94,7 +94,8 @@ namespace HeadlessHost
 
         void Add(Element element, string text, int depth) => lines.Add(new Line { Element = element, Text = text, Depth = depth });
 
-        /// <summary>Inside a list item (<paramref name="itemText"/> not null) plain labels go into the item's line.</summary>
+        /// <summary>Inside a list item (<paramref name="itemText"/> not null) plain labels go into the item's line, unless a
+        /// tap gesture below the item's own view holds them.</summary>
         void Walk(Element element, int depth, List<string> itemText)
         {
             if (element is VisualElement visual && !visual.IsVisible)
@@ -119,17 +120,25 @@ namespace HeadlessHost
                     foreach (var view in Realise(items))
                         WalkItem(view, selectable != null && (Equals(selectable.SelectedItem, view.BindingContext) || selectable.SelectedItems?.Contains(view.BindingContext) == true), depth + 1);
                     return;
+                case Xamarin.Forms.Maps.Map map:
+                    foreach (var pin in map.Pins)
+                        Add(pin, $"[pin] {pin.Label} ({pin.Position.Latitude}, {pin.Position.Longitude})", depth);
+                    return;
+                case InputView _:
+                    if (!string.IsNullOrEmpty(AppWiring.ErrorText(element)))
+                        Add(null, $"  ! {AppWiring.ErrorText(element)}", depth);
+                    return;
                 case Label _:
                 case Button _:
                 case ImageButton _:
-                case InputView _:
                 case Picker _:
                 case DatePicker _:
                 case RadioButton _:
                     return;
             }
+            var underTap = itemText != null && IsTappable(element) && !(element.Parent is Cell || element.Parent is ItemsView);
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
-                Walk(child, depth, itemText);
+                Walk(child, depth, underTap ? null : itemText);
         }
 
         void WalkItem(Element item, bool selected, int depth)
@@ -184,6 +193,8 @@ namespace HeadlessHost
                     return $"[image {ImageName(image.Source)}]";
                 case ActivityIndicator busy when busy.IsRunning:
                     return "(busy)";
+                case Refractored.XamForms.PullToRefresh.PullToRefreshLayout pull when pull.IsPullToRefreshEnabled:
+                    return "[pull to refresh]";
                 case WebView web when web.Source is UrlWebViewSource url:
                     return $"[web page {url.Url}] {PageText(url.Url)}";
                 default:
@@ -267,6 +278,10 @@ namespace HeadlessHost
                     return null;
                 case RadioButton radio:
                     radio.IsChecked = true;
+                    return null;
+                case Refractored.XamForms.PullToRefresh.PullToRefreshLayout pull:
+                    pull.IsRefreshing = true;
+                    pull.RefreshCommand?.Execute(null);
                     return null;
                 case InputView _:
                     return "use: type N text";

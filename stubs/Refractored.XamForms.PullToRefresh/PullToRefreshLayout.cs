@@ -1,5 +1,5 @@
 // Stand-in for the Refractored.XamForms.PullToRefresh package's PullToRefreshLayout: a ContentView that holds the
-// refresh values; with no finger to pull, it never starts a refresh itself.
+// refresh values; with no finger to pull, it never starts a refresh itself (the headless host's tap on it pulls).
 using System.Windows.Input;
 using Xamarin.Forms;
 

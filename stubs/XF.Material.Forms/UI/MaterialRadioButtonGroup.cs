@@ -1,13 +1,14 @@
-// Stand-in for the XF.Material.Forms package's MaterialRadioButtonGroup: one MaterialRadioButton (a Label) per
-// choice, rebuilt when a value changes.
+// Stand-in for the XF.Material.Forms package's MaterialRadioButtonGroup: one MaterialRadioButton per choice, one of
+// them selected at a time, rebuilt when a value or the bound collection of choices changes.
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using Xamarin.Forms;
 
 namespace XF.Material.Forms.UI
 {
     public class MaterialRadioButtonGroup : ContentView
     {
-        public static readonly BindableProperty ChoicesProperty = BindableProperty.Create(nameof(Choices), typeof(IList<string>), typeof(MaterialRadioButtonGroup), null, propertyChanged: Rebuild);
+        public static readonly BindableProperty ChoicesProperty = BindableProperty.Create(nameof(Choices), typeof(IList<string>), typeof(MaterialRadioButtonGroup), null, propertyChanged: OnChoicesChanged);
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(MaterialRadioButtonGroup), Color.Default, propertyChanged: Rebuild);
         public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(MaterialRadioButtonGroup), null, propertyChanged: Rebuild);
         public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(MaterialRadioButtonGroup), 14d, propertyChanged: Rebuild);
@@ -43,10 +44,24 @@ namespace XF.Material.Forms.UI
             set => SetValue(SelectedColorProperty, value);
         }
 
+        static void OnChoicesChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var group = (MaterialRadioButtonGroup)bindable;
+            if (oldValue is INotifyCollectionChanged oldChoices)
+                oldChoices.CollectionChanged -= group.OnChoicesCollectionChanged;
+            if (newValue is INotifyCollectionChanged newChoices)
+                newChoices.CollectionChanged += group.OnChoicesCollectionChanged;
+            Rebuild(bindable, oldValue, newValue);
+        }
+
+        void OnChoicesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => Rebuild(this, null, null);
+
         static void Rebuild(BindableObject bindable, object oldValue, object newValue)
         {
             var group = (MaterialRadioButtonGroup)bindable;
             var stack = new StackLayout();
+            // The group's own name for the radio buttons inside, so selecting one clears the others.
+            RadioButtonGroup.SetGroupName(stack, group.Id.ToString());
             foreach (var choice in group.Choices ?? new string[0])
             {
                 stack.Children.Add(new MaterialRadioButton

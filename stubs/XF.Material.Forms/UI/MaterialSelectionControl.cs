@@ -1,5 +1,5 @@
 // Stand-in for the XF.Material.Forms package: what MaterialCheckbox and MaterialRadioButton share; the text is shown
-// through a child Label.
+// through a child view bound to the control's text, colour and font.
 using Xamarin.Forms;
 
 namespace XF.Material.Forms.UI
@@ -12,14 +12,14 @@ namespace XF.Material.Forms.UI
         public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(MaterialSelectionControl), 14d);
         public static readonly BindableProperty SelectedColorProperty = BindableProperty.Create(nameof(SelectedColor), typeof(Color), typeof(MaterialSelectionControl), Color.Default);
 
-        protected MaterialSelectionControl()
+        /// <summary>Binds the view that shows the text (a Label or a RadioButton, which share the colour and font properties).</summary>
+        protected View Bound(View view, BindableProperty textProperty)
         {
-            var label = new Label();
-            label.SetBinding(Label.TextProperty, new Binding(nameof(Text), source: this));
-            label.SetBinding(Label.TextColorProperty, new Binding(nameof(TextColor), source: this));
-            label.SetBinding(Label.FontFamilyProperty, new Binding(nameof(FontFamily), source: this));
-            label.SetBinding(Label.FontSizeProperty, new Binding(nameof(FontSize), source: this));
-            Content = label;
+            view.SetBinding(textProperty, new Binding(nameof(Text), source: this));
+            view.SetBinding(Label.TextColorProperty, new Binding(nameof(TextColor), source: this));
+            view.SetBinding(Label.FontFamilyProperty, new Binding(nameof(FontFamily), source: this));
+            view.SetBinding(Label.FontSizeProperty, new Binding(nameof(FontSize), source: this));
+            return view;
         }
 
         public string Text
