@@ -1,7 +1,7 @@
 // Stands in for the operator's billing, network-control and OTP back end: subscribers (balances, free
 // resources, eligible bundles, roaming, security level, Mo'Nice deals, emergency top-up offers and loans,
-// support cases, orders, password), vouchers, places and card payments, loaded from subscribers.json and
-// changed only by requests (or a test's SetPaid).
+// support cases, orders, assigned products, password), vouchers, places and card payments, loaded from
+// subscribers.json and changed only by requests (or a test's SetPaid).
 // Every reply is computed from the request and this state.
 using System.Globalization;
 using System.Security.Cryptography;
@@ -330,7 +330,11 @@ namespace MadServer
         public object PurchaseAdvance(string msisdn, string indicator, string loanAmount, string nameOfPurchase) => WithSubscriber(msisdn, sub =>
         {
             var amount = (long)Math.Round(ParseAmount(loanAmount?.TrimStart('R', 'r')));
-            if (sub.Emergency == null || amount <= 0)
+            // The app sends an airtime offer's amount, a data offer's bundleSize or a product offer's bundleName.
+            var offer = indicator == "1" ? sub.Emergency?.Airtime.FirstOrDefault(o => ParseAmount(o.Amount) == amount)
+                : indicator == "2" ? sub.Emergency?.Data.FirstOrDefault(o => o.BundleSize == nameOfPurchase)
+                : indicator == "3" ? sub.Emergency?.Product.FirstOrDefault(o => o.BundleName == nameOfPurchase) : null;
+            if (offer == null || amount <= 0)
             {
                 return Fail("api-gete-014", "You are not eligible for Emergency Top Up at the moment.");
             }
@@ -340,6 +344,10 @@ namespace MadServer
             if (indicator == "1")
             {
                 Credit(sub, amount);
+            }
+            if (offer.Gives != null)
+            {
+                AddResource(sub, offer.Gives, offer.Gives.Remaining);
             }
             sub.History.Add($"advance {indicator} {nameOfPurchase} R{amount}");
             return Ok(null, "api-paa-000", $"Your Emergency Top Up of R{amount} ({nameOfPurchase}) was successful.");
@@ -392,7 +400,7 @@ namespace MadServer
                 }, "api-gco-000"));
 
         public object AssignedProducts(string msisdn) => WithSubscriber(msisdn, sub =>
-            Ok(new[] { new { assignedProductId = "AP-" + sub.Msisdn, customerName = sub.Name, name = sub.ProductName, productType = "Mobile", productStatus = "Active", serviceId = sub.Msisdn } }, "api-gcap-000"));
+            Ok(sub.Products.Select(p => new { assignedProductId = p.Id, customerName = sub.Name, name = p.Name, productType = p.ProductType, productStatus = p.Status, serviceId = p.ServiceId }).ToList(), "api-gcap-000"));
 
         public object ChangePassword(string msisdn, string password, string newPassword, string newPassword2) => WithSubscriber(msisdn, sub =>
         {
@@ -447,6 +455,10 @@ namespace MadServer
                     if (!Debit(sub, deal.Price))
                     {
                         return "Please Recharge";
+                    }
+                    if (deal.Gives != null)
+                    {
+                        AddResource(sub, deal.Gives, deal.Gives.Remaining);
                     }
                     sub.History.Add($"monice {deal.Key} R{Money(deal.Price)}");
                     return null;
@@ -669,6 +681,7 @@ namespace MadServer
         public string Password { get; set; }
         public List<SupportCase> Cases { get; set; } = new List<SupportCase>();
         public List<Order> Orders { get; set; } = new List<Order>();
+        public List<AssignedProduct> Products { get; set; } = new List<AssignedProduct>();
         /// <summary>What requests did to this subscriber (bundles, vouchers, transfers, deals, advances).</summary>
         public List<string> History { get; set; } = new List<string>();
     }
@@ -720,6 +733,8 @@ namespace MadServer
         public string Key { get; set; }
         public string Product { get; set; }
         public double Price { get; set; }
+        /// <summary>The free resource the deal adds (its Remaining is the amount).</summary>
+        public FreeResource Gives { get; set; }
     }
 
     public sealed class EmergencyOffers
@@ -735,6 +750,8 @@ namespace MadServer
         public string BundleSize { get; set; }
         public string BundleName { get; set; }
         public string Period { get; set; }
+        /// <summary>The free resource a data or product advance adds (its Remaining is the amount).</summary>
+        public FreeResource Gives { get; set; }
     }
 
     public sealed class Loan
@@ -763,6 +780,16 @@ namespace MadServer
         public string OfferName { get; set; }
         public string Status { get; set; }
         public DateTime Date { get; set; }
+    }
+
+    public sealed class AssignedProduct
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        /// <summary>Mobile, or a home product such as Fibre.</summary>
+        public string ProductType { get; set; }
+        public string Status { get; set; }
+        public string ServiceId { get; set; }
     }
 
     public sealed class Voucher

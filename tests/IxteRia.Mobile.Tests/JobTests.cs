@@ -142,6 +142,7 @@ namespace IxteRia.Mobile.Tests
             var deals = Screen.ViewModel<TelbemexViewModel>();
             Screen.WaitFor<TelbemexView>();
             var before = _app.State.Airtime(AppFixture.Unprotected);
+            var data = _app.State.DataBytes(AppFixture.Unprotected);
             var deal = _app.State.Find(AppFixture.Unprotected).Deals.Single(d => d.Key == deals.SelectedBundle.Key);
 
             Screen.Run(deals.BuyCommand);
@@ -155,6 +156,7 @@ namespace IxteRia.Mobile.Tests
 
             Screen.WaitFor<SuccessView>();
             Assert.Equal(before - deal.Price, _app.State.Airtime(AppFixture.Unprotected), 2);
+            Assert.Equal(data + deal.Gives.Remaining, _app.State.DataBytes(AppFixture.Unprotected));
         }
 
         [Fact]

@@ -108,6 +108,18 @@ namespace IxteRia.Mobile.Tests
             var history = Open<EmergencyTopUpHistoryViewModel>();
             Screen.Run(history.ViewCommand);
             Assert.Contains(history.LoansInfo, l => l.Name == "Voice" && l.Amount == amount + 1 && l.TotalAmount == 0);
+
+            var data = _app.State.DataBytes(AppFixture.Unprotected);
+            var topUp = Open<EmergencyTopUpViewModel>();
+            topUp.IsChecked = true;
+            Screen.Run(topUp.DataCommand);
+            var offer = _app.State.Find(AppFixture.Unprotected).Emergency.Data.Single(o => o.BundleSize == topUp.SelectedBundle.bundleName);
+            Screen.Run(topUp.BuyCommand);
+            otp = Screen.ViewModel<EmergencTopUpOTPViewModel>();
+            Screen.EnterOtp(otp, _app.State.GetOtp(otp.PaymentModel.Reference));
+            Screen.Run(otp.BuyCommand);
+            Screen.WaitFor<EmergencyTopUpSuccessView>();
+            Assert.Equal(data + offer.Gives.Remaining, _app.State.DataBytes(AppFixture.Unprotected));
         }
 
         [Fact]
@@ -219,8 +231,8 @@ namespace IxteRia.Mobile.Tests
             var products = Open<ProductsViewModel>();
 
             Assert.Equal(1, products.MobileCount);
-            Assert.Equal(0, products.HomeCount);
-            Assert.Equal(_app.State.Find(AppFixture.Unprotected).ProductName, products.Products.Single().Name);
+            Assert.Equal(1, products.HomeCount);
+            Assert.Equal(_app.State.Find(AppFixture.Unprotected).Products.Select(p => p.Name), products.Products.Select(p => p.Name));
         }
     }
 }
