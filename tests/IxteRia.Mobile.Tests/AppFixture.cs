@@ -31,7 +31,8 @@ namespace IxteRia.Mobile.Tests
             Console.SetIn(TextReader.Null);
             NewPreferences();
             Server = MadServerApp.StartAsync().GetAwaiter().GetResult();
-            HttpClient.DefaultProxy = new WebProxy($"http://127.0.0.1:{Server.Port}", BypassOnLocal: true);
+            Proxy = new WebProxy($"http://127.0.0.1:{Server.Port}", BypassOnLocal: true);
+            HttpClient.DefaultProxy = Proxy;
             _store.Open(OpenFlags.ReadWrite);
             _store.Add(Server.CaCertificate);
             HeadlessPlatform.SettleTime = TimeSpan.FromMilliseconds(100);
@@ -42,6 +43,9 @@ namespace IxteRia.Mobile.Tests
         public MadServerApp Server { get; }
 
         public MadState State => Server.State;
+
+        /// <summary>The app's way to the back end: MadServer, or a closed port when the phone loses the operator's network.</summary>
+        public WebProxy Proxy { get; }
 
         /// <summary>A new, empty preferences store: the next start is a first launch.</summary>
         public string NewPreferences()

@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using IxteRia.Mobile.ViewModels;
 using IxteRia.Mobile.ViewModels.CommandCentre.Manage;
 using IxteRia.Mobile.ViewModels.CommandCentre.TopUp;
@@ -54,6 +57,26 @@ namespace IxteRia.Mobile.Tests
             Screen.Run(dashboard.RefreshCommand);
 
             Assert.Equal(_app.State.Airtime(AppFixture.Unprotected), dashboard.Adverts[0].DonutChart.Single(d => d.Title == "AIRTIME").LeftValue, 2);
+        }
+
+        [Fact]
+        public void J4_RefreshWithoutTheBackEndEndsWithAnError()
+        {
+            var dashboard = Dashboard();
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            var server = _app.Proxy.Address;
+            _app.Proxy.Address = new Uri($"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}");
+            closed.Stop();
+            try
+            {
+                Screen.Run(dashboard.RefreshCommand);
+                Assert.Contains("technical error", Screen.Popup());
+            }
+            finally
+            {
+                _app.Proxy.Address = server;
+            }
         }
 
         [Fact]

@@ -462,7 +462,7 @@ namespace IxteRia.Mobile.Services.Http
             catch (Exception exx)
             {
                 ONNET_RETRY_ATTEMPT += 1;
-                if (attemptNumber < ONNET_RETRY_COUNT)
+                if (attemptNumber < ONNET_RETRY_COUNT && ONNET_RETRY_ATTEMPT <= ONNET_RETRY_COUNT)
                 {
                     await CheckAndCreateONNETSessionAsync(viewName);
                     return await PostAsync<T>(url, protectedResource, postData, customHeaders, attemptNumber + 1, viewName);
