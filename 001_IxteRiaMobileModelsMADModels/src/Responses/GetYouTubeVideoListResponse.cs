@@ -1,9 +1,10 @@
 using System;
+using Newtonsoft.Json;
 
 namespace IxteRia.Mobile.Models.MADModels.Responses
 {
     /// <summary>
-    /// The properties have no JsonProperty, so their names must match the JSON keys, which
+    /// Apart from _default, the properties have no JsonProperty, so their names must match the JSON keys, which
     /// Newtonsoft.Json matches without regard to case.
     /// </summary>
     public class GetYouTubeVideoListResponse
@@ -51,9 +52,10 @@ namespace IxteRia.Mobile.Models.MADModels.Responses
     public class Thumbnails
     {
         /// <summary>
-        /// The leading underscore stops this binding to a "default" key, so _default stays null
-        /// unless the JSON key is "_default".
+        /// The leading underscore keeps the name clear of the C# keyword; JsonProperty binds
+        /// _default to the "default" key.
         /// </summary>
+        [JsonProperty("default")]
         public Default _default { get; set; }
         public Medium medium { get; set; }
         public High high { get; set; }
