@@ -3,11 +3,11 @@ namespace IxteRia.Mobile.Models.MADModels.Responses
     public class ResponseOnNet
     {
         #region Properties
-        int resultCode { get; set; }
-        string resultMessageCode { get; set; }
-        string resultMessage { get; set; }
-        string friendlyCustomerMessage { get; set; }
-        ResponseOnNetPayload payload { get; set; }
+        public int resultCode { get; set; }
+        public string resultMessageCode { get; set; }
+        public string resultMessage { get; set; }
+        public string friendlyCustomerMessage { get; set; }
+        public ResponseOnNetPayload payload { get; set; }
         #endregion
         #region Constructors
         public ResponseOnNet()
