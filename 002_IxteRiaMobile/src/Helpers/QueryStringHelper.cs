@@ -40,12 +40,21 @@ namespace IxteRia.Mobile.Helpers
             {
                 // Strings are excluded because they are IEnumerable of char. The key list is
                 // copied with ToList first, because the dictionary is changed inside this loop.
+                var index = 0;
                 if (properties[key] is IEnumerable items)
                     foreach (var item in items)
                     {
+                        var current = index++;
                         try
                         {
                             Dictionary<string, object> subDictionary;
+
+                            // Simple values are added directly, for example "Ids[0]=5".
+                            if (item is string || item.GetType().IsPrimitive || item is decimal || item is Enum)
+                            {
+                                properties.Add($"{key}[{current}]", item);
+                                continue;
+                            }
 
                             // Each element is flattened one level. For example, Items = [{Id = 5}]
                             // becomes "Items[0].Id=5".
@@ -53,9 +62,9 @@ namespace IxteRia.Mobile.Helpers
 
                             foreach (var subItem in subDictionary)
                             {
-                                // Every element uses index [0]. An Add that throws is swallowed by
+                                // Each element uses its own index. An Add that throws is swallowed by
                                 // the catch, and the rest of that element is skipped.
-                                properties.Add($"{key}[0].{subItem.Key}", subItem.Value);
+                                properties.Add($"{key}[{current}].{subItem.Key}", subItem.Value);
                             }
                         }
                         catch (Exception)
@@ -69,7 +78,7 @@ namespace IxteRia.Mobile.Helpers
 
             // Now just build a key/value pair string
 
-            return string.Join("&", properties.Select(x => x.Key + "=" + x.Value.ToString()));
+            return string.Join("&", properties.Select(x => x.Key + "=" + Uri.EscapeDataString(x.Value.ToString())));
         }
 
         /// <summary>
@@ -89,18 +98,26 @@ namespace IxteRia.Mobile.Helpers
             foreach (var key in properties.Where(x => !(x.Value is string) && x.Value is IEnumerable)
                 .Select(x => x.Key).ToList())
             {
+                var index = 0;
                 if (properties[key] is IEnumerable items)
                     foreach (var item in items)
                     {
+                        var current = index++;
                         try
                         {
                             Dictionary<string, object> subDictionary;
+
+                            if (item is string || item.GetType().IsPrimitive || item is decimal || item is Enum)
+                            {
+                                properties.Add($"{key}[{current}]", item);
+                                continue;
+                            }
 
                             subDictionary = item.GetType().GetProperties().Where(x => x.CanRead).Where(x => x.GetValue(item, null) != null).ToDictionary(x => x.Name, x => x.GetValue(item, null));
 
                             foreach (var subItem in subDictionary)
                             {
-                                properties.Add($"{key}[0].{subItem.Key}", subItem.Value);
+                                properties.Add($"{key}[{current}].{subItem.Key}", subItem.Value);
                             }
                         }
                         catch (Exception)
