@@ -11,11 +11,12 @@ namespace IxteRia.Mobile.Helpers
         private readonly bool _isRecurring;
 
         private CancellationTokenSource _cancellation;
+        private bool _isRunning;
 
         /// <summary>
-        /// Reflects the current token source only.
+        /// Reflects whether Start has been called since the last Stop.
         /// </summary>
-        public bool IsRunning => !_cancellation.IsCancellationRequested;
+        public bool IsRunning => _isRunning;
 
         public Timer(TimeSpan timespan, Action callback, bool isRecurring = false)
         {
@@ -30,6 +31,7 @@ namespace IxteRia.Mobile.Helpers
             // Each Start captures its own source. Stop swaps in a fresh one, so it cancels earlier
             // ticks while a later Start can run.
             var cts = _cancellation;
+            _isRunning = true;
             Device.StartTimer(_timespan, () =>
             {
                 // Checked before the callback, so a tick already queued after Stop does nothing.
@@ -44,8 +46,11 @@ namespace IxteRia.Mobile.Helpers
             });
         }
 
-        public void Stop() =>
+        public void Stop()
+        {
+            _isRunning = false;
             Interlocked.Exchange(ref _cancellation, new CancellationTokenSource()).Cancel();
+        }
         
     }
 }
