@@ -218,8 +218,8 @@ namespace IxteRia.Mobile.MADManagers
                 foreach (var response in associatedServiceResponse)
                 {
 
-                    // Throws if MadChannelProductInd is null; only an exact "Y" is included.
-                    if (response.MadChannelProductInd.Equals("Y"))
+                    // A null MadChannelProductInd is skipped; only an exact "Y" is included.
+                    if (string.Equals(response.MadChannelProductInd, "Y"))
                     {
                         // Falls back to ProductEntityRef when no friendly reference is set.
                         var friendlyProductEntityRef = string.IsNullOrEmpty(response.FriendlyProductEntityRef) ? response.ProductEntityRef : response.FriendlyProductEntityRef;
