@@ -122,9 +122,8 @@ namespace IxteRia.Mobile.MADManagers
                 }
             }
 
-            // This indexes Payload[0] outside the null check above. A null first entry therefore
-            // ends in a NullReferenceException here, not in an empty result.
-            return response.Payload[0].BundleTypes;
+            // A null first entry gives an empty result.
+            return response.Payload[0] != null ? response.Payload[0].BundleTypes : new List<GetEligibleBundlesResponse.BundleType>();
         }
 
         public async Task<PurchaseBundleResponse> PurchaseBundleAsync(string msisdn, string bundleRef, string viewName)
@@ -500,7 +499,7 @@ namespace IxteRia.Mobile.MADManagers
             {
                 // The outer check looks at Type across all services, while the filter below also
                 // requires GPRS. A GPRS service plus a listed Type on some other service gives an
-                // empty list, and freeResource[0] then throws. The two Type lists must be kept
+                // empty list, which falls through to the checks below. The two Type lists must be kept
                 // identical.
                 if (freeResources.Any(p => p.SubscriberFreeResource.Type == "aggregated")
                        || freeResources.Any(p => p.SubscriberFreeResource.Type == "5022")
@@ -547,6 +546,7 @@ namespace IxteRia.Mobile.MADManagers
                     // to share one unit. Total is remaining plus used, summed over all entries.
                     // Expiry is shown only when there is exactly one entry; with several it is the
                     // current time.
+                    if (freeResource.Count > 0)
                     return new MyProductItemSummary
                     {
                         Measure = freeResource[0].SubscriberFreeResource.Measure,
