@@ -88,10 +88,10 @@ namespace IxteRia.Mobile.MADManagers
 
             // This runs before CheckServiceResponse on purpose, so a null FriendlySecurityLevel
             // gives a result object with ResultCode 1 instead of going through the base check.
-            if(response.Payload.FriendlySecurityLevel == null)// If friendly Security Level is null then it failed to unprotect
+            if(response.Payload?.FriendlySecurityLevel == null)// If friendly Security Level is null then it failed to unprotect
                 return new MSISDNSecurityLevel
                 {
-                    FriendlySecurityLevel = response.Payload.FriendlySecurityLevel,
+                    FriendlySecurityLevel = response.Payload?.FriendlySecurityLevel,
                     SecurityLevel = "OnnetUnProtectingFailed",
                     ResultMessage = "Unable To Unprotect SIM",
                     ResultCode = 1
