@@ -111,6 +111,14 @@ namespace IxteRia.Mobile
 				{
                     await NavigationService.NavigateToAsync<RoamingStatusSuccessViewModel>();
                 }
+                else
+                {
+                    CurrentState = Xamarin.Forms.StateSquid.State.None;
+                    ShowCustomMessage("Notification", " Sorry, We seem to have hit a technical error. Please try again", async () => {
+
+                    await NavigationService.InitializeAsync();
+                    });
+                }
                 IsBusy = false;
 
             }
