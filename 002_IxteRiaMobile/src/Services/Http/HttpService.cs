@@ -333,8 +333,8 @@ namespace IxteRia.Mobile.Services.Http
                     {
                         if (!string.IsNullOrEmpty(token))
                         {
-                            customHeaders.Add("user-agent", "OIC-Agent");
-                            customHeaders.Add("Authorization", "OAM-Auth " + token);
+                            customHeaders["user-agent"] = "OIC-Agent";
+                            customHeaders["Authorization"] = "OAM-Auth " + token;
                         }
                     }
                     else
@@ -381,7 +381,10 @@ namespace IxteRia.Mobile.Services.Http
                     foreach (Cookie cookie in cookies.GetCookies(uri))
                     {
                         Console.WriteLine(cookie.Name);
-                        JSESSIONID = cookie.Value;
+                        if (cookie.Name == "JSESSIONID")
+                        {
+                            JSESSIONID = cookie.Value;
+                        }
                     }
                     Console.ReadLine();
                 }
@@ -391,11 +394,11 @@ namespace IxteRia.Mobile.Services.Http
                 
                 if (result.ResultMessageCode.ToLower().Contains("api-cta-007") || result.ResultMessageCode.ToLower().Contains("api-lo-001") || result.ResultMessageCode.ToLower().Contains("api-gfr-003") || response.RequestMessage.RequestUri.AbsoluteUri.Equals("http://secure-gateway.example/onnet/public/api/loggedOut?version=1"))
                 {
-                    if (ONNET_RETRY_ATTEMPT < ONNET_RETRY_COUNT)
+                    if (attemptNumber < ONNET_RETRY_COUNT)
                     {
                         await CheckAndCreateONNETSessionAsync(viewName);
                         ONNET_RETRY_ATTEMPT += 1;
-                        return await PostAsync<T>(url, protectedResource, postData, customHeaders, ONNET_RETRY_ATTEMPT, viewName);
+                        return await PostAsync<T>(url, protectedResource, postData, customHeaders, attemptNumber + 1, viewName);
                     }
                     else
                     {
@@ -459,7 +462,7 @@ namespace IxteRia.Mobile.Services.Http
                     throw new Newtonsoft.Json.JsonException();
                 }
             }
-            catch (Exception exx)
+            catch (Exception exx) when (!(exx is ExceptionWithPrirodexResponseCodes) && !(exx is ONNETSessionLostException))
             {
                 ONNET_RETRY_ATTEMPT += 1;
                 if (attemptNumber < ONNET_RETRY_COUNT && ONNET_RETRY_ATTEMPT <= ONNET_RETRY_COUNT)
@@ -482,8 +485,11 @@ namespace IxteRia.Mobile.Services.Http
 
         private async Task<ONNETSession> CheckAndCreateONNETSessionAsync(string viewName)
         {
+            var attempt = ONNET_RETRY_ATTEMPT;
             var onnetSession = await CheckONNETSessionAsync(viewName);
+            ONNET_RETRY_ATTEMPT = attempt;
             onnetSession.MSISDN = await CreateONNETSessionAsync(onnetSession.SessionToken, viewName);
+            ONNET_RETRY_ATTEMPT = attempt;
 
             return onnetSession;
         }
@@ -581,7 +587,7 @@ namespace IxteRia.Mobile.Services.Http
                     throw new Newtonsoft.Json.JsonException();
                 }
             }
-            catch (Exception exx)
+            catch (Exception exx) when (!(exx is ONNETSessionLostException))
             {
                 if (ONNET_RETRY_ATTEMPT < ONNET_RETRY_COUNT)
                 {
@@ -655,7 +661,7 @@ namespace IxteRia.Mobile.Services.Http
                     throw new Newtonsoft.Json.JsonException();
                 }
             }
-            catch (Exception exx)
+            catch (Exception exx) when (!(exx is ONNETSessionLostException))
             {
                 if (ONNET_RETRY_ATTEMPT < ONNET_RETRY_COUNT)
                 {
@@ -730,7 +736,7 @@ namespace IxteRia.Mobile.Services.Http
                     throw new Newtonsoft.Json.JsonException();
                 }
             }
-            catch (Exception exx)
+            catch (Exception exx) when (!(exx is ONNETSessionLostException))
             {
                 if (ONNET_RETRY_ATTEMPT < ONNET_RETRY_COUNT)
                 {
