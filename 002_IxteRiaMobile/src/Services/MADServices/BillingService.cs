@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Enumerations;
 using IxteRia.Mobile.Models.MADModels.Requests;
@@ -67,9 +68,9 @@ namespace IxteRia.Mobile.Services.MADServices
             // Moves the date to the first of its month, e.g. 17 Mar 2024 becomes 1 Mar 2024, so
             // any day in the month selects the same bill.
             billMonth = billMonth.AddDays(1-billMonth.Day);
-            // Formats and upper-cases the month, e.g. 01/MAR/2024; the month name follows the
-            // current culture, so non-English cultures give other text.
-            serviceData.Add("billMonth", billMonth.ToString("dd/MMM/yyyy").ToUpper());
+            // Formats and upper-cases the month, e.g. 01/MAR/2024; the invariant culture keeps
+            // the month name and separator the same on every device.
+            serviceData.Add("billMonth", billMonth.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture).ToUpperInvariant());
             serviceData.Add("accountNumber", accountNumber);
             if (!string.IsNullOrEmpty(msisdn))
             {
