@@ -27,9 +27,9 @@ namespace IxteRia.Mobile.Services.MADServices
 		{
 			var parameters = new Dictionary<string, object>();
 			parameters.Add("username", username);
-			// The channel value is the device OS version string, while the registration service
+			// The channel value is the device platform, as the registration service
 			// sends DeviceInfo.Platform under the same key.
-			parameters.Add("channel", DeviceInfo.VersionString);
+			parameters.Add("channel", DeviceInfo.Platform);
 
 			AddParamsVersion(parameters);
 
