@@ -12,11 +12,11 @@ namespace IxteRia.Mobile.Services.MADServices
 	/// </summary>
 	public class MSISDNService : BaseService , IMSISDNService
 	{
-		protected string GET_MSISDN_SECURITY_LEVEL_PUBLIC = ONNET_PUBLIC_HTTPS + "getMsisdnSecurityLevel";
-		protected string SET_MSISDN_SECURE_PUBLIC = ONNET_PUBLIC_HTTPS + "setMsisdnSecure";
-		protected string SET_MSISDN_SECURE_PROTECTED = ONNET_PROTECTED_HTTPS +"setMsisdnSecure";
-		protected string SET_MSISDN_UNSECURE_PUBLIC = ONNET_PUBLIC_HTTPS +"setMsisdnNonSecure";
-		protected string SET_MSISDN_UNSECURE_PROTECTED = ONNET_PROTECTED_HTTPS + "setMsisdnNonSecure";
+		protected string GET_MSISDN_SECURITY_LEVEL_PUBLIC { get { return ONNET_PUBLIC_HTTPS + "getMsisdnSecurityLevel"; } }
+		protected string SET_MSISDN_SECURE_PUBLIC { get { return ONNET_PUBLIC_HTTPS + "setMsisdnSecure"; } }
+		protected string SET_MSISDN_SECURE_PROTECTED { get { return ONNET_PROTECTED_HTTPS +"setMsisdnSecure"; } }
+		protected string SET_MSISDN_UNSECURE_PUBLIC { get { return ONNET_PUBLIC_HTTPS +"setMsisdnNonSecure"; } }
+		protected string SET_MSISDN_UNSECURE_PROTECTED { get { return ONNET_PROTECTED_HTTPS + "setMsisdnNonSecure"; } }
 
 		public MSISDNService(IHttpService HttpService) : base(HttpService)
 		{
