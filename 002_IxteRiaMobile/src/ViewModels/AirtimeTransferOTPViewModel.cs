@@ -101,8 +101,7 @@ namespace IxteRia.Mobile.ViewModels
 					// The last argument is the caller name passed to the manager, not this class's
 					// real role.
 					var isTransferred = await _productManager.CompleteTransferAirtimeAsync(otpPin, SettingsManager.GetMSISDN(), "AirtimeTransferOTPViewModel");
-							// Both branches go to the success screen, so a false TransferAirtime
-							// is not shown to the user as a failure.
+							// A false TransferAirtime is shown to the user as a failure.
 							if (isTransferred.Payload.TransferAirtime)
 							{
 								IsBusy = false;
@@ -111,7 +110,10 @@ namespace IxteRia.Mobile.ViewModels
 							}
 							else
 							{
-								await NavigationService.NavigateToAsync<AirtimeTransferSuccessViewMode>();
+								ShowCustomMessage("Notification", "Transfer Failed", async () =>
+								{
+									await NavigationService.InitializeAsync();
+								});
 							}
 					}
 					catch (Exception)
