@@ -104,7 +104,7 @@ namespace IxteRia.Mobile.ViewModels
 		{
 			// SelectedBundle is null after a type change until a bundle is chosen; the "empty"
 			// placeholder row is not null and passes this check.
-			if(SelectedBundle != null)
+			if(SelectedBundle != null && SelectedPrepaid != null)
 			{
 				var paymentModel = new PaymentModel 
 				{
