@@ -133,7 +133,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
                         var response = await _productManager.InitiateTransferAirtimePublicAsync(SettingsManager.GetMSISDN(), SettingsManager.GetMSISDN(), paymentModel.MobileNumber, SelectedAmount, nameof(TransferAirtimeViewModel));
                         if (response == null)
                         {
-                            ShowCustomMessage("Notification", response.FriendlyCustomerMessage, async () => { await NavigationService.InitializeAsync(); });
+                            ShowCustomMessage("Notification", " Sorry, We seem to have hit a technical error. Please try again", async () => { await NavigationService.InitializeAsync(); });
                             return;
                 }
                         else if (!response.Payload.TransferAirtime)
@@ -200,6 +200,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
             // item is tapped again, because SetProperty skips values that are already equal.
             SelectedTransferAmount = new PrepaidModel();
             SelectedTransferAmount = selectedAmount;
+            SelectedAmount = 0;
             foreach (var amount in TransferAmounts)
             {
                 amount.ShowOther = false;
