@@ -141,7 +141,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
                     new PrepaidModel {
                     Name =  "500MB",
                     Amount = 69.60,
-                    Denomination = "25",
+                    Denomination = "500",
                     HuaweiRef= "S1475"
 
                     },
@@ -222,7 +222,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
                     }
                     else
                     {
-                        this.ShowCustomMessage("Notification", transfer.FriendlyCustomerMessage,
+                        this.ShowCustomMessage("Notification", " Sorry, We seem to have hit a technical error. Please try again",
                             async () =>
                             {
                                 await NavigationService.InitializeAsync();
