@@ -215,6 +215,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
         {
             SelectedAirtime = new PrepaidModel();
             SelectedAirtime = selectedAirtime;
+            SelectedAmount = 0;
 
             // Clears every ShowOther flag first, so at most one custom-amount input is visible.
             foreach (var item in Amounts)
@@ -252,6 +253,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
                 // Another number is typed by the user instead of read from settings.
                 ShowCustomMessage("Notification",
                           "You are about to top up a different number.", null);
+                NumberEntered = null;
                 NumberEntry = true;
                 NumberLabel = false;
             }
@@ -288,7 +290,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
         {
             Color = Color.FromHex("#FFFFFF");
             ColorText = Color.FromHex("#0083C2");
-            if (_mobileNumber.Validate())
+            if (SelectedBundle.Name != "Own Number" && _mobileNumber.Validate())
             {
                 // A typed amount of 1 or more wins; otherwise the preset amount is used, truncated
                 // to int, so "Other" (0) with nothing typed sends the user nowhere.
