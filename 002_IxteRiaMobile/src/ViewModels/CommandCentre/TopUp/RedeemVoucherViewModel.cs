@@ -137,7 +137,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
             {
                 // Validate runs both rules, so an empty or non-matching value sends the flow to
                 // the fallback branches below.
-                if (_mobileNumber.Validate())
+                if (SelectedBundle.Name != "Own Number" && _mobileNumber.Validate())
                 {
                     // The voucher is the four input boxes joined; a null box adds nothing, so four
                     // boxes of four characters give the required 16.
@@ -148,8 +148,8 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
                         // "0821234567".
                         var mobile = _mobileNumber.Value.Replace("(", "").Replace(")", "").Replace(" ", "");
                         var response = await _productsManager.RedeemVoucherAsync(mobile, voucher, nameof(RedeemVoucherViewModel));
-                        // When the response is null or ResultCode is not zero, no message is shown
-                        // and the busy state is only cleared after the try block.
+                        // When the response is null or ResultCode is not zero, a failure message is
+                        // shown instead.
                         if (response != null && response.ResultCode == 0)
                         {
                             CurrentState = State.None;
@@ -158,6 +158,12 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
                             {
                                 await NavigationService.InitializeAsync();
                             });
+                        }
+                        else
+                        {
+                            CurrentState = State.None;
+                            IsBusy = false;
+                            ShowCustomMessage("Notification", response?.FriendlyCustomerMessage ?? "voucher could not be redeemed", null);
                         }
                     }
                     else
@@ -172,7 +178,7 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
                 {
                     // A non-null NumberEntered is only set by LoadNumber, which runs when "Own
                     // Number" is chosen.
-                    if (NumberEntered != null)
+                    if (SelectedBundle.Name == "Own Number" && NumberEntered != null)
                     {
                         // These fallbacks compare against the display name, so renaming the "Own
                         // Number" entry changes which branch runs.
@@ -192,14 +198,20 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
                                         await NavigationService.InitializeAsync();
                                     });
                                 }
+                                else
+                                {
+                                    CurrentState = State.None;
+                                    IsBusy = false;
+                                    ShowCustomMessage("Notification", response?.FriendlyCustomerMessage ?? "voucher could not be redeemed", null);
+                                }
                             }
                         }
                     }
                     else
                     {
-                        // This check always holds inside the else branch, so the message below
-                        // with the validation error is never reached.
-                        if (NumberEntered == null)
+                        // Any choice other than "Own Number" reaching here failed validation, so the
+                        // message below with the validation error is shown.
+                        if (SelectedBundle.Name == "Own Number")
                         {
                             if (SelectedBundle.Name == "Own Number")
                             {
@@ -216,6 +228,12 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
                                         {
                                             await NavigationService.InitializeAsync();
                                         });
+                                    }
+                                    else
+                                    {
+                                        CurrentState = State.None;
+                                        IsBusy = false;
+                                        ShowCustomMessage("Notification", response?.FriendlyCustomerMessage ?? "voucher could not be redeemed", null);
                                     }
                                 }
                             }
