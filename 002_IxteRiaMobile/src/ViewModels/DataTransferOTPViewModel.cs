@@ -98,8 +98,8 @@ namespace IxteRia.Mobile.ViewModels
 					// The caller name passed here is the airtime one although this completes a
 					// data transfer.
 					var isTransferred = await _productManager.CompleteTransferDataAsync(otpPin, SettingsManager.GetMSISDN(), "AirtimeTransferOTPViewModel");
-					// A null response shows "Transfer Failed"; a non-null one always goes to the
-					// success screen whatever TransferAirtime says.
+					// A null response or a false TransferAirtime shows "Transfer Failed"; otherwise
+					// it goes to the success screen.
 					if (isTransferred != null)
 					{
 						if (isTransferred.Payload.TransferAirtime)
@@ -114,7 +114,10 @@ namespace IxteRia.Mobile.ViewModels
 						{
 							IsBusy = true;
 							CurrentState = StateSquid.State.None;
-							await NavigationService.NavigateToAsync<DataTransferSuccessViewModel>();
+							ShowCustomMessage("Notification", "Transfer Failed", async () =>
+							{
+								await NavigationService.InitializeAsync();
+							});
 						}
 					}
 					else
