@@ -114,16 +114,14 @@ namespace IxteRia.Mobile.ViewModels
 
                             string NotificationMessage = null;
                             PurchaseAdvanceResponse response2 = await _productsManager.getAdvanceAsync(SettingsManager.GetMSISDN(), numbr, AdvanceDataAmount, RefreshID, NotificationMessage, "EmergencyTopUpViewModel");
-                            // As written, this test passes for any non-null response, whatever its
-                            // result code, so only a null response reaches the failure message.
-                            if (((response2 != null) && (response2.ResultCode == 0)) ||
-                                   (response2 != null))
+                            // Only a non-null response with a zero result code counts as success.
+                            if ((response2 != null) && (response2.ResultCode == 0))
                             {
 
                                 await NavigationService.NavigateToAsync<EmergencyTopUpSuccessViewModel>(paymentModel);
 
                             }
-                            else if ((response2 == null) || (response2.ResultCode == 1) || (response2.ResultCode == -1))
+                            else
                             {
                                 ShowCustomMessage(
                                       "Notification",
@@ -245,6 +243,7 @@ namespace IxteRia.Mobile.ViewModels
             // including null before a choice is made, takes the airtime path.
             if (PaymentMethodChoosen == "Credit/Debit Card")
             {
+                CurrentState = Xamarin.Forms.StateSquid.State.None;
                 IsBusy = false;
                 // The card page address carries the phone number and the Reference as query
                 // parameters; neither value is URL-encoded.
@@ -259,8 +258,7 @@ namespace IxteRia.Mobile.ViewModels
                 try
                 {
                     PurchaseBundleResponse response = await _productsManager.PurchaseBundleAsync(SettingsManager.GetMSISDN(), PaymentModel.Reference, "PaymentViewModel");
-                    // A null response or a non-zero code shows no message, and the loading state
-                    // is left as set above.
+                    // A null response or a non-zero code shows a failure message.
                     if ((response != null) && (response.ResultCode == 0))
                     {
                         CurrentState = Xamarin.Forms.StateSquid.State.None;
@@ -268,6 +266,19 @@ namespace IxteRia.Mobile.ViewModels
                         ShowCustomMessage(
                             "Notification",
                             response.FriendlyCustomerMessage,
+                            async () =>
+                            {
+                                await NavigationService.InitializeAsync();
+                            }
+                            );
+                    }
+                    else
+                    {
+                        CurrentState = Xamarin.Forms.StateSquid.State.None;
+                        IsBusy = false;
+                        ShowCustomMessage(
+                            "Notification",
+                            response?.FriendlyCustomerMessage ?? "Your purchace was UnSuccessful",
                             async () =>
                             {
                                 await NavigationService.InitializeAsync();
