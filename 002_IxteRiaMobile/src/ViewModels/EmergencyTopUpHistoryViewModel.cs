@@ -7,6 +7,7 @@ using Xamarin.Forms;
 using IxteRia.Mobile.Utils;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Models.MADModels.Responses;
 
@@ -194,10 +195,10 @@ namespace IxteRia.Mobile.ViewModels
                     EmptyView = false;
                     DetailsView = true;
 
-                    // The loan list is filled only when a voice balance or an outstanding amount
-                    // is above zero; otherwise the user goes to the empty-history screen, even if
-                    // Loans holds entries.
-                    if (response.Payload.VoiceBalance > 0 || response.Payload.OutstandingAmount > 0)
+                    // The loan list is filled when a voice balance or an outstanding amount
+                    // is above zero or Loans holds entries; otherwise the user goes to the
+                    // empty-history screen.
+                    if (response.Payload.VoiceBalance > 0 || response.Payload.OutstandingAmount > 0 || response.Payload.Loans?.Any() == true)
                     {
                         Result = response.ResultMessage;
                         var myCollection = new List<PrepaidModel>();
