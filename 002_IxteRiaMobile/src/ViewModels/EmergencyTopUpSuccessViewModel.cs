@@ -120,8 +120,8 @@ namespace IxteRia.Mobile.ViewModels
         }));
 
         /// <summary>
-        /// The loading state is set before the payment branch; on the card path it is never cleared
-        /// here.
+        /// The loading state is set before the payment branch; on the card path it is cleared
+        /// before the web page opens.
         /// </summary>
         public ICommand PaymentCommand => new Command(async () =>
         {
@@ -132,6 +132,7 @@ namespace IxteRia.Mobile.ViewModels
             // takes the airtime purchase path.
             if (PaymentMethodChoosen == "Credit/Debit Card")
             {
+                CurrentState = Xamarin.Forms.StateSquid.State.None;
                 IsBusy = false;
                 // The phone number and Reference are joined into the query string without URL
                 // encoding.
@@ -148,8 +149,8 @@ namespace IxteRia.Mobile.ViewModels
                 {
                     PurchaseBundleResponse response = await _productsManager.PurchaseBundleAsync(SettingsManager.GetMSISDN(),
                    PaymentModel.Reference, "PaymentViewModel");
-                    // Only a non-null response with result code 0 clears the busy state and shows
-                    // the customer message.
+                    // A non-null response with result code 0 shows the customer message and returns
+                    // home; any other response clears the busy state and goes back.
                     if ((response != null) && (response.ResultCode == 0))
                     {
                         CurrentState = Xamarin.Forms.StateSquid.State.None;
@@ -160,6 +161,19 @@ namespace IxteRia.Mobile.ViewModels
                             async () =>
                             {
                                 await NavigationService.InitializeAsync();
+                            }
+                            );
+                    }
+                    else
+                    {
+                        CurrentState = Xamarin.Forms.StateSquid.State.None;
+                        IsBusy = false;
+                        ShowCustomMessage(
+                            "Notification",
+                            response?.FriendlyCustomerMessage ?? "Your purchace was UnSuccessful",
+                            async () =>
+                            {
+                                await NavigationService.NavigateBackAsync();
                             }
                             );
                     }
