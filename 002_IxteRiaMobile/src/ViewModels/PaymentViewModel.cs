@@ -113,8 +113,8 @@ namespace IxteRia.Mobile.ViewModels
 
             if (PaymentMethodChoosen == "Credit/Debit Card")
             {
-                // The card path only sets IsBusy, so CurrentState stays Loading when the web page
-                // opens.
+                // The card path clears the busy and loading state before the web page opens.
+                CurrentState = StateSquid.State.None;
                 IsBusy = false;
                 string msisdn = "msisdn=" + SettingsManager.GetMSISDN() + "&";
                 string spCode = "spCode=" + PaymentModel.Reference;
@@ -152,8 +152,8 @@ namespace IxteRia.Mobile.ViewModels
                         }
                         else
                         {
-                            // Neither branch here acts on the result, and the busy state is never
-                            // cleared, so the screen keeps its loading state.
+                            CurrentState = StateSquid.State.None;
+                            IsBusy = false;
                             if (response.ResultMessageCode.ToLower().Contains("api-pb-010"))
                             {
 
@@ -163,7 +163,20 @@ namespace IxteRia.Mobile.ViewModels
                             {
                                 var responseText = response.ResultCode;
                             }
+                            ShowCustomMessage("Notification", response.FriendlyCustomerMessage, async () =>
+                            {
+                                await NavigationService.NavigateBackAsync();
+                            });
                         }
+                    }
+                    else
+                    {
+                        CurrentState = StateSquid.State.None;
+                        IsBusy = false;
+                        ShowCustomMessage("Notification", "The payment could not be completed. Please try again.", async () =>
+                        {
+                            await NavigationService.NavigateBackAsync();
+                        });
                     }
 
                 }
