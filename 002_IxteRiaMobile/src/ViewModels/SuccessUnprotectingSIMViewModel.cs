@@ -19,13 +19,13 @@ namespace IxteRia.Mobile.ViewModels
         /// <value>The close command.</value>
         public ICommand CloseCommand => new AsyncCommand(GotoProtectNumber);
         /// <summary>
-        /// Closes the main window.
+        /// Ends the app.
         /// </summary>
         /// <returns>The task.</returns>
         async Task GotoProtectNumber()
         {
             // Closing the app is the only way forward offered after a successful unprotect.
-            System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
+            System.Diagnostics.Process.GetCurrentProcess().Kill();
         }
     }
 }
