@@ -138,6 +138,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                     }
 
                     var balance = new List<ViewDetailedUsageModel>();
+                    if (getBalancePayload.Balances != null)
                     foreach (var balance2 in getBalancePayload.Balances)
                     {
                         balance.Add(new ViewDetailedUsageModel()
@@ -150,10 +151,9 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
 
                     Balances = new ObservableCollection<ViewDetailedUsageModel>(balance);
                 }
-                // ConfigureAwait(false) means the code after this await may keep running off the
-                // captured context. All later property and collection updates may happen there
-                // too.
-                var freeResources = await _productsManager.GetFreeResourcesAsync(SettingsManager.GetMSISDN(), GetType().Name).ConfigureAwait(false);
+                // The code after this await resumes on the captured context, so all later
+                // property and collection updates happen there too.
+                var freeResources = await _productsManager.GetFreeResourcesAsync(SettingsManager.GetMSISDN(), GetType().Name);
                 if (freeResources != null)
                 {
                     // The service name is matched ignoring case, using current-culture rules.
@@ -317,7 +317,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                         {
                             sms.UsageBalances.Add(new ViewDetailedUsageModel()
                             {
-                                Progress = item.SubscriberFreeResource.UsedAmount / (item.SubscriberFreeResource.TotalRemainingAmount + item.SubscriberFreeResource.UsedAmount) * 100,
+                                Progress = item.SubscriberFreeResource.TotalRemainingAmount / (item.SubscriberFreeResource.TotalRemainingAmount + item.SubscriberFreeResource.UsedAmount) * 100,
                                 Description = item.SubscriberFreeResource.TypeName,
                                 ExpireDate = item.SubscriberFreeResource.ExpiryDate,
                                 LeftValue = item.SubscriberFreeResource.TotalRemainingAmount,
@@ -328,8 +328,8 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                         //Remove the empty bolts
                         if (sms.UsageBalances.Any())
                         {
-                            // Since progress here is the used share, this filter drops SMS bundles
-                            // with nothing used.
+                            // Since progress here is the remaining share, this filter drops SMS bundles
+                            // with nothing left.
                             sms.UsageBalances = sms.UsageBalances.Where(a => a.Progress != 0).OrderBy(e => e.ExpireDate).ToList();
                         }
 
@@ -359,23 +359,22 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
             }
             finally
             {
-                // This runs on success and on failure, selecting the data tab through Usages[0].
+                // This runs on success and on failure, selecting the data tab through Usages[0]
+                // when Usages has entries.
                 // Usages must therefore list data, minutes and SMS in that order, which is the
                 // order the blocks above add them.
-                DataCommand.Execute(null);
+                if (Usages.Count > 0)
+                    DataCommand.Execute(null);
             }
             CurrentState = Xamarin.Forms.StateSquid.State.None;
             IsBusy = false;
         }
         public override async Task InitializeAsync(object navigationData)
         {
-            // Loading is queued on the thread pool and not awaited, so InitializeAsync returns
-            // before any data arrives. Exceptions inside LoadDataBundles are handled by its own
+            // Loading is awaited on the caller's context, so InitializeAsync returns after the
+            // data arrives. Exceptions inside LoadDataBundles are handled by its own
             // catch.
-            System.Threading.ThreadPool.QueueUserWorkItem(o =>
-            {
-                LoadDataBundles();
-            });
+            await LoadDataBundles();
 
         }
        
