@@ -153,8 +153,8 @@ namespace IxteRia.Mobile.ViewModels
         public TelbemexViewModel(ISettingsManager settingsManager, IProductsManager productsManager)
         {
             // These assign the backing fields to themselves, so both stay null until the deals
-            // response arrives; BuyCommand reads TelbeMex.sessionid and needs a loaded response
-            // first.
+            // response arrives; until then PostProvission fails on TelbeMex.sessionid and shows its
+            // message.
             Root = _root;
             TelbeMex = _telbeMex;
             _settingsManager = settingsManager;
@@ -213,9 +213,17 @@ namespace IxteRia.Mobile.ViewModels
                 }
                 else
                 {
-                    // A group that has a name but no products shows the placeholder entries
-                    // instead of an empty list.
-                    CreateEmptyList();
+                    // A group that has a name but no products shows the placeholder bundle entry
+                    // instead of an empty list, and the other groups stay listed.
+                    Products = new ObservableRangeCollection<Product>(new List<Product>
+                    {
+                        new Product
+                        {
+                            Productt = "No Bundles available",
+                            IsTab = false,
+                            IsPressed = true,
+                        }
+                    });
                 }
             }
             else
@@ -242,7 +250,7 @@ namespace IxteRia.Mobile.ViewModels
             {
                 PaymentModel paymentModel = new PaymentModel();
                 paymentModel.BundleType = SelectedBundleType.ProductGroup;
-                paymentModel.Reference = TelbeMex.sessionid;
+                paymentModel.Reference = TelbeMex?.sessionid;
                 await PostProvission(paymentModel);
             }
             else
@@ -316,8 +324,8 @@ namespace IxteRia.Mobile.ViewModels
 
                               
                                 // Navigation does not stop the loop, so a group with null Products
-                                // still reaches the inner foreach and throws; the catch then only
-                                // writes to the console.
+                                // still reaches the inner foreach and throws; the catch then shows
+                                // the timeout message.
                                 if(item.ProductGroup == null || item.Products == null)
                                     await NavigationService.NavigateToAsync<TelbemexEmptyViewModel>();
 
@@ -391,6 +399,10 @@ namespace IxteRia.Mobile.ViewModels
             catch (Exception e)
             {
                 Console.WriteLine(e);
+                ShowCustomMessage("Notification", "Connection timed out please try again", async () =>
+                {
+                    await NavigationService.InitializeAsync();
+                });
             }
             finally
             {
@@ -502,7 +514,7 @@ namespace IxteRia.Mobile.ViewModels
                {
                    PaymentModel paymentModel = new PaymentModel();
                    paymentModel.BundleType = SelectedBundleType.ProductGroup;
-                   paymentModel.Reference = TelbeMex.sessionid;
+                   paymentModel.Reference = TelbeMex?.sessionid;
                    await PostProvission(paymentModel);
                }
                else
