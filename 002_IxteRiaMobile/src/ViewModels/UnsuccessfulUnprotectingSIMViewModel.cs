@@ -15,8 +15,8 @@ namespace IxteRia.Mobile.ViewModels
         
         async Task GotoProtectNumber()
         {
-            // The Back button closes the app rather than returning to the previous page.
-            System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
+            // The Close App button ends the app.
+            System.Diagnostics.Process.GetCurrentProcess().Kill();
         }
     }
 }
