@@ -7,6 +7,10 @@ namespace IxteRia.Mobile.ViewsVersion1
         public BundlesView(BundlesViewModel viewModel = null)
         {
             InitializeComponent();
+            if (viewModel != null)
+            {
+                BindingContext = viewModel;
+            }
         }
 
         private DataTemplate CreateBundlesUnavailableTemplate()
