@@ -22,6 +22,7 @@ namespace IxteRia.Mobile.ViewsVersion1
 
         protected async override void OnBindingContextChanged()
         {
+            base.OnBindingContextChanged();
             // Only the inner grid's binding context is inspected, so the cards react only when the
             // grid itself holds a DashboardData; any other context type leaves every animation
             // untouched.
