@@ -15,9 +15,12 @@ namespace IxteRia.Mobile.Droid.Renderers
         {
             base.OnElementChanged(e);
             // NewElement is null when the renderer is detached, so the cast and property read
-            // would throw then.
-            VerticalScrollBarEnabled = ((CustomScrollView)e.NewElement).IsVerticalScrollbarEnabled;
-            HorizontalScrollBarEnabled = ((CustomScrollView)e.NewElement).IsHorizontalScrollbarEnabled;
+            // are skipped then.
+            if (e.NewElement != null)
+            {
+                VerticalScrollBarEnabled = ((CustomScrollView)e.NewElement).IsVerticalScrollbarEnabled;
+                HorizontalScrollBarEnabled = ((CustomScrollView)e.NewElement).IsHorizontalScrollbarEnabled;
+            }
             // Scroll bars stay visible instead of fading out after scrolling stops.
             ScrollbarFadingEnabled = false;
         }
