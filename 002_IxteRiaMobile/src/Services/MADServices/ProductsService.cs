@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using System.Globalization;
 using IxteRia.Mobile.Services.Base;
 using System.Collections.Generic;
 using IxteRia.Mobile.Services.Http;
@@ -631,18 +632,14 @@ namespace IxteRia.Mobile.Services.MADServices
 
         /// <summary>
         /// Builds the coverage query URL by hand. The address is trimmed, commas are dropped and
-        /// spaces become %20. For example, " 12 Main St, Town " becomes "12%20Main%20St%20Town".
+        /// the rest is escaped. For example, " 12 Main St, Town " becomes "12%20Main%20St%20Town".
         /// toAddress must not be null, since Trim is called on it directly.
         /// </summary>
         private static string FormatCoverageRequest(string toAddress, LatLong latLong)
         {
-            // Only spaces are encoded. Characters such as &, # or ? in the address go into the
-            // query unescaped and would split or cut it.
-            string address = toAddress.Trim().Replace(",", "").Replace(" ", "%20");
-            // ToString without a culture uses the device's current culture, which may write the
-            // decimal separator as a comma.
-            string lat = latLong.Lat.ToString();
-            string lon = latLong.Long.ToString();
+            string address = Uri.EscapeDataString(toAddress.Trim().Replace(",", ""));
+            string lat = latLong.Lat.ToString(CultureInfo.InvariantCulture);
+            string lon = latLong.Long.ToString(CultureInfo.InvariantCulture);
 
             // Forces a dot decimal separator so the query reads the same on every device locale.
             // For example, "-26,2041" becomes "-26.2041". Coordinates carry no grouping
