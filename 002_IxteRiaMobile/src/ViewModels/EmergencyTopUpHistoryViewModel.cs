@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.MADManagers;
@@ -171,8 +172,8 @@ namespace IxteRia.Mobile.ViewModels
             CurrentState = Xamarin.Forms.StateSquid.State.Loading;
             // Dates go out as year-month-day with no time part, e.g. 5 March 2024 becomes
             // "2024-03-05".
-            var endAt = EndDate.ToString("yyyy-MM-dd");
-            var startAt = StartDate.ToString("yyyy-MM-dd");
+            var endAt = EndDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            var startAt = StartDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             var response = await _productsManager.EmergencyTopUpHistoryAsync(SettingsManager.GetMSISDN(), startAt, endAt, "EmergencyTopUpHistoryViewModel");
             if (response != null)
             {

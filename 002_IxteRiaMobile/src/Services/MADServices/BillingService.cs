@@ -52,8 +52,8 @@ namespace IxteRia.Mobile.Services.MADServices
             // The "K" specifier adds the offset for local times, "Z" for UTC, and nothing for
             // unspecified kinds, so the server sees different strings depending on the DateTime's
             // Kind.
-            serviceData.Add("startdate", startDate.ToString("yyyy-MM-ddTHH:mm:ssK"));
-            serviceData.Add("enddate", endDate.ToString("yyyy-MM-ddTHH:mm:ssK"));
+            serviceData.Add("startdate", startDate.ToString("yyyy-MM-ddTHH:mm:ssK", CultureInfo.InvariantCulture));
+            serviceData.Add("enddate", endDate.ToString("yyyy-MM-ddTHH:mm:ssK", CultureInfo.InvariantCulture));
             AddParamsVersion(serviceData, 1);
 
             var response = await HttpService.PostAsync<GetBillingUsageHistoryDetailResponse>(GET_BILLING_HISTORY, true, serviceData, viewName: viewName).ConfigureAwait(false);
@@ -114,8 +114,8 @@ namespace IxteRia.Mobile.Services.MADServices
             serviceData.Add("baID", baID);
             // The invoice window is always the last six months up to today, by the device's local
             // date; AddMonths clamps the day, e.g. 31 Aug gives 29 Feb in a leap year.
-            serviceData.Add("fromdate", DateTime.Today.AddMonths(-6).ToString("yyyy-MM-dd"));
-            serviceData.Add("todate", DateTime.Today.ToString("yyyy-MM-dd"));
+            serviceData.Add("fromdate", DateTime.Today.AddMonths(-6).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            serviceData.Add("todate", DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             AddParamsVersion(serviceData, 1);
             var response = await HttpService.PostAsync<GetInvoiceResponse>(GET_INVOICES, true, serviceData, viewName: viewName).ConfigureAwait(false);
             return response.Response;

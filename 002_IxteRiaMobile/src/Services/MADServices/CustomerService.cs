@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Requests;
@@ -41,8 +42,8 @@ namespace IxteRia.Mobile.Services.MADServices
             serviceData.Add("contactID", CustomerID);
             // Dates are sent as day-month-year, e.g. 05-03-2024, a different format from the
             // billing calls.
-            serviceData.Add("startDate", startDate.ToString("dd-MM-yyyy"));
-            serviceData.Add("endDate", endDate.ToString("dd-MM-yyyy"));
+            serviceData.Add("startDate", startDate.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture));
+            serviceData.Add("endDate", endDate.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture));
             // Fetches one fixed page of at most 100 interactions starting from index 0; later
             // records in the date range are not requested.
             serviceData.Add("pageSize", 100);
