@@ -27,8 +27,8 @@ namespace IxteRia.Mobile.Services.MADServices
         public const string GET_ACCOUNT_OUTSTANDING_BALANCE = "https://apps.provider.example/eportal/eCustomer/api/getAccountOutstandingBalance";
         public const string GET_ACCOUNT_FINANCIAL_SUMMARY = "https://apps.provider.example/eportal/eBilling/api/getAccountFinancialSummary";
         public const string GET_CUSTOMER_BILLING_INFORMATION = "https://apps.provider.example/eportal/eCustomer/api/getCustomerBillingAccountInformation";
-        public string GET_BALANCE_PUBLIC = ONNET_PUBLIC_HTTPS + "getBalance";
-        public string GET_BALANCE_PROTECTED = ONNET_PROTECTED_HTTPS + "getBalance";
+        public string GET_BALANCE_PUBLIC => ONNET_PUBLIC_HTTPS + "getBalance";
+        public string GET_BALANCE_PROTECTED => ONNET_PROTECTED_HTTPS + "getBalance";
         #endregion
 
         #region Constructor

@@ -20,7 +20,7 @@ namespace IxteRia.Mobile.Services.MADServices
         /// Built from a base-class prefix at runtime, so it is an instance field rather than a
         /// const.
         /// </summary>
-        protected string GET_MENU_ITEMS = ONNET_PUBLIC_HTTPS + "getMenuItems";
+        protected string GET_MENU_ITEMS => ONNET_PUBLIC_HTTPS + "getMenuItems";
 
         #endregion
 
