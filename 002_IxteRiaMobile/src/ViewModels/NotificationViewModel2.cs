@@ -7,14 +7,14 @@ using IxteRia.Mobile.Utils;
 namespace IxteRia.Mobile.ViewModels
 {
     /// <summary>
-    /// Screen whose back action closes the app's main window instead of navigating.
+    /// Screen whose back action ends the app instead of navigating.
     /// </summary>
     public class NotificationViewModel2 : ViewModelBase
     {
         public ICommand BackCommand => new AsyncCommand(GotoTransferData);
         private async Task GotoTransferData()
         {
-            Process.GetCurrentProcess().CloseMainWindow();
+            Process.GetCurrentProcess().Kill();
         }
 
     }

@@ -27,14 +27,12 @@ namespace IxteRia.Mobile.ViewModels
 
         public ICommand ExitCommand => new AsyncCommand(GotoTransferData);
         /// <summary>
-        /// Closes the main window.
+        /// Ends the app.
         /// </summary>
         /// <returns>The task.</returns>
         async Task GotoTransferData()
         {
-            // CloseMainWindow asks the process to close its main window and returns without
-            // waiting for it to close.
-            System.Diagnostics.Process.GetCurrentProcess().CloseMainWindow();
+            System.Diagnostics.Process.GetCurrentProcess().Kill();
         }
 
         /// <summary>
