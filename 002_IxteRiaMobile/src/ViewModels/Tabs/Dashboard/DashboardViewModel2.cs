@@ -296,9 +296,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
                     donutCharts.Add(model);
                 }
 
-                // ConfigureAwait(false) means the code after this line may run off the UI thread
-                // while it still sets bound properties.
-                var subscriberAllResources = await _productsManager.GetFreeResourcesAsync(SettingsManager.GetMSISDN(), "DashboardViewModel2").ConfigureAwait(false);
+                var subscriberAllResources = await _productsManager.GetFreeResourcesAsync(SettingsManager.GetMSISDN(), "DashboardViewModel2");
 
                 if (subscriberAllResources != null)
                 {
@@ -455,8 +453,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
         }
 
         /// <summary>
-        /// Reads the cached title so a name appears at once, then loads balances on a pool thread
-        /// without awaiting it.
+        /// Reads the cached title so a name appears at once, then loads balances and waits for them.
         /// </summary>
         public async override Task InitializeAsync(object navigationData)
         {
@@ -465,14 +462,13 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
             Title = Preferences.Get("Title", " ");
             if (Title == "")
             {
-                // Both branches start the same load; the returned task is discarded, so its errors
-                // go only to the catch inside LoadDataBundles.
-                System.Threading.ThreadPool.QueueUserWorkItem(o => LoadDataBundles());
+                // Both branches start the same load; its errors go to the catch inside LoadDataBundles.
+                await LoadDataBundles();
             }
             else
             {
                 Title = Title;
-                System.Threading.ThreadPool.QueueUserWorkItem(o => LoadDataBundles());
+                await LoadDataBundles();
             }
         }
     }
