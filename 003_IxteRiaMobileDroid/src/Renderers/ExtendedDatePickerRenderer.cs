@@ -15,9 +15,11 @@ namespace IxteRia.Mobile.Droid.Renderers
         protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
         {
             base.OnElementChanged(e);
-            // Assumes the element is an ExtendedDatePicker; otherwise element is null and the next
-            // line throws.
+            // Element is null when the renderer is detached, and element is null for a plain
+            // DatePicker; nothing is set then.
             var element = Element as ExtendedDatePicker;
+            if (element == null)
+                return;
             if (!string.IsNullOrWhiteSpace(element.Placeholder))
             {
                 // The placeholder is written as the field text, so it shows until a date replaces
