@@ -82,9 +82,10 @@ namespace IxteRia.Mobile.Tests
         [Fact]
         public void J5_DetailedUsageTabs()
         {
+            var subscriber = _app.State.Find(AppFixture.Unprotected);
+            subscriber.Resources.Single(r => r.Service == "SMS/MMS").Used = 0;
             Tile(Dashboard(), "View Balance");
             var usage = Screen.ViewModel<ViewModels.Tabs.Products.ViewDetailedUsageViewModel>();
-            var subscriber = _app.State.Find(AppFixture.Unprotected);
 
             Screen.Run(usage.AirtimeCommand);
             Assert.Equal(subscriber.Balances.Count, usage.Balances.Count);
@@ -96,6 +97,7 @@ namespace IxteRia.Mobile.Tests
             Assert.Equal("Min Left", usage.Usage.LeftText);
             Screen.Run(usage.SMSCommand);
             Assert.Equal(Models.Enums.UsageType.SMS, usage.Usage.UsageType);
+            Assert.Equal("Anytime SMS", usage.Usage.UsageBalances.Single().Description);
         }
 
         [Fact]
@@ -115,6 +117,20 @@ namespace IxteRia.Mobile.Tests
 
             var page = Screen.ViewModel<WebViewModel1>().Airtimelink;
             Assert.Equal("https://apps.prirodex.example/fascis/public/air/prepaidApp?msisdn=0837654321&amount=2000", page);
+        }
+
+        [Fact]
+        public void J6_OwnNumberChosenAfterTypingAnotherIsTheOneToppedUp()
+        {
+            Tile(Dashboard(), "Airtime TopUp");
+            var topUp = Screen.ViewModel<AirtimeBundlesViewModel>();
+            Screen.Run(topUp.ChangeSelectedNumberCommand, topUp.Numbers.Single(n => n.Name == "Another Number"));
+            Screen.Popup();
+            topUp.MobileNumber.Value = "(083) 765 4321";
+            Screen.Run(topUp.ChangeSelectedNumberCommand, topUp.Numbers.Single(n => n.Name == "Own Number"));
+
+            Screen.Run(topUp.NextCommand);
+            Assert.Equal(AppFixture.Unprotected, Screen.ViewModel<AirtimePaymentViewModel>().PaymentModel.MobileNumber);
         }
 
         [Fact]
@@ -208,6 +224,30 @@ namespace IxteRia.Mobile.Tests
         }
 
         [Fact]
+        public void J9_AmountChosenAfterGoingBackIsTheOneSent()
+        {
+            Tile(Dashboard(), "Transfer Airtime");
+            var number = Screen.ViewModel<TransferAirtimeViewModel1>();
+            number.MobileNumber.Value = "(083) 765 4321";
+            Screen.Run(number.NextCommand);
+            var amount = Screen.ViewModel<TransferAirtimeViewModel>();
+            Screen.Run(amount.ChangeSelectedTransferAmountCommand, amount.TransferAmounts[1]);
+            Screen.Run(amount.TransferCommand);
+            Screen.ViewModel<AirtimeTransferOTPViewModel>();
+            Screen.Back();
+            Screen.Run(amount.ChangeSelectedTransferAmountCommand, amount.TransferAmounts[2]);
+            var donor = _app.State.Airtime(AppFixture.Unprotected);
+            Screen.Run(amount.TransferCommand);
+
+            var otp = Screen.ViewModel<AirtimeTransferOTPViewModel>();
+            Screen.EnterOtp(otp, _app.State.GetOtp(AppFixture.Unprotected));
+            Screen.Run(otp.NextCommand);
+
+            Screen.WaitFor<AirtimeTransferSuccessView>();
+            Assert.Equal(donor - 50, _app.State.Airtime(AppFixture.Unprotected), 2);
+        }
+
+        [Fact]
         public void J9_WrongOtpMovesNothing()
         {
             Tile(Dashboard(), "Transfer Airtime");
@@ -281,6 +321,25 @@ namespace IxteRia.Mobile.Tests
             Screen.Run(voucher.RedeemCommand);
             Assert.Equal("This voucher has already been used.", Screen.Popup());
             Assert.Equal(before + 100, _app.State.Airtime(AppFixture.Unprotected), 2);
+        }
+
+        [Fact]
+        public void J11_OwnNumberChosenAfterTypingAnotherIsTheOneCredited()
+        {
+            Tile(Dashboard(), "Load Vouchers");
+            var voucher = Screen.ViewModel<RedeemVoucherViewModel>();
+            var own = _app.State.Airtime(AppFixture.Unprotected);
+            var other = _app.State.Airtime(AppFixture.Protected);
+            Screen.Run(voucher.ChangeSelectedNumberCommand, voucher.Numbers.Single(n => n.Name == "Another Number"));
+            Screen.Popup();
+            voucher.MobileNumber.Value = "(083) 765 4321";
+            Screen.Run(voucher.ChangeSelectedNumberCommand, voucher.Numbers.Single(n => n.Name == "Own Number"));
+            (voucher.FirstInput, voucher.SecondInput, voucher.ThirdInput, voucher.FourthInput) = ("1111", "2222", "3333", "4444");
+
+            Screen.Run(voucher.RedeemCommand);
+            Assert.Contains("has been loaded", Screen.Popup());
+            Assert.Equal(own + 50, _app.State.Airtime(AppFixture.Unprotected), 2);
+            Assert.Equal(other, _app.State.Airtime(AppFixture.Protected), 2);
         }
 
         [Fact]

@@ -22,6 +22,9 @@ namespace IxteRia.Mobile.Tests
         /// <summary>Runs a command as a tap on its button does, then lets the app settle.</summary>
         public static void Run(ICommand command, object parameter = null) => HeadlessPlatform.Run(() => command.Execute(parameter));
 
+        /// <summary>Goes back a page, as the phone's back key does.</summary>
+        public static void Back() => HeadlessPlatform.Run(() => Page.Navigation.PopAsync());
+
         /// <summary>Pumps the app until a page of type T is on screen.</summary>
         public static T WaitFor<T>() where T : Page
         {

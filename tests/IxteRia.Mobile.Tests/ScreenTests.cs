@@ -108,6 +108,10 @@ namespace IxteRia.Mobile.Tests
             var history = Open<EmergencyTopUpHistoryViewModel>();
             Screen.Run(history.ViewCommand);
             Assert.Contains(history.LoansInfo, l => l.Name == "Voice" && l.Amount == amount + 1 && l.TotalAmount == 0);
+            foreach (var loan in _app.State.Find(AppFixture.Unprotected).Loans)
+                loan.Paid = loan.Amount + loan.Fee;
+            Screen.Run(history.ViewCommand);
+            Assert.Contains(history.LoansInfo, l => l.Amount == amount + 1 && l.TotalAmount == amount + 1);
 
             var data = _app.State.DataBytes(AppFixture.Unprotected);
             var topUp = Open<EmergencyTopUpViewModel>();
