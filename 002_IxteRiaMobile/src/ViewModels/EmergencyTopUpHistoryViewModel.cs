@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using IxteRia.Mobile.MADManagers;
@@ -7,6 +8,7 @@ using Xamarin.Forms;
 using IxteRia.Mobile.Utils;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Models.MADModels.Responses;
 
@@ -170,8 +172,8 @@ namespace IxteRia.Mobile.ViewModels
             CurrentState = Xamarin.Forms.StateSquid.State.Loading;
             // Dates go out as year-month-day with no time part, e.g. 5 March 2024 becomes
             // "2024-03-05".
-            var endAt = EndDate.ToString("yyyy-MM-dd");
-            var startAt = StartDate.ToString("yyyy-MM-dd");
+            var endAt = EndDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            var startAt = StartDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             var response = await _productsManager.EmergencyTopUpHistoryAsync(SettingsManager.GetMSISDN(), startAt, endAt, "EmergencyTopUpHistoryViewModel");
             if (response != null)
             {
@@ -194,10 +196,10 @@ namespace IxteRia.Mobile.ViewModels
                     EmptyView = false;
                     DetailsView = true;
 
-                    // The loan list is filled only when a voice balance or an outstanding amount
-                    // is above zero; otherwise the user goes to the empty-history screen, even if
-                    // Loans holds entries.
-                    if (response.Payload.VoiceBalance > 0 || response.Payload.OutstandingAmount > 0)
+                    // The loan list is filled when a voice balance or an outstanding amount
+                    // is above zero or Loans holds entries; otherwise the user goes to the
+                    // empty-history screen.
+                    if (response.Payload.VoiceBalance > 0 || response.Payload.OutstandingAmount > 0 || response.Payload.Loans?.Any() == true)
                     {
                         Result = response.ResultMessage;
                         var myCollection = new List<PrepaidModel>();

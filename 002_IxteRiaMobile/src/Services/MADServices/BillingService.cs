@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.MADModels.Enumerations;
 using IxteRia.Mobile.Models.MADModels.Requests;
@@ -26,8 +27,8 @@ namespace IxteRia.Mobile.Services.MADServices
         public const string GET_ACCOUNT_OUTSTANDING_BALANCE = "https://apps.provider.example/eportal/eCustomer/api/getAccountOutstandingBalance";
         public const string GET_ACCOUNT_FINANCIAL_SUMMARY = "https://apps.provider.example/eportal/eBilling/api/getAccountFinancialSummary";
         public const string GET_CUSTOMER_BILLING_INFORMATION = "https://apps.provider.example/eportal/eCustomer/api/getCustomerBillingAccountInformation";
-        public string GET_BALANCE_PUBLIC = ONNET_PUBLIC_HTTPS + "getBalance";
-        public string GET_BALANCE_PROTECTED = ONNET_PROTECTED_HTTPS + "getBalance";
+        public string GET_BALANCE_PUBLIC => ONNET_PUBLIC_HTTPS + "getBalance";
+        public string GET_BALANCE_PROTECTED => ONNET_PROTECTED_HTTPS + "getBalance";
         #endregion
 
         #region Constructor
@@ -51,8 +52,8 @@ namespace IxteRia.Mobile.Services.MADServices
             // The "K" specifier adds the offset for local times, "Z" for UTC, and nothing for
             // unspecified kinds, so the server sees different strings depending on the DateTime's
             // Kind.
-            serviceData.Add("startdate", startDate.ToString("yyyy-MM-ddTHH:mm:ssK"));
-            serviceData.Add("enddate", endDate.ToString("yyyy-MM-ddTHH:mm:ssK"));
+            serviceData.Add("startdate", startDate.ToString("yyyy-MM-ddTHH:mm:ssK", CultureInfo.InvariantCulture));
+            serviceData.Add("enddate", endDate.ToString("yyyy-MM-ddTHH:mm:ssK", CultureInfo.InvariantCulture));
             AddParamsVersion(serviceData, 1);
 
             var response = await HttpService.PostAsync<GetBillingUsageHistoryDetailResponse>(GET_BILLING_HISTORY, true, serviceData, viewName: viewName).ConfigureAwait(false);
@@ -67,9 +68,9 @@ namespace IxteRia.Mobile.Services.MADServices
             // Moves the date to the first of its month, e.g. 17 Mar 2024 becomes 1 Mar 2024, so
             // any day in the month selects the same bill.
             billMonth = billMonth.AddDays(1-billMonth.Day);
-            // Formats and upper-cases the month, e.g. 01/MAR/2024; the month name follows the
-            // current culture, so non-English cultures give other text.
-            serviceData.Add("billMonth", billMonth.ToString("dd/MMM/yyyy").ToUpper());
+            // Formats and upper-cases the month, e.g. 01/MAR/2024; the invariant culture keeps
+            // the month name and separator the same on every device.
+            serviceData.Add("billMonth", billMonth.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture).ToUpperInvariant());
             serviceData.Add("accountNumber", accountNumber);
             if (!string.IsNullOrEmpty(msisdn))
             {
@@ -113,8 +114,8 @@ namespace IxteRia.Mobile.Services.MADServices
             serviceData.Add("baID", baID);
             // The invoice window is always the last six months up to today, by the device's local
             // date; AddMonths clamps the day, e.g. 31 Aug gives 29 Feb in a leap year.
-            serviceData.Add("fromdate", DateTime.Today.AddMonths(-6).ToString("yyyy-MM-dd"));
-            serviceData.Add("todate", DateTime.Today.ToString("yyyy-MM-dd"));
+            serviceData.Add("fromdate", DateTime.Today.AddMonths(-6).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            serviceData.Add("todate", DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             AddParamsVersion(serviceData, 1);
             var response = await HttpService.PostAsync<GetInvoiceResponse>(GET_INVOICES, true, serviceData, viewName: viewName).ConfigureAwait(false);
             return response.Response;

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using System.Globalization;
 using IxteRia.Mobile.Services.Base;
 using System.Collections.Generic;
 using IxteRia.Mobile.Services.Http;
@@ -30,40 +31,40 @@ namespace IxteRia.Mobile.Services.MADServices
         protected const string GET_ISP_RECHARGE_ELIGIBILITY = "https://apps.carrier.example/eportal/eBilling/api/getISPRechargeEligibility";
 
         //ONNET
-        protected string INTERNATIONAL_ROAMING_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}processWirelessSubscriberRoamingRequest";
-        protected string INTERNATIONAL_ROAMING_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}processWirelessSubscriberRoamingRequest";
-        protected string PURCHASE_ADVANCE_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}purchaseAirtimeAdvance";
-        protected string PURCHASE_ADVANCE_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}purchaseAirtimeAdvance";
-        protected string EMERGENCY_TOPUP_HISTORY_PROTECTED = $"{BaseService.ONNET_PUBLIC_HTTPS}getAirtimeAdvanceHistory";
-        protected string REGISTER_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC = $"{BaseService.ONNET_PROTECTED_HTTPS}registerForEmergencyTopup";
-        protected string GET_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}getEmergencyTopUpEligibility";
-        protected string GET_EMERGENCY_TOPUP_ELEGIBILITY_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}getEmergencyTopUpEligibility";
-        protected string GET_ELIGIBLE_BUNDLES_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}getEligibleBundles";
-        protected string GET_ELIGIBLE_BUNDLES_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}getEligibleBundles";
-        protected string PURCHASE_BUNDLE_PUBLIC= $"{BaseService.ONNET_PUBLIC_HTTPS}purchaseBundle";
-        protected string PURCHASE_BUNDLE_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}purchaseBundle";
-        protected string REDEEM_VOUCHER_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}redeemVoucher";
-        protected string REDEEM_VOUCHER_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}redeemVoucher";
-        protected string GET_SUBSCRIPTION_DETAILS_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}getSubscriptionDetails";
-        protected string GET_SUBSCRIPTION_DETAILS_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}getSubscriptionDetails";
-        protected string GET_FREE_RESOURCES_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}getFreeResources";
-        protected string GET_FREE_RESOURCES_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}getFreeResources";
-        protected string QUERY_TRANSFERABLE_RESOURCES_PROTECTED = $"{BaseService.ONNET_PUBLIC_HTTPS}queryTransferableResources";
-        protected string INITIATE_TRANSFER_AIRTIME_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}initiateTransferAirtime";
-        protected string INITIATE_TRANSFER_DATA_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}initiateTransferData";
-        protected string TRANSFER_DATA = $"{BaseService.ONNET_PROTECTED_HTTPS}transferData";
-        protected string INITIATE_TRANSFER_AIRTIME_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}initiateTransferAirtime";
-        protected string INITIATE_QUERYTRANSFEABLERESOURCES_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}initiateQueryTransferableResources";
-        protected string COMPLETE_QUERYTRANSFEABLERESOURCES_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}CompleteQueryTransferableResourcesResponse";
-        protected string COMPLETE_TRANSFER_AIRTIME_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}completeTransferAirtime";
-        protected string COMPLETE_TRANSFER_DATA_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}completeTransferData";
-        protected string COMPLETE_TRANSFER_AIRTIME_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}completeTransferAirtime";
-        protected string COMPLETE_TRANSFER_DATA_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}completeTransferData";
-        protected string GET_FEASIBILITY_MATRIX_PROTECTED = $"{BaseService.ONNET_PROTECTED_HTTPS}feasibilityMatrix";
-        protected string GET_FEASIBILITY_MATRIX_PUBLIC = $"{BaseService.ONNET_PUBLIC_HTTPS}feasibilityMatrix";
+        protected string INTERNATIONAL_ROAMING_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}processWirelessSubscriberRoamingRequest";
+        protected string INTERNATIONAL_ROAMING_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}processWirelessSubscriberRoamingRequest";
+        protected string PURCHASE_ADVANCE_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}purchaseAirtimeAdvance";
+        protected string PURCHASE_ADVANCE_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}purchaseAirtimeAdvance";
+        protected string EMERGENCY_TOPUP_HISTORY_PROTECTED => $"{BaseService.ONNET_PUBLIC_HTTPS}getAirtimeAdvanceHistory";
+        protected string REGISTER_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC => $"{BaseService.ONNET_PROTECTED_HTTPS}registerForEmergencyTopup";
+        protected string GET_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}getEmergencyTopUpEligibility";
+        protected string GET_EMERGENCY_TOPUP_ELEGIBILITY_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}getEmergencyTopUpEligibility";
+        protected string GET_ELIGIBLE_BUNDLES_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}getEligibleBundles";
+        protected string GET_ELIGIBLE_BUNDLES_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}getEligibleBundles";
+        protected string PURCHASE_BUNDLE_PUBLIC=> $"{BaseService.ONNET_PUBLIC_HTTPS}purchaseBundle";
+        protected string PURCHASE_BUNDLE_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}purchaseBundle";
+        protected string REDEEM_VOUCHER_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}redeemVoucher";
+        protected string REDEEM_VOUCHER_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}redeemVoucher";
+        protected string GET_SUBSCRIPTION_DETAILS_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}getSubscriptionDetails";
+        protected string GET_SUBSCRIPTION_DETAILS_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}getSubscriptionDetails";
+        protected string GET_FREE_RESOURCES_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}getFreeResources";
+        protected string GET_FREE_RESOURCES_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}getFreeResources";
+        protected string QUERY_TRANSFERABLE_RESOURCES_PROTECTED => $"{BaseService.ONNET_PUBLIC_HTTPS}queryTransferableResources";
+        protected string INITIATE_TRANSFER_AIRTIME_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}initiateTransferAirtime";
+        protected string INITIATE_TRANSFER_DATA_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}initiateTransferData";
+        protected string TRANSFER_DATA => $"{BaseService.ONNET_PROTECTED_HTTPS}transferData";
+        protected string INITIATE_TRANSFER_AIRTIME_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}initiateTransferAirtime";
+        protected string INITIATE_QUERYTRANSFEABLERESOURCES_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}initiateQueryTransferableResources";
+        protected string COMPLETE_QUERYTRANSFEABLERESOURCES_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}CompleteQueryTransferableResourcesResponse";
+        protected string COMPLETE_TRANSFER_AIRTIME_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}completeTransferAirtime";
+        protected string COMPLETE_TRANSFER_DATA_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}completeTransferData";
+        protected string COMPLETE_TRANSFER_AIRTIME_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}completeTransferAirtime";
+        protected string COMPLETE_TRANSFER_DATA_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}completeTransferData";
+        protected string GET_FEASIBILITY_MATRIX_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}feasibilityMatrix";
+        protected string GET_FEASIBILITY_MATRIX_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}feasibilityMatrix";
         protected string GET_OUT_OF_BUNDLE_BEHAVIOUR = "https://apps.carrier.example/fulfilment/protected/api/getOutOfBundleBehaviour";
         protected string SET_OUT_OF_BUNDLE_BEHAVIOUR = "https://apps.carrier.example/fulfilment/protected/api/setOutOfBundleBehaviour";
-        protected string GET_ROAMING_STATUS = $"{BaseService.ONNET_PUBLIC_HTTPS}getProductConfiguration";
+        protected string GET_ROAMING_STATUS => $"{BaseService.ONNET_PUBLIC_HTTPS}getProductConfiguration";
 
         public ProductsService(IHttpService HttpService) : base(HttpService)
         {
@@ -631,18 +632,14 @@ namespace IxteRia.Mobile.Services.MADServices
 
         /// <summary>
         /// Builds the coverage query URL by hand. The address is trimmed, commas are dropped and
-        /// spaces become %20. For example, " 12 Main St, Town " becomes "12%20Main%20St%20Town".
+        /// the rest is escaped. For example, " 12 Main St, Town " becomes "12%20Main%20St%20Town".
         /// toAddress must not be null, since Trim is called on it directly.
         /// </summary>
         private static string FormatCoverageRequest(string toAddress, LatLong latLong)
         {
-            // Only spaces are encoded. Characters such as &, # or ? in the address go into the
-            // query unescaped and would split or cut it.
-            string address = toAddress.Trim().Replace(",", "").Replace(" ", "%20");
-            // ToString without a culture uses the device's current culture, which may write the
-            // decimal separator as a comma.
-            string lat = latLong.Lat.ToString();
-            string lon = latLong.Long.ToString();
+            string address = Uri.EscapeDataString(toAddress.Trim().Replace(",", ""));
+            string lat = latLong.Lat.ToString(CultureInfo.InvariantCulture);
+            string lon = latLong.Long.ToString(CultureInfo.InvariantCulture);
 
             // Forces a dot decimal separator so the query reads the same on every device locale.
             // For example, "-26,2041" becomes "-26.2041". Coordinates carry no grouping
