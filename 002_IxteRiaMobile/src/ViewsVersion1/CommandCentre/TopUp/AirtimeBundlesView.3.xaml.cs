@@ -8,7 +8,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
 {
     public partial class AirtimeBundlesView
     {
-        private sealed partial class el
+        private sealed partial class AmountRowTemplate
         {
             internal object[] parentValues;
 

@@ -258,7 +258,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 BackgroundColor = GetResource<Color>("WhiteColor")
             };
             amountsGroup.SetBinding(BindableLayout.ItemsSourceProperty, "Amounts", BindingMode.TwoWay);
-            BindableLayout.SetItemTemplate(amountsGroup, new DataTemplate(new el { parentValues = new object[] { this } }.LoadDataTemplate));
+            BindableLayout.SetItemTemplate(amountsGroup, new DataTemplate(new AmountRowTemplate { parentValues = new object[] { this } }.LoadDataTemplate));
             amountStack.Children.Add(amountsGroup);
             amountOuterStack.Children.Add(amountStack);
             formGrid.Children.Add(amountOuterStack);
