@@ -7,7 +7,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
     public partial class BundlesView : global::Xamarin.Forms.ContentPage {
         private global::IxteRia.Mobile.Controls.CustomScrollView ScrollView;
         private PancakeView PancakePopUp;
-        private global::Xamarin.Forms.ScrollView mainScollView;
+        private global::Xamarin.Forms.ScrollView mainScrollView;
         private Label titleLabel;
         private global::Plugin.InputKit.Shared.Controls.RadioButtonGroupView buttongroupView;
 
@@ -32,12 +32,12 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             }
             RegisterName("ScrollView", prepaidScrollView);
             RegisterName("PancakePopUp", pancakePopUp);
-            RegisterName("mainScollView", mainScrollView);
+            RegisterName("mainScrollView", mainScrollView);
             RegisterName("titleLabel", bundleTitleLabel);
             RegisterName("buttongroupView", bundleTypesGroup);
             this.ScrollView = prepaidScrollView;
             this.PancakePopUp = pancakePopUp;
-            this.mainScollView = mainScrollView;
+            this.mainScrollView = mainScrollView;
             this.titleLabel = bundleTitleLabel;
             this.buttongroupView = bundleTypesGroup;
 

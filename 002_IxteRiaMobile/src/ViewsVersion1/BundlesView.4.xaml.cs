@@ -17,28 +17,28 @@ namespace IxteRia.Mobile.ViewsVersion1
         /// </summary>
         private object LoadLoadingTemplate()
         {
-            LottieLoadingControl LottieUnDisplayLoadingControl = new LottieLoadingControl
+            LottieLoadingControl loadingControl = new LottieLoadingControl
             {
                 BackgroundColor = (Color)Application.Current.Resources["WhiteColor"],
             };
 
-            LottieUnDisplayLoadingControl.SetBinding(LottieLoadingControl.NewAnimationProperty, new Binding
+            loadingControl.SetBinding(LottieLoadingControl.NewAnimationProperty, new Binding
             {
                 Path = "Animation"
             });
 
-            LottieUnDisplayLoadingControl.SetBinding(LottieLoadingControl.IsBusyProperty, new Binding
+            loadingControl.SetBinding(LottieLoadingControl.IsBusyProperty, new Binding
             {
                 Path = "IsBusy"
             });
 
-            LottieUnDisplayLoadingControl.SetValue(LottieLoadingControl.TextProperty, "Please be patient while loading...");
-            LottieUnDisplayLoadingControl.SetBinding(LottieLoadingControl.IsVisibleProperty, new Binding
+            loadingControl.SetValue(LottieLoadingControl.TextProperty, "Please be patient while loading...");
+            loadingControl.SetBinding(LottieLoadingControl.IsVisibleProperty, new Binding
             {
                 Path = "IsBusy"
             });
 
-            return LottieUnDisplayLoadingControl;
+            return loadingControl;
         }
 
         /// <summary>

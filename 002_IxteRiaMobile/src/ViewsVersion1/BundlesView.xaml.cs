@@ -22,7 +22,7 @@ namespace IxteRia.Mobile.ViewsVersion1
             PancakePopUp.FadeTo(0, 10000);
             MessagingCenter.Instance.Subscribe<BundlesViewModel>(this, "setFocus", p =>
             {
-                mainScollView.ScrollToAsync(0, 0, false);
+                mainScrollView.ScrollToAsync(0, 0, false);
             });
         }
 

@@ -25,27 +25,27 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 // from other rows and from the page.
                 NameScope.SetNameScope(stackLayout, new NameScope());
 
-                RadioButton radioButton1 = new RadioButton
+                RadioButton amountRadioButton = new RadioButton
                 {
                     Margin = new Thickness(0.0, 6.0)
                 };
-                radioButton1.SetBinding(RadioButton.IsCheckedProperty, new Binding("IsSelected", BindingMode.TwoWay));
-                radioButton1.SetBinding(RadioButton.TextProperty, new Binding("Name"));
+                amountRadioButton.SetBinding(RadioButton.IsCheckedProperty, new Binding("IsSelected", BindingMode.TwoWay));
+                amountRadioButton.SetBinding(RadioButton.TextProperty, new Binding("Name"));
                 // The colour follows IsSelected through the converter, so the text recolours
                 // whenever the selection changes.
-                radioButton1.SetBinding(RadioButton.TextColorProperty, new Binding("IsSelected", BindingMode.TwoWay, (IValueConverter)FindResource("SelectedToColorConverter")));
-                radioButton1.FontFamily = (string)FindResource("PrirodexBold");
-                radioButton1.TextFontSize = (double)FindResource("MidMediumSize");
-                radioButton1.HeightRequest = 20.0;
-                radioButton1.Color = (Color)FindResource("PrirodexBlue");
-                radioButton1.CircleColor = (Color)FindResource("PrirodexBodyGrey");
-                radioButton1.WidthRequest = 20.0;
+                amountRadioButton.SetBinding(RadioButton.TextColorProperty, new Binding("IsSelected", BindingMode.TwoWay, (IValueConverter)FindResource("SelectedToColorConverter")));
+                amountRadioButton.FontFamily = (string)FindResource("PrirodexBold");
+                amountRadioButton.TextFontSize = (double)FindResource("MidMediumSize");
+                amountRadioButton.HeightRequest = 20.0;
+                amountRadioButton.Color = (Color)FindResource("PrirodexBlue");
+                amountRadioButton.CircleColor = (Color)FindResource("PrirodexBodyGrey");
+                amountRadioButton.WidthRequest = 20.0;
                 // An empty path passes the row's own item as the command parameter.
-                radioButton1.SetBinding(RadioButton.CommandParameterProperty, new Binding("."));
+                amountRadioButton.SetBinding(RadioButton.CommandParameterProperty, new Binding("."));
                 // The command lives on the page's context, not on the item, so the binding's
                 // source is the element named MainGrid.
-                radioButton1.SetBinding(RadioButton.ClickCommandProperty, new Binding("BindingContext.ChangeSelectedCommand", source: FindByName("MainGrid")));
-                stackLayout.Children.Add((View)radioButton1);
+                amountRadioButton.SetBinding(RadioButton.ClickCommandProperty, new Binding("BindingContext.ChangeSelectedCommand", source: FindByName("MainGrid")));
+                stackLayout.Children.Add((View)amountRadioButton);
 
                 CustomEntry customEntry = new CustomEntry
                 {
