@@ -108,27 +108,26 @@ namespace IxteRia.Mobile.Helpers
         }
 
         /// <summary>
-        /// Each threshold is one unit above its variable name, so Pbdiv (2^60) yields EB; shifting
-        /// by 10 less than the threshold then dividing by 1024 keeps two decimals, e.g.
+        /// Shifting by 10 less than the threshold then dividing by 1024 keeps two decimals, e.g.
         /// 1,610,612,736 bytes gives "1.5 GB".
         /// </summary>
         public static string ConvertBytesToRightValue(long bytes)
         {
-            const long Pbdiv = 1024L * 1024L * 1024L * 1024L * 1024L * 1024L;
-            const long Tbdiv = 1024L * 1024L * 1024L * 1024L * 1024L;
-            const long Gbdiv = 1024L * 1024L * 1024L * 1024L;
-            const long Mbdiv = 1024L * 1024L * 1024L;
-            const long kbdiv = 1024L * 1024L;
+            const long OneEiB = 1024L * 1024L * 1024L * 1024L * 1024L * 1024L;
+            const long OnePiB = 1024L * 1024L * 1024L * 1024L * 1024L;
+            const long OneTiB = 1024L * 1024L * 1024L * 1024L;
+            const long OneGiB = 1024L * 1024L * 1024L;
+            const long OneMiB = 1024L * 1024L;
 
-            if (bytes >= Pbdiv)
+            if (bytes >= OneEiB)
                 return ((bytes >> 50) / 1024D).ToString("0.## EB"); // Exabyte ;)
-            else if (bytes >= Tbdiv)
+            else if (bytes >= OnePiB)
                 return ((bytes >> 40) / 1024D).ToString("0.## PB");
-            else if (bytes >= Gbdiv)
+            else if (bytes >= OneTiB)
                 return ((bytes >> 30) / 1024D).ToString("0.## TB");
-            else if (bytes >= Mbdiv)
+            else if (bytes >= OneGiB)
                 return ((bytes >> 20) / 1024D).ToString("0.## GB");
-            else if (bytes >= kbdiv)
+            else if (bytes >= OneMiB)
                 return ((bytes >> 10) / 1024D).ToString("0.## MB");
             else if (bytes >= 1024)
                 return (bytes / 1024D).ToString("0.##") + " KB";
@@ -142,21 +141,21 @@ namespace IxteRia.Mobile.Helpers
         /// </summary>
         public static double ConvertBytesToRightDoubleValue(long bytes)
         {
-            const long Pbdiv = 1024L * 1024L * 1024L * 1024L * 1024L * 1024L;
-            const long Tbdiv = 1024L * 1024L * 1024L * 1024L * 1024L;
-            const long Gbdiv = 1024L * 1024L * 1024L * 1024L;
-            const long Mbdiv = 1024L * 1024L * 1024L;
-            const long kbdiv = 1024L * 1024L;
+            const long OneEiB = 1024L * 1024L * 1024L * 1024L * 1024L * 1024L;
+            const long OnePiB = 1024L * 1024L * 1024L * 1024L * 1024L;
+            const long OneTiB = 1024L * 1024L * 1024L * 1024L;
+            const long OneGiB = 1024L * 1024L * 1024L;
+            const long OneMiB = 1024L * 1024L;
 
-            if (bytes >= Pbdiv)
+            if (bytes >= OneEiB)
                 return ((bytes >> 50) / 1024D ); // Exabyte ;)
-            else if (bytes >= Tbdiv)
+            else if (bytes >= OnePiB)
                 return ((bytes >> 40) / 1024D );
-            else if (bytes >= Gbdiv)
+            else if (bytes >= OneTiB)
                 return ((bytes >> 30) / 1024D );
-            else if (bytes >= Mbdiv)
+            else if (bytes >= OneGiB)
                 return ((bytes >> 20) / 1024D );
-            else if (bytes >= kbdiv)
+            else if (bytes >= OneMiB)
                 return ((bytes >> 10) / 1024D );
             else if (bytes >= 1024)
                 return (bytes / 1024D );
@@ -192,11 +191,11 @@ namespace IxteRia.Mobile.Helpers
             ViewDetailedUsageModel viewDetailedUsageModel,
             SKColor? textColor = null,
             SKColor? graphColor = null,
-            SKColor? guageColor = null,
+            SKColor? gaugeColor = null,
             float lineWidth = 40)
         {
 
-            var guageChart = new RadialGaugeChart
+            var gaugeChart = new RadialGaugeChart
             {
                 MaxValue = 100,
                 MinValue = 0,
@@ -208,12 +207,12 @@ namespace IxteRia.Mobile.Helpers
                     new ChartEntry((float)viewDetailedUsageModel.Progress)
                     {
                         Color = graphColor ?? ((Color)Application.Current.Resources["PrirodexDarkGreen"]).ToSKColor(),
-                        TextColor = guageColor ?? ((Color)Application.Current.Resources["PrirodexBodyGrey"]).ToSKColor()
+                        TextColor = gaugeColor ?? ((Color)Application.Current.Resources["PrirodexBodyGrey"]).ToSKColor()
                     }
                 }
             };
 
-            return guageChart;
+            return gaugeChart;
         }
 
         public static byte[] ToByteArray(this Stream stream)
