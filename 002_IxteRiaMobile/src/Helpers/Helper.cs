@@ -102,7 +102,7 @@ namespace IxteRia.Mobile.Helpers
             {
                 LaunchMode = BrowserLaunchMode.SystemPreferred,
                 TitleMode = BrowserTitleMode.Default,
-                PreferredToolbarColor = (System.Drawing.Color)(Color)Application.Current.Resources["PrirodexBlue"],
+                PreferredToolbarColor = (Color)Application.Current.Resources["PrirodexBlue"],
                 PreferredControlColor = System.Drawing.Color.White,
             });
         }

@@ -45,7 +45,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 // The command lives on the page's context, not on the item, so the binding's
                 // source is the element named MainGrid.
                 amountRadioButton.SetBinding(RadioButton.ClickCommandProperty, new Binding("BindingContext.ChangeSelectedCommand", source: FindByName("MainGrid")));
-                stackLayout.Children.Add((View)amountRadioButton);
+                stackLayout.Children.Add(amountRadioButton);
 
                 CustomEntry customEntry = new CustomEntry
                 {
@@ -61,8 +61,8 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 customEntry.FontSize = (double)FindResource("MidMediumSize");
                 customEntry.PlaceholderColor = (Color)FindResource("WhiteColor");
                 customEntry.TextColor = (Color)FindResource("WhiteColor");
-                stackLayout.Children.Add((View)customEntry);
-                return (object)stackLayout;
+                stackLayout.Children.Add(customEntry);
+                return stackLayout;
             }
 
             /// <summary>
