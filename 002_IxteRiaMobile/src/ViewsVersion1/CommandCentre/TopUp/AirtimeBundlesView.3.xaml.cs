@@ -50,7 +50,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 CustomEntry customEntry = new CustomEntry
                 {
                     HeightRequest = 35.0,
-                    Keyboard = (Keyboard)new KeyboardTypeConverter().ConvertFromInvariantString("Numeric")
+                    Keyboard = Keyboard.Numeric
                 };
                 customEntry.SetBinding(VisualElement.IsVisibleProperty, new Binding("ShowOther"));
                 // Every row's entry binds to the same SelectedAmount on the page. The format puts
