@@ -45,10 +45,10 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             BackgroundColor = (Color)Resource("WhiteColor");
 
             var messageDataTemplate = new DataTemplate();
-            ((IDataTemplate)messageDataTemplate).LoadTemplate = new UnavailableRowTemplate { parentValues = new object[] { messageDataTemplate, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)messageDataTemplate).LoadTemplate = new UnavailableRowTemplate { root = this }.LoadDataTemplate;
             Resources.Add("MessageDataTemplate", messageDataTemplate);
             var radioButtonDataTemplate = new DataTemplate();
-            ((IDataTemplate)radioButtonDataTemplate).LoadTemplate = new BundleRowTemplate { parentValues = new object[] { radioButtonDataTemplate, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)radioButtonDataTemplate).LoadTemplate = new BundleRowTemplate { root = this }.LoadDataTemplate;
             Resources.Add("RadioButtonDataTemplate", radioButtonDataTemplate);
             var bundleDataTemplateSelector = new global::IxteRia.Mobile.Controls.Templates.BundleDataTemplateSelector();
             bundleDataTemplateSelector.MessageDataTemplate = (DataTemplate)Resource("MessageDataTemplate");
@@ -61,7 +61,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             stateGrid.SetValue(StateLayout.FullScreenProperty, true);
             var loadingDataTemplate = new DataTemplate();
             var loadingStateTemplate = new StateDataTemplate();
-            ((IDataTemplate)loadingDataTemplate).LoadTemplate = new LoadingViewTemplate { parentValues = new object[] { loadingDataTemplate, loadingStateTemplate, stateGrid, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)loadingDataTemplate).LoadTemplate = new LoadingViewTemplate { root = this }.LoadDataTemplate;
             loadingStateTemplate.Template = loadingDataTemplate;
             stateGrid.SetValue(StateLayout.LoadingTemplateProperty, loadingStateTemplate);
             stateGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(55) });
@@ -108,7 +108,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             prepaidItemsView.SetBinding(global::IxteRia.Mobile.Controls.ItemsView.SelectedItemProperty, "SelectedPrepaid", BindingMode.TwoWay);
             prepaidItemsView.Margin = new Thickness(11, 0, 0, 0);
             var prepaidItemTemplate = new DataTemplate();
-            ((IDataTemplate)prepaidItemTemplate).LoadTemplate = new CategoryTabTemplate { parentValues = new object[] { prepaidItemTemplate, prepaidItemsView, prepaidScrollView, contentGrid, bodyGrid, stateGrid, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)prepaidItemTemplate).LoadTemplate = new CategoryTabTemplate { root = this }.LoadDataTemplate;
             prepaidItemsView.SetValue(global::IxteRia.Mobile.Controls.ItemsView.ItemTemplateProperty, prepaidItemTemplate);
             var selectionBehavior = new global::IxteRia.Mobile.Behaviors.EventToCommandBehavior();
             selectionBehavior.SetValue(global::IxteRia.Mobile.Behaviors.EventToCommandBehavior.EventNameProperty, "SelectedItemChanged");
@@ -181,7 +181,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             bundleTypesGroup.BackgroundColor = (Color)Resource("WhiteColor");
             bundleTypesGroup.SetBinding(BindableLayout.ItemsSourceProperty, "BundleTypes", BindingMode.TwoWay);
             var bundleTypeItemTemplate = new DataTemplate();
-            ((IDataTemplate)bundleTypeItemTemplate).LoadTemplate = new BundleTypeRowTemplate { parentValues = new object[] { bundleTypeItemTemplate, bundleTypesGroup, bundleTypesStack, detailsGrid, mainScrollView, contentGrid, bodyGrid, stateGrid, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)bundleTypeItemTemplate).LoadTemplate = new BundleTypeRowTemplate { root = this }.LoadDataTemplate;
             BindableLayout.SetItemTemplate(bundleTypesGroup, bundleTypeItemTemplate);
             bundleTypesStack.Children.Add(bundleTypesGroup);
             detailsGrid.Children.Add(bundleTypesStack);
@@ -232,7 +232,6 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// MessageDataTemplate: the row shown for the "empty" bundle.
         /// </summary>
         private sealed class UnavailableRowTemplate {
-            internal object[] parentValues;
             internal BundlesView root;
 
             internal object LoadDataTemplate() => root.CreateBundlesUnavailableTemplate().CreateContent();
@@ -242,7 +241,6 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// RadioButtonDataTemplate: one bundle as a radio button (the fragment in BundlesView.xaml).
         /// </summary>
         private sealed class BundleRowTemplate {
-            internal object[] parentValues;
             internal BundlesView root;
 
             internal object LoadDataTemplate() {
@@ -267,7 +265,6 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// The loading view of the page's loading state.
         /// </summary>
         private sealed class LoadingViewTemplate {
-            internal object[] parentValues;
             internal BundlesView root;
 
             internal object LoadDataTemplate() => root.LoadLoadingTemplate();
@@ -277,7 +274,6 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// One bundle category tab: a round frame with the name, coloured by IsSelected.
         /// </summary>
         private sealed class CategoryTabTemplate {
-            internal object[] parentValues;
             internal BundlesView root;
 
             internal object LoadDataTemplate() => root.LoadTabTemplate();
@@ -287,7 +283,6 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// One bundle type as a radio button.
         /// </summary>
         private sealed class BundleTypeRowTemplate {
-            internal object[] parentValues;
             internal BundlesView root;
 
             internal object LoadDataTemplate() => root.CreateBundleTypeTemplate().CreateContent();

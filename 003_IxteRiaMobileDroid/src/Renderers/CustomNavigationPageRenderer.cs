@@ -43,8 +43,7 @@ namespace IxteRia.Mobile.Droid.Renderers
             if (e.Child.GetType() == typeof(global::AndroidX.AppCompat.Widget.AppCompatTextView))
             {
                 var v = (global::AndroidX.AppCompat.Widget.AppCompatTextView)e.Child;
-                Typeface tf = Typeface.CreateFromAsset(Context.ApplicationContext.Assets, "Prirodex123-Regular.ttf");
-                v.Typeface = tf; //Change the font for your ToolbarTextView
+                v.Typeface = Typeface.CreateFromAsset(Context.ApplicationContext.Assets, "Prirodex123-Regular.ttf"); //Change the font for your ToolbarTextView
 
                 toolbar.ChildViewAdded -= Toolbar_ChildViewAdded;
             }

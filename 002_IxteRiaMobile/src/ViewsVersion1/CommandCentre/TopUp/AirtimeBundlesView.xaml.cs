@@ -13,8 +13,6 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
     public partial class AirtimeBundlesView : ContentPage
     {
         private Grid MainGrid;
-        private Grid ScrollView;
-        private ContentPage TransferAirtimeContentPage;
 
         public AirtimeBundlesView()
         {
@@ -285,9 +283,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
             scrollGrid.Children.Add(contentGrid);
             mainGrid.Children.Add(scrollGrid);
 
-            TransferAirtimeContentPage = this;
             MainGrid = mainGrid;
-            ScrollView = scrollGrid;
             Xamarin.Forms.Internals.INameScope names = new Xamarin.Forms.Internals.NameScope();
             Xamarin.Forms.Internals.NameScope.SetNameScope(this, names);
             names.RegisterName("MainGrid", mainGrid);

@@ -11,11 +11,6 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewDetailedUsageView : ContentPage
     {
-        /// <summary>
-        /// Used as a binding source, so the buy command resolves against the page's BindingContext
-        /// instead of the template's own BindingContext, which is bound to Usage.
-        /// </summary>
-        private ViewDetailedUsageView TopTabbedPage;
         private Button BuyButton;
 
         public ViewDetailedUsageView()
@@ -29,8 +24,6 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
         /// </summary>
         private void InitializeComponent()
         {
-            TopTabbedPage = this;
-
             var resources = new ResourceDictionary();
             Resources = resources;
 
@@ -121,7 +114,9 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
             Grid.SetRow(usageGrid, 1);
             usageGrid.SetBinding(IsVisibleProperty, "Grid1");
             var usageTemplate = new ViewDetailedUsageDataTemplate();
-            usageTemplate.SetBinding(ViewDetailedUsageDataTemplate.BuyCommandProperty, new Binding("BindingContext.GotoBuyBundlesCommand", source: TopTabbedPage));
+            // The page is the binding source, so the buy command resolves against the page's
+            // BindingContext instead of the template's own BindingContext, which is bound to Usage.
+            usageTemplate.SetBinding(ViewDetailedUsageDataTemplate.BuyCommandProperty, new Binding("BindingContext.GotoBuyBundlesCommand", source: this));
             usageTemplate.SetBinding(BindingContextProperty, "Usage");
             usageGrid.Children.Add(usageTemplate);
             content.Children.Add(usageGrid);
