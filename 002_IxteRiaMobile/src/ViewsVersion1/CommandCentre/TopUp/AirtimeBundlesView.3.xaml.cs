@@ -55,7 +55,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 customEntry.SetBinding(VisualElement.IsVisibleProperty, new Binding("ShowOther"));
                 // Every row's entry binds to the same SelectedAmount on the page. The format puts
                 // a leading space before the number, for example 50 shows as " 50".
-                customEntry.SetBinding(Entry.TextProperty, new Binding("BindingContext.SelectedAmount", BindingMode.TwoWay, stringFormat: " {0}", source: FindByName("TransferAirtimeContentPage")));
+                customEntry.SetBinding(Entry.TextProperty, new Binding("BindingContext.SelectedAmount", BindingMode.TwoWay, stringFormat: " {0}", source: FindByName("AirtimeBundlesContentPage")));
                 customEntry.VerticalOptions = LayoutOptions.CenterAndExpand;
                 customEntry.WidthRequest = 10.0;
                 customEntry.FontSize = (double)FindResource("MidMediumSize");

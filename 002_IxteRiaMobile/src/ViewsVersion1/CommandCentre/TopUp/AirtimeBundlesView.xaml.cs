@@ -287,7 +287,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
             Xamarin.Forms.Internals.INameScope names = new Xamarin.Forms.Internals.NameScope();
             Xamarin.Forms.Internals.NameScope.SetNameScope(this, names);
             names.RegisterName("MainGrid", mainGrid);
-            names.RegisterName("TransferAirtimeContentPage", this);
+            names.RegisterName("AirtimeBundlesContentPage", this);
 
             Content = mainGrid;
         }
