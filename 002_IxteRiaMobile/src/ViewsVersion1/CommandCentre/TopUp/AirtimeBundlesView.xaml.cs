@@ -13,8 +13,6 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
     public partial class AirtimeBundlesView : ContentPage
     {
         private Grid MainGrid;
-        private Grid ScrollView;
-        private ContentPage TransferAirtimeContentPage;
 
         public AirtimeBundlesView()
         {
@@ -258,7 +256,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 BackgroundColor = GetResource<Color>("WhiteColor")
             };
             amountsGroup.SetBinding(BindableLayout.ItemsSourceProperty, "Amounts", BindingMode.TwoWay);
-            BindableLayout.SetItemTemplate(amountsGroup, new DataTemplate(new el { parentValues = new object[] { this } }.LoadDataTemplate));
+            BindableLayout.SetItemTemplate(amountsGroup, new DataTemplate(new AmountRowTemplate { parentValues = new object[] { this } }.LoadDataTemplate));
             amountStack.Children.Add(amountsGroup);
             amountOuterStack.Children.Add(amountStack);
             formGrid.Children.Add(amountOuterStack);
@@ -285,13 +283,11 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
             scrollGrid.Children.Add(contentGrid);
             mainGrid.Children.Add(scrollGrid);
 
-            TransferAirtimeContentPage = this;
             MainGrid = mainGrid;
-            ScrollView = scrollGrid;
             Xamarin.Forms.Internals.INameScope names = new Xamarin.Forms.Internals.NameScope();
             Xamarin.Forms.Internals.NameScope.SetNameScope(this, names);
             names.RegisterName("MainGrid", mainGrid);
-            names.RegisterName("TransferAirtimeContentPage", this);
+            names.RegisterName("AirtimeBundlesContentPage", this);
 
             Content = mainGrid;
         }

@@ -7,7 +7,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
     public partial class BundlesView : global::Xamarin.Forms.ContentPage {
         private global::IxteRia.Mobile.Controls.CustomScrollView ScrollView;
         private PancakeView PancakePopUp;
-        private global::Xamarin.Forms.ScrollView mainScollView;
+        private global::Xamarin.Forms.ScrollView mainScrollView;
         private Label titleLabel;
         private global::Plugin.InputKit.Shared.Controls.RadioButtonGroupView buttongroupView;
 
@@ -32,12 +32,12 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             }
             RegisterName("ScrollView", prepaidScrollView);
             RegisterName("PancakePopUp", pancakePopUp);
-            RegisterName("mainScollView", mainScrollView);
+            RegisterName("mainScrollView", mainScrollView);
             RegisterName("titleLabel", bundleTitleLabel);
             RegisterName("buttongroupView", bundleTypesGroup);
             this.ScrollView = prepaidScrollView;
             this.PancakePopUp = pancakePopUp;
-            this.mainScollView = mainScrollView;
+            this.mainScrollView = mainScrollView;
             this.titleLabel = bundleTitleLabel;
             this.buttongroupView = bundleTypesGroup;
 
@@ -45,10 +45,10 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             BackgroundColor = (Color)Resource("WhiteColor");
 
             var messageDataTemplate = new DataTemplate();
-            ((IDataTemplate)messageDataTemplate).LoadTemplate = new cj { parentValues = new object[] { messageDataTemplate, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)messageDataTemplate).LoadTemplate = new UnavailableRowTemplate { root = this }.LoadDataTemplate;
             Resources.Add("MessageDataTemplate", messageDataTemplate);
             var radioButtonDataTemplate = new DataTemplate();
-            ((IDataTemplate)radioButtonDataTemplate).LoadTemplate = new ck { parentValues = new object[] { radioButtonDataTemplate, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)radioButtonDataTemplate).LoadTemplate = new BundleRowTemplate { root = this }.LoadDataTemplate;
             Resources.Add("RadioButtonDataTemplate", radioButtonDataTemplate);
             var bundleDataTemplateSelector = new global::IxteRia.Mobile.Controls.Templates.BundleDataTemplateSelector();
             bundleDataTemplateSelector.MessageDataTemplate = (DataTemplate)Resource("MessageDataTemplate");
@@ -61,7 +61,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             stateGrid.SetValue(StateLayout.FullScreenProperty, true);
             var loadingDataTemplate = new DataTemplate();
             var loadingStateTemplate = new StateDataTemplate();
-            ((IDataTemplate)loadingDataTemplate).LoadTemplate = new cl { parentValues = new object[] { loadingDataTemplate, loadingStateTemplate, stateGrid, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)loadingDataTemplate).LoadTemplate = new LoadingViewTemplate { root = this }.LoadDataTemplate;
             loadingStateTemplate.Template = loadingDataTemplate;
             stateGrid.SetValue(StateLayout.LoadingTemplateProperty, loadingStateTemplate);
             stateGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(55) });
@@ -108,7 +108,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             prepaidItemsView.SetBinding(global::IxteRia.Mobile.Controls.ItemsView.SelectedItemProperty, "SelectedPrepaid", BindingMode.TwoWay);
             prepaidItemsView.Margin = new Thickness(11, 0, 0, 0);
             var prepaidItemTemplate = new DataTemplate();
-            ((IDataTemplate)prepaidItemTemplate).LoadTemplate = new cm { parentValues = new object[] { prepaidItemTemplate, prepaidItemsView, prepaidScrollView, contentGrid, bodyGrid, stateGrid, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)prepaidItemTemplate).LoadTemplate = new CategoryTabTemplate { root = this }.LoadDataTemplate;
             prepaidItemsView.SetValue(global::IxteRia.Mobile.Controls.ItemsView.ItemTemplateProperty, prepaidItemTemplate);
             var selectionBehavior = new global::IxteRia.Mobile.Behaviors.EventToCommandBehavior();
             selectionBehavior.SetValue(global::IxteRia.Mobile.Behaviors.EventToCommandBehavior.EventNameProperty, "SelectedItemChanged");
@@ -181,7 +181,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
             bundleTypesGroup.BackgroundColor = (Color)Resource("WhiteColor");
             bundleTypesGroup.SetBinding(BindableLayout.ItemsSourceProperty, "BundleTypes", BindingMode.TwoWay);
             var bundleTypeItemTemplate = new DataTemplate();
-            ((IDataTemplate)bundleTypeItemTemplate).LoadTemplate = new cn { parentValues = new object[] { bundleTypeItemTemplate, bundleTypesGroup, bundleTypesStack, detailsGrid, mainScrollView, contentGrid, bodyGrid, stateGrid, this }, root = this }.LoadDataTemplate;
+            ((IDataTemplate)bundleTypeItemTemplate).LoadTemplate = new BundleTypeRowTemplate { root = this }.LoadDataTemplate;
             BindableLayout.SetItemTemplate(bundleTypesGroup, bundleTypeItemTemplate);
             bundleTypesStack.Children.Add(bundleTypesGroup);
             detailsGrid.Children.Add(bundleTypesStack);
@@ -231,8 +231,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// <summary>
         /// MessageDataTemplate: the row shown for the "empty" bundle.
         /// </summary>
-        private sealed class cj {
-            internal object[] parentValues;
+        private sealed class UnavailableRowTemplate {
             internal BundlesView root;
 
             internal object LoadDataTemplate() => root.CreateBundlesUnavailableTemplate().CreateContent();
@@ -241,8 +240,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// <summary>
         /// RadioButtonDataTemplate: one bundle as a radio button (the fragment in BundlesView.xaml).
         /// </summary>
-        private sealed class ck {
-            internal object[] parentValues;
+        private sealed class BundleRowTemplate {
             internal BundlesView root;
 
             internal object LoadDataTemplate() {
@@ -266,8 +264,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// <summary>
         /// The loading view of the page's loading state.
         /// </summary>
-        private sealed class cl {
-            internal object[] parentValues;
+        private sealed class LoadingViewTemplate {
             internal BundlesView root;
 
             internal object LoadDataTemplate() => root.LoadLoadingTemplate();
@@ -276,8 +273,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// <summary>
         /// One bundle category tab: a round frame with the name, coloured by IsSelected.
         /// </summary>
-        private sealed class cm {
-            internal object[] parentValues;
+        private sealed class CategoryTabTemplate {
             internal BundlesView root;
 
             internal object LoadDataTemplate() => root.LoadTabTemplate();
@@ -286,8 +282,7 @@ namespace IxteRia.Mobile.ViewsVersion1 {
         /// <summary>
         /// One bundle type as a radio button.
         /// </summary>
-        private sealed class cn {
-            internal object[] parentValues;
+        private sealed class BundleTypeRowTemplate {
             internal BundlesView root;
 
             internal object LoadDataTemplate() => root.CreateBundleTypeTemplate().CreateContent();

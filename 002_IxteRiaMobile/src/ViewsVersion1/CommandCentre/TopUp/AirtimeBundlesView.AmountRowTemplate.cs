@@ -8,7 +8,7 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
 {
     public partial class AirtimeBundlesView
     {
-        private sealed partial class el
+        private sealed partial class AmountRowTemplate
         {
             internal object[] parentValues;
 
@@ -25,44 +25,44 @@ namespace IxteRia.Mobile.ViewsVersion1.CommandCentre.TopUp
                 // from other rows and from the page.
                 NameScope.SetNameScope(stackLayout, new NameScope());
 
-                RadioButton radioButton1 = new RadioButton
+                RadioButton amountRadioButton = new RadioButton
                 {
                     Margin = new Thickness(0.0, 6.0)
                 };
-                radioButton1.SetBinding(RadioButton.IsCheckedProperty, new Binding("IsSelected", BindingMode.TwoWay));
-                radioButton1.SetBinding(RadioButton.TextProperty, new Binding("Name"));
+                amountRadioButton.SetBinding(RadioButton.IsCheckedProperty, new Binding("IsSelected", BindingMode.TwoWay));
+                amountRadioButton.SetBinding(RadioButton.TextProperty, new Binding("Name"));
                 // The colour follows IsSelected through the converter, so the text recolours
                 // whenever the selection changes.
-                radioButton1.SetBinding(RadioButton.TextColorProperty, new Binding("IsSelected", BindingMode.TwoWay, (IValueConverter)FindResource("SelectedToColorConverter")));
-                radioButton1.FontFamily = (string)FindResource("PrirodexBold");
-                radioButton1.TextFontSize = (double)FindResource("MidMediumSize");
-                radioButton1.HeightRequest = 20.0;
-                radioButton1.Color = (Color)FindResource("PrirodexBlue");
-                radioButton1.CircleColor = (Color)FindResource("PrirodexBodyGrey");
-                radioButton1.WidthRequest = 20.0;
+                amountRadioButton.SetBinding(RadioButton.TextColorProperty, new Binding("IsSelected", BindingMode.TwoWay, (IValueConverter)FindResource("SelectedToColorConverter")));
+                amountRadioButton.FontFamily = (string)FindResource("PrirodexBold");
+                amountRadioButton.TextFontSize = (double)FindResource("MidMediumSize");
+                amountRadioButton.HeightRequest = 20.0;
+                amountRadioButton.Color = (Color)FindResource("PrirodexBlue");
+                amountRadioButton.CircleColor = (Color)FindResource("PrirodexBodyGrey");
+                amountRadioButton.WidthRequest = 20.0;
                 // An empty path passes the row's own item as the command parameter.
-                radioButton1.SetBinding(RadioButton.CommandParameterProperty, new Binding("."));
+                amountRadioButton.SetBinding(RadioButton.CommandParameterProperty, new Binding("."));
                 // The command lives on the page's context, not on the item, so the binding's
                 // source is the element named MainGrid.
-                radioButton1.SetBinding(RadioButton.ClickCommandProperty, new Binding("BindingContext.ChangeSelectedCommand", source: FindByName("MainGrid")));
-                stackLayout.Children.Add((View)radioButton1);
+                amountRadioButton.SetBinding(RadioButton.ClickCommandProperty, new Binding("BindingContext.ChangeSelectedCommand", source: FindByName("MainGrid")));
+                stackLayout.Children.Add(amountRadioButton);
 
                 CustomEntry customEntry = new CustomEntry
                 {
                     HeightRequest = 35.0,
-                    Keyboard = (Keyboard)new KeyboardTypeConverter().ConvertFromInvariantString("Numeric")
+                    Keyboard = Keyboard.Numeric
                 };
                 customEntry.SetBinding(VisualElement.IsVisibleProperty, new Binding("ShowOther"));
                 // Every row's entry binds to the same SelectedAmount on the page. The format puts
                 // a leading space before the number, for example 50 shows as " 50".
-                customEntry.SetBinding(Entry.TextProperty, new Binding("BindingContext.SelectedAmount", BindingMode.TwoWay, stringFormat: " {0}", source: FindByName("TransferAirtimeContentPage")));
+                customEntry.SetBinding(Entry.TextProperty, new Binding("BindingContext.SelectedAmount", BindingMode.TwoWay, stringFormat: " {0}", source: FindByName("AirtimeBundlesContentPage")));
                 customEntry.VerticalOptions = LayoutOptions.CenterAndExpand;
                 customEntry.WidthRequest = 10.0;
                 customEntry.FontSize = (double)FindResource("MidMediumSize");
                 customEntry.PlaceholderColor = (Color)FindResource("WhiteColor");
                 customEntry.TextColor = (Color)FindResource("WhiteColor");
-                stackLayout.Children.Add((View)customEntry);
-                return (object)stackLayout;
+                stackLayout.Children.Add(customEntry);
+                return stackLayout;
             }
 
             /// <summary>
