@@ -362,13 +362,13 @@ namespace IxteRia.Mobile.MADManagers
             {
                 var forTargetDate = DateTime.Today.AddMonths(-i);
                 var lastDay = DateTime.DaysInMonth(forTargetDate.Year, forTargetDate.Month);
-                var tagretMonth = new DateTime(forTargetDate.Year, forTargetDate.Month, lastDay);
+                var targetMonth = new DateTime(forTargetDate.Year, forTargetDate.Month, lastDay);
 
 
                 // Months are matched by "MMyy", so the year counts. A group is taken only if every
                 // summary in it falls in the target month, so an invoice number whose summaries
                 // span two months never matches any month.
-                var accSummary = accountSummariesGroup.FirstOrDefault(x => x.All(y => y.BillMonth.ToString("MMyy") == tagretMonth.ToString("MMyy")))?.FirstOrDefault();
+                var accSummary = accountSummariesGroup.FirstOrDefault(x => x.All(y => y.BillMonth.ToString("MMyy") == targetMonth.ToString("MMyy")))?.FirstOrDefault();
 
                 if (accSummary is not null)
                 {
@@ -380,7 +380,7 @@ namespace IxteRia.Mobile.MADManagers
                     PaymentDueDate = accSummary.PaymentDueDate,
                     Value = accSummary.TotalOutstandingAmt,
                     IsOutstanding = IsOutstanding(accSummary),
-                    AccountSummaries = accountSummariesGroup.FirstOrDefault(x => x.All(y => y.BillMonth.ToString("MMyy") == tagretMonth.ToString("MMyy")))?.ToList() ?? new List<AccountSummary>() { new AccountSummary() }
+                    AccountSummaries = accountSummariesGroup.FirstOrDefault(x => x.All(y => y.BillMonth.ToString("MMyy") == targetMonth.ToString("MMyy")))?.ToList() ?? new List<AccountSummary>() { new AccountSummary() }
                 });
                 }
                 else
@@ -391,8 +391,8 @@ namespace IxteRia.Mobile.MADManagers
                     result.Invoices.Add(
                         new CurrentBillMonthlySummaryModel
                         {
-                            ForDate = tagretMonth,
-                            PaymentDueDate = tagretMonth,
+                            ForDate = targetMonth,
+                            PaymentDueDate = targetMonth,
                             Value = 0,
                             IsOutstanding = false,
                             AccountSummaries = new List<AccountSummary>() { new AccountSummary() }

@@ -50,9 +50,9 @@ namespace IxteRia.Mobile.MADManagers
         /// Returns the destination reference of the created ticket, reading it through the nested
         /// payload.
         /// </summary>
-        public async Task<string> CreateTicketAsync(string serviceID,string mobile,string email,string viewName, params string[] desciptions)
+        public async Task<string> CreateTicketAsync(string serviceID,string mobile,string email,string viewName, params string[] descriptions)
         {
-            var request = new CreateTicketRequest(serviceID, mobile, email,GetCaseLog(desciptions));
+            var request = new CreateTicketRequest(serviceID, mobile, email,GetCaseLog(descriptions));
 
 
             var result = await _customerService.CreateTicketAsync(request, viewName).ConfigureAwait(false);

@@ -17,7 +17,7 @@ namespace IxteRia.Mobile.MADManagers
         /// <summary>
         /// The descriptions are params, so a call may pass none at all.
         /// </summary>
-        Task<string> CreateTicketAsync(string serviceID, string mobile, string email, string viewName, params string[] desciptions);
+        Task<string> CreateTicketAsync(string serviceID, string mobile, string email, string viewName, params string[] descriptions);
 
     }
 

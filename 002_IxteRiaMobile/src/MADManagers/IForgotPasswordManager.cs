@@ -17,7 +17,7 @@ namespace IxteRia.Mobile.MADManagers
         /// <summary>
         /// Resends the otp.
         /// </summary>
-        Task<string> ResendOTPAsync(string usernamed, string viewName);
+        Task<string> ResendOTPAsync(string username, string viewName);
 
         /// <summary>
         /// Verifies the otp async.

@@ -101,9 +101,9 @@ namespace IxteRia.Mobile.MADManagers
                     try
                     {
                         bundleType.BundleTypes = JsonConvert.DeserializeObject<List<GetEligibleBundlesResponse.BundleType>>(bundleType.NodeChildren.ToString());
-                        foreach (var b in bundleType.BundleTypes)
+                        foreach (var nestedType in bundleType.BundleTypes)
                         {
-                            b.Bundles = JsonConvert.DeserializeObject<List<GetEligibleBundlesResponse.Bundle>>(b.NodeChildren.ToString());
+                            nestedType.Bundles = JsonConvert.DeserializeObject<List<GetEligibleBundlesResponse.Bundle>>(nestedType.NodeChildren.ToString());
                         }
                     }
                     catch
@@ -458,11 +458,11 @@ namespace IxteRia.Mobile.MADManagers
             }
 
 
-            var response1 = await _productsService.GetFreeResourcesAsync(msisdn, viewName).ConfigureAwait(false);
-            CheckServiceResponse(response1);
+            var freeResourcesResponse = await _productsService.GetFreeResourcesAsync(msisdn, viewName).ConfigureAwait(false);
+            CheckServiceResponse(freeResourcesResponse);
 
             var freeResources = new List<GetFreeResourceModel>();
-            foreach (var payload in response1.Payload)
+            foreach (var payload in freeResourcesResponse.Payload)
             {
                 freeResources.Add(new GetFreeResourceModel
                 {

@@ -33,9 +33,9 @@ namespace IxteRia.Mobile.ViewModels
 		/// </summary>
 		public override async Task InitializeAsync(object navigationData)
 		{
-			if (navigationData is PaymentModel urlTEst)
+			if (navigationData is PaymentModel payment)
 			{
-				PaymentModel = urlTEst;
+				PaymentModel = payment;
 			}
 		}
 

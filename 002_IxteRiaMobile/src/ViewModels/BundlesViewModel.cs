@@ -39,10 +39,10 @@ namespace IxteRia.Mobile.ViewModels
 					// The last tab hides its separator line and the first is selected and loaded
 					// so a bundle list always shows.
 					list.Last().ShowLine = false;
-					var FirtItem = list.FirstOrDefault();
-					FirtItem.IsSelected = true;
-					SelectedBundleType = FirtItem;
-					ChangeSelectedBundleTypeCommand.Execute(FirtItem);
+					var firstItem = list.FirstOrDefault();
+					firstItem.IsSelected = true;
+					SelectedBundleType = firstItem;
+					ChangeSelectedBundleTypeCommand.Execute(firstItem);
 
 					// BundleTypes is only replaced when the new prepaid has types, otherwise the
 					// previous tabs stay visible.

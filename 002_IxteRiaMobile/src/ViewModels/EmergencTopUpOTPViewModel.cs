@@ -106,14 +106,14 @@ namespace IxteRia.Mobile.ViewModels
                         {
                             // TypeOption must hold an integer string; any other value throws a
                             // FormatException, which is also reported as a timeout.
-                            int numbr= int.Parse(PaymentModel.TypeOption);
+                            int indicator= int.Parse(PaymentModel.TypeOption);
 
                             string AdvanceDataAmount = responseContent.referenceThree;
 
                             string RefreshID = responseContent.referenceFour;
 
                             string NotificationMessage = null;
-                            PurchaseAdvanceResponse response2 = await _productsManager.getAdvanceAsync(SettingsManager.GetMSISDN(), numbr, AdvanceDataAmount, RefreshID, NotificationMessage, "EmergencyTopUpViewModel");
+                            PurchaseAdvanceResponse response2 = await _productsManager.getAdvanceAsync(SettingsManager.GetMSISDN(), indicator, AdvanceDataAmount, RefreshID, NotificationMessage, "EmergencyTopUpViewModel");
                             // Only a non-null response with a zero result code counts as success.
                             if ((response2 != null) && (response2.ResultCode == 0))
                             {
@@ -247,11 +247,11 @@ namespace IxteRia.Mobile.ViewModels
                 IsBusy = false;
                 // The card page address carries the phone number and the Reference as query
                 // parameters; neither value is URL-encoded.
-                var test = "msisdn=" + SettingsManager.GetMSISDN() + "&";
-                var test2 = "spCode=" + PaymentModel.Reference;
+                var msisdnQuery = "msisdn=" + SettingsManager.GetMSISDN() + "&";
+                var spCodeQuery = "spCode=" + PaymentModel.Reference;
 
-                var fullResponse = "https://apps.carrier.example/fascis/public/bp/prepaidApp?" + test + test2;
-                await NavigationService.NavigateToAsync<DataWebViewModel>(fullResponse);
+                var cardPageUrl = "https://apps.carrier.example/fascis/public/bp/prepaidApp?" + msisdnQuery + spCodeQuery;
+                await NavigationService.NavigateToAsync<DataWebViewModel>(cardPageUrl);
             }
             else
             {

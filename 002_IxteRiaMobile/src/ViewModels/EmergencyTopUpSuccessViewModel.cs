@@ -136,12 +136,12 @@ namespace IxteRia.Mobile.ViewModels
                 IsBusy = false;
                 // The phone number and Reference are joined into the query string without URL
                 // encoding.
-                var test = "msisdn=" + SettingsManager.GetMSISDN() + "&";
-                var test2 = "spCode=" + PaymentModel.Reference;
+                var msisdnQuery = "msisdn=" + SettingsManager.GetMSISDN() + "&";
+                var spCodeQuery = "spCode=" + PaymentModel.Reference;
 
 
-                var fullResponse = "https://apps.carrier.example/fascis/public/bp/prepaidApp?" + test + test2;
-                await NavigationService.NavigateToAsync<DataWebViewModel>(fullResponse);
+                var cardPageUrl = "https://apps.carrier.example/fascis/public/bp/prepaidApp?" + msisdnQuery + spCodeQuery;
+                await NavigationService.NavigateToAsync<DataWebViewModel>(cardPageUrl);
             }
             else
             {

@@ -295,15 +295,15 @@ namespace IxteRia.Mobile.ViewModels
         /// </summary>
         async Task LoadFreeMe()
         {
-            var m = EmergencyTopUp;
+            var eligibility = EmergencyTopUp;
             try
             {
-                if (m != null)
+                if (eligibility != null)
                 {
                     var mainList = new List<EligiblePurchases>();
-                    if (m.payload.product.eligiblePurchase?.Any() == true)
+                    if (eligibility.payload.product.eligiblePurchase?.Any() == true)
                     {
-                        foreach (var item in m.payload.product.eligiblePurchase)
+                        foreach (var item in eligibility.payload.product.eligiblePurchase)
                         {
                             mainList.Add(new EligiblePurchases
                             {
@@ -317,8 +317,8 @@ namespace IxteRia.Mobile.ViewModels
                         }
                         // The sort compares the label strings as text, not as numbers. Because
                         // every item has period "3", the ThenBy never changes the order.
-                        var temp = mainList.OrderBy(x => x.amount).ThenBy(y => y.period);
-                        MainList = new ObservableRangeCollection<EligiblePurchases>(temp);
+                        var sorted = mainList.OrderBy(x => x.amount).ThenBy(y => y.period);
+                        MainList = new ObservableRangeCollection<EligiblePurchases>(sorted);
                         var first = MainList.FirstOrDefault();
                         // FirstOrDefault returns null on an empty list. The loop above has added
                         // at least one item, so a first item exists here.
@@ -347,23 +347,23 @@ namespace IxteRia.Mobile.ViewModels
 
         async Task LoadData()
         {
-            var m = EmergencyTopUp;
+            var eligibility = EmergencyTopUp;
             try
             {
                 // This sets DataMainList to an empty list, but the items built below go to
                 // MainList, which is the list that gets replaced.
                 DataMainList = new ObservableRangeCollection<EligiblePurchases>();
-                if (m != null)
+                if (eligibility != null)
                 {
                     var mainList = new List<EligiblePurchases>();
-                    if (m.payload.data.eligiblePurchase.Count > 0)
+                    if (eligibility.payload.data.eligiblePurchase.Count > 0)
                     {
-                        if (m.payload.data.eligiblePurchase?.Any() == true)
+                        if (eligibility.payload.data.eligiblePurchase?.Any() == true)
                         {
                             // Parsing with en-US makes "." the decimal separator whatever the
                             // device culture is, so "12.5" reads as 12.5 and not as 125.
                             System.IFormatProvider format = new System.Globalization.CultureInfo("en-US");
-                            foreach (var item in m.payload.data.eligiblePurchase)
+                            foreach (var item in eligibility.payload.data.eligiblePurchase)
                             {
                                 // An amount of "None" is shown as 0. The "F" format with en-US
                                 // gives two decimals, so 12.5 prints as "12.50" and the label
@@ -382,8 +382,8 @@ namespace IxteRia.Mobile.ViewModels
                             }
                             // Every data item has period "2", so the order comes from the label
                             // text alone.
-                            var temp = mainList.OrderBy(x => x.period).ThenBy(x=>x.amount).ToList();
-                            MainList = new ObservableRangeCollection<EligiblePurchases>(temp);
+                            var sorted = mainList.OrderBy(x => x.period).ThenBy(x=>x.amount).ToList();
+                            MainList = new ObservableRangeCollection<EligiblePurchases>(sorted);
                             var first = MainList.FirstOrDefault();
                             first.IsSelected = true;
                             SelectedBundle = first;
@@ -411,18 +411,18 @@ namespace IxteRia.Mobile.ViewModels
 
         async Task LoadAirtime()
         {
-            var m = EmergencyTopUp;
+            var eligibility = EmergencyTopUp;
             try
             {
                 AirtimeMainList = new ObservableRangeCollection<EligiblePurchases>();
-                if (m != null)
+                if (eligibility != null)
                 {
                     var mainList = new List<EligiblePurchases>();
-                    if (m.payload.airtime.eligiblePurchase.Count > 0)
+                    if (eligibility.payload.airtime.eligiblePurchase.Count > 0)
                     {
-                        if (m.payload.airtime.eligiblePurchase?.Any() == true)
+                        if (eligibility.payload.airtime.eligiblePurchase?.Any() == true)
                         {
-                            foreach (var item in m.payload.airtime.eligiblePurchase)
+                            foreach (var item in eligibility.payload.airtime.eligiblePurchase)
                             {
                                 mainList.Add(new EligiblePurchases
                                 {
@@ -436,8 +436,8 @@ namespace IxteRia.Mobile.ViewModels
                             }
                             // This is a string sort, so "R5", "R10" and "R29" come out as "R10",
                             // "R29", "R5".
-                            var temp = mainList.OrderBy(x => x.amount).ToList();
-                            MainList = new ObservableRangeCollection<EligiblePurchases>(temp);
+                            var sorted = mainList.OrderBy(x => x.amount).ToList();
+                            MainList = new ObservableRangeCollection<EligiblePurchases>(sorted);
                             var first = MainList.FirstOrDefault();
                             first.IsSelected = true;
                             SelectedBundle = first;
@@ -469,7 +469,7 @@ namespace IxteRia.Mobile.ViewModels
         /// </summary>
         async void CreateEmptyList()
         {
-            var temp = new List<EligiblePurchases>
+            var placeholder = new List<EligiblePurchases>
                 {
                     new EligiblePurchases
                     {
@@ -478,7 +478,7 @@ namespace IxteRia.Mobile.ViewModels
                          IsPressed=true
                     }
             };
-            MainList = new ObservableRangeCollection<EligiblePurchases>(temp);
+            MainList = new ObservableRangeCollection<EligiblePurchases>(placeholder);
         }
 
         async void GotoNotEligible()
@@ -556,12 +556,12 @@ namespace IxteRia.Mobile.ViewModels
             {
                 CurrentState = StateSquid.State.Loading;
                 IsBusy = true;
-                var m = await _productsManager.GetEmergencyTopUpEligibilityAsync(SettingsManager.GetMSISDN(), 0, "EmergencyTopUpViewModel");
-                EmergencyTopUp = m;
+                var eligibility = await _productsManager.GetEmergencyTopUpEligibilityAsync(SettingsManager.GetMSISDN(), 0, "EmergencyTopUpViewModel");
+                EmergencyTopUp = eligibility;
 
                 // ToLower makes the code match case-insensitive. The null check comes first,
                 // because once it is true the code is never read.
-                if (EmergencyTopUp == null || m.resultMessageCode.ToLower().Contains("api-gete-014"))
+                if (EmergencyTopUp == null || eligibility.resultMessageCode.ToLower().Contains("api-gete-014"))
                 {
                     GotoNotEligible();
                     return;
@@ -575,9 +575,9 @@ namespace IxteRia.Mobile.ViewModels
                     {
                         // The first screen lists airtime amounts. These items get no bundleTitle,
                         // unlike the ones LoadAirtime builds.
-                        if (m.payload.airtime.eligiblePurchase?.Any() == true)
+                        if (eligibility.payload.airtime.eligiblePurchase?.Any() == true)
                         {
-                            foreach (var item in m.payload.airtime.eligiblePurchase)
+                            foreach (var item in eligibility.payload.airtime.eligiblePurchase)
                             {
                                 mainList.Add(new EligiblePurchases
                                 {
@@ -588,8 +588,8 @@ namespace IxteRia.Mobile.ViewModels
                                     period = "1"
                                 });
                             }
-                            var temp = mainList.OrderBy(x => x.amount).ToList();
-                            MainList = new ObservableRangeCollection<EligiblePurchases>(temp);
+                            var sorted = mainList.OrderBy(x => x.amount).ToList();
+                            MainList = new ObservableRangeCollection<EligiblePurchases>(sorted);
                             var first = MainList.FirstOrDefault();
                             first.IsSelected = true;
                             SelectedBundle = first;

@@ -92,10 +92,10 @@ namespace IxteRia.Mobile.Services.Http
                 var deviceInfoService = DependencyService.Resolve<IDeviceInfoService>();
                 var parameters = $"{{\"X-Idaas-Rest-Application-Context\":\"{applicationContext}\",\"X-Idaas-Rest-Application-Resource\":\"{applicationResource}\",\"X-Idaas-Rest-New-Token-Type-To-Create\":\"ACCESSTOKEN\",\"X-Idaas-Rest-Subject-Type\":\"TOKEN\",\"X-Idaas-Rest-Subject-Value\":\"{userToken}\",\"deviceProfile\":{{\"oracle:idm:claims:client:sdkversion\":\"11.1.2.0.0\",\"oracle:idm:claims:client:ostype\":\"{deviceInfoService.OperatingSystem}\",\"oracle:idm:claims:client:osversion\":\"{deviceInfoService.OperatingSystemVersion}\",\"hardwareIds\":{{}}}},\"clientId\":\"Prirodex\"}}";
 
-                var rest = await GetTokenAsync<GetAccessTokenResponse>(GET_ACCESS_TOKEN, parameters, headerValues).ConfigureAwait(false);
+                var tokenResponse = await GetTokenAsync<GetAccessTokenResponse>(GET_ACCESS_TOKEN, parameters, headerValues).ConfigureAwait(false);
 
 
-                return rest.AccessToken;
+                return tokenResponse.AccessToken;
 
             }
             catch (UnauthorizedException ex)
@@ -407,23 +407,23 @@ namespace IxteRia.Mobile.Services.Http
                 }
                 else if ((result.ResultCode != -1 && result.ResultCode != 1) || url.Equals("https://secure-gateway.example/onnet/public/api/setMsisdnNonSecure") || url.Equals("https://secure-gateway.example/onnet/public/api/getEmergencyTopUpEligibility"))
                 {
-                    var mfinalResponse = responseString.Replace("\\u0027", "'");
+                    var unescapedResponse = responseString.Replace("\\u0027", "'");
                     ONNET_RETRY_ATTEMPT = 0;
                     return new HttpResponse<T>()
                     {
                         ErrorMessage = string.Empty,
-                        Response = _jsonService.Deserialize<T>(mfinalResponse, Converter.Settings),
+                        Response = _jsonService.Deserialize<T>(unescapedResponse, Converter.Settings),
                         Success = true
                     };
                 }
                 else if(result.ResultMessageCode.Equals("api-pwsrr-015") || result.ResultMessageCode.Equals("api-pwsrr-002"))
                 {
-                    var mfinalResponse = responseString.Replace("\\u0027", "'");
+                    var unescapedResponse = responseString.Replace("\\u0027", "'");
                     ONNET_RETRY_ATTEMPT = 0;
                     return new HttpResponse<T>()
                     {
                         ErrorMessage = result.FriendlyCustomerMessage,
-                        Response = _jsonService.Deserialize<T>(mfinalResponse, Converter.Settings),
+                        Response = _jsonService.Deserialize<T>(unescapedResponse, Converter.Settings),
                         Success = true
                     };
                 }
@@ -782,11 +782,11 @@ namespace IxteRia.Mobile.Services.Http
                     ONNET_RETRY_ATTEMPT = 0;
                     if (result.ResultCode != -1 && result.ResultCode != 1)
                     {
-                        var mfinalResponse = responseString.Replace("\\u0027", "'");
+                        var unescapedResponse = responseString.Replace("\\u0027", "'");
                         return new HttpResponse<T>()
                         {
                             ErrorMessage = string.Empty,
-                            Response = _jsonService.Deserialize<T>(mfinalResponse, Converter.Settings),
+                            Response = _jsonService.Deserialize<T>(unescapedResponse, Converter.Settings),
                             Success = true
                         };
                     }

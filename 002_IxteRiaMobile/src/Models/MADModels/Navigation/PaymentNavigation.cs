@@ -70,7 +70,7 @@ namespace IxteRia.Mobile.Models.MADModels.Navigation
         /// </summary>
         public static PaymentNavigation CreateBundlePurchaseRequest(string msisdn, string spCode, string bundleName, string bundleType = "Bundle", bool isCreditCardPurchase = false)
         {
-            var pymntNav = new PaymentNavigation
+            var paymentNavigation = new PaymentNavigation
             {
                 PurchaseType = PurchaseType.Bundles,
                 Msisdn = msisdn,
@@ -83,31 +83,31 @@ namespace IxteRia.Mobile.Models.MADModels.Navigation
             // branch.
             if (bundleType?.ToLower() == "airtime")
             {
-                pymntNav.Title = "Airtime";
+                paymentNavigation.Title = "Airtime";
                 // Airtime alone drops the trailing article "a", because the bundle name that
                 // follows reads without one.
-                pymntNav.Description = "You are about to purchase";
+                paymentNavigation.Description = "You are about to purchase";
             }
             else if (bundleType?.ToLower() == "sms/mms bundle")
             {
-                pymntNav.Title = bundleType + "s";
-                pymntNav.Description = "You are about to purchase a";
+                paymentNavigation.Title = bundleType + "s";
+                paymentNavigation.Description = "You are about to purchase a";
             }
             else if (bundleType?.ToLower() == "data bundle")
             {
-                pymntNav.Title = bundleType + "s";
-                pymntNav.Description = "You are about to purchase a";
+                paymentNavigation.Title = bundleType + "s";
+                paymentNavigation.Description = "You are about to purchase a";
             }
             else
             {
                 // For a null bundleType, Title stays null while BundleType is normalised to an
                 // empty string.
-                pymntNav.Title = bundleType;
-                pymntNav.Description = "You are about to purchase a";
-                pymntNav.BundleType = bundleType ?? "";
+                paymentNavigation.Title = bundleType;
+                paymentNavigation.Description = "You are about to purchase a";
+                paymentNavigation.BundleType = bundleType ?? "";
             }
 
-            return pymntNav;
+            return paymentNavigation;
         }
 
         /// <summary>

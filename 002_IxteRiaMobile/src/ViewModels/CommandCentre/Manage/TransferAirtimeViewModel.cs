@@ -221,9 +221,9 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
         /// </summary>
         public override async System.Threading.Tasks.Task InitializeAsync(object navigationData)
         {
-            if (navigationData is PaymentModel numD)
+            if (navigationData is PaymentModel payment)
             {
-                this.PaymentModel = numD;
+                this.PaymentModel = payment;
             }
         }
 

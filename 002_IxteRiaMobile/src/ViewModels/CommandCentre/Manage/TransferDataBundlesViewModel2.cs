@@ -287,18 +287,18 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
                         // Code and Title are overwritten on each pass, so the last resource and
                         // the last product win. Items keeps growing across resources: with two
                         // resources, each denomination is added twice.
-                        foreach (var res in queryTransferable.Payload.resourceList)
+                        foreach (var resource in queryTransferable.Payload.resourceList)
                         {
-                            Code = res.UnitsType;
+                            Code = resource.UnitsType;
                             foreach (var item in queryTransferable.Payload.demoninationList)
                             {
                                 Title = item.productName;
-                                foreach(var dessc in item.denominations)
+                                foreach(var denomination in item.denominations)
                                 {
                                     var prepaidModel = new PrepaidModel
                                     {
-                                       Name = dessc.desc,
-                                       Denomination = dessc.amount
+                                       Name = denomination.desc,
+                                       Denomination = denomination.amount
                                     };
 
                                     items.Add(prepaidModel);

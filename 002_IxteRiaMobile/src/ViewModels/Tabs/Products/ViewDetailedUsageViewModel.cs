@@ -139,13 +139,13 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
 
                     var balance = new List<ViewDetailedUsageModel>();
                     if (getBalancePayload.Balances != null)
-                    foreach (var balance2 in getBalancePayload.Balances)
+                    foreach (var airtimeBalance in getBalancePayload.Balances)
                     {
                         balance.Add(new ViewDetailedUsageModel()
                         {
-                            BalanceAmount = balance2.BalanceAmount,
-                            Description = balance2.Description.Replace("left", string.Empty),
-                            BalanceDates = balance2.BalanceDate
+                            BalanceAmount = airtimeBalance.BalanceAmount,
+                            Description = airtimeBalance.Description.Replace("left", string.Empty),
+                            BalanceDates = airtimeBalance.BalanceDate
                         });
                     }
 
@@ -157,12 +157,12 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                 if (freeResources != null)
                 {
                     // The service name is matched ignoring case, using current-culture rules.
-                    var dataDesc = freeResources.Where(s => s.Service.Equals("GPRS", StringComparison.CurrentCultureIgnoreCase));
-                    if (dataDesc != null && dataDesc.Any())
+                    var gprsResources = freeResources.Where(s => s.Service.Equals("GPRS", StringComparison.CurrentCultureIgnoreCase));
+                    if (gprsResources != null && gprsResources.Any())
                     {
                         // Only GPRS resources whose type is "aggregated" or one of the listed
                         // codes count toward the data bundle. Any other type is ignored here.
-                        var dataBundles = dataDesc.Where(x => x.SubscriberFreeResource.Type == "aggregated" || x.SubscriberFreeResource.Type == "5022" || x.SubscriberFreeResource.Type == "5002" ||
+                        var dataBundles = gprsResources.Where(x => x.SubscriberFreeResource.Type == "aggregated" || x.SubscriberFreeResource.Type == "5022" || x.SubscriberFreeResource.Type == "5002" ||
                         x.SubscriberFreeResource.Type == "5029" || x.SubscriberFreeResource.Type == "5119" || x.SubscriberFreeResource.Type == "5043" || x.SubscriberFreeResource.Type == "5044" || x.SubscriberFreeResource.Type == "5118" ||
                         x.SubscriberFreeResource.Type == "5150" || x.SubscriberFreeResource.Type == "5127" || x.SubscriberFreeResource.Type == "5164" || x.SubscriberFreeResource.Type == "5163" ||
                         x.SubscriberFreeResource.Type == "5162" || x.SubscriberFreeResource.Type == "5081" || x.SubscriberFreeResource.Type == "5045" || x.SubscriberFreeResource.Type == "5174" ||
@@ -178,7 +178,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                             // Overall data progress is the used share of the total. For example,
                             // 250 used and 750 remaining gives 250 / 1000 * 100 = 25.
                             var progress = (used / (balance + used)) * 100;
-                            var data1 = new ViewDetailedUsageModel()
+                            var dataUsage = new ViewDetailedUsageModel()
                             {
                                 Progress = progress,
                                 Title = "DATA",
@@ -192,7 +192,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
 
                             foreach (var dataBundle in dataBundles)
                             {
-                                data1.UsageBalances.Add(new ViewDetailedUsageModel()
+                                dataUsage.UsageBalances.Add(new ViewDetailedUsageModel()
                                 {
                                     Progress = (dataBundle.SubscriberFreeResource.TotalRemainingAmount / (dataBundle.SubscriberFreeResource.TotalRemainingAmount + dataBundle.SubscriberFreeResource.UsedAmount)) * 100,
                                     Description = dataBundle.SubscriberFreeResource.TypeName,
@@ -203,15 +203,15 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                             }
 
                             //Remove the empty bolts
-                            if (data1.UsageBalances.Any())
+                            if (dataUsage.UsageBalances.Any())
                             {
                                 // Because progress here is the remaining share, this filter drops
                                 // bundles with nothing left. The rest are ordered by expiry date,
                                 // soonest first; entries with no expiry date come first.
-                                data1.UsageBalances = data1.UsageBalances.Where(a => a.Progress != 0).OrderBy(e => e.ExpireDate?.Date).ToList();
+                                dataUsage.UsageBalances = dataUsage.UsageBalances.Where(a => a.Progress != 0).OrderBy(e => e.ExpireDate?.Date).ToList();
                             }
 
-                            Usages.Add(data1);
+                            Usages.Add(dataUsage);
                         }
                         else
                         {
@@ -228,36 +228,36 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                     }
 
 
-                    var minutesDesc = freeResources.Where(s => s.Service.ToUpper() == "VOICE/VIDEO");
-                    if (minutesDesc != null && minutesDesc.Any())
+                    var voiceResources = freeResources.Where(s => s.Service.ToUpper() == "VOICE/VIDEO");
+                    if (voiceResources != null && voiceResources.Any())
                     {
                         var minutesBundle = new ViewDetailedUsageModel();
-                        double balanceSeconds = 0;
-                        double usedSeconds = 0;
+                        double balanceMinutes = 0;
+                        double usedMinutes = 0;
                         var _unitOfMeasurement = "MINUTES";
                         // Only measures of "MINUTES" or "SECONDS" count toward the totals. Entries
                         // with other measures still appear in the list below.
-                        var minBundle = minutesDesc.Where(x => x.SubscriberFreeResource.Measure.ToUpper() == "MINUTES").ToList();
-                        var secBundle = minutesDesc.Where(x => x.SubscriberFreeResource.Measure.ToUpper() == "SECONDS").ToList();
+                        var minBundle = voiceResources.Where(x => x.SubscriberFreeResource.Measure.ToUpper() == "MINUTES").ToList();
+                        var secBundle = voiceResources.Where(x => x.SubscriberFreeResource.Measure.ToUpper() == "SECONDS").ToList();
                         if (minBundle != null && minBundle.Count > 0)
                         {
-                            balanceSeconds = minBundle.Sum(a => a.SubscriberFreeResource.TotalRemainingAmount);
-                            usedSeconds = minBundle.Sum(a => a.SubscriberFreeResource.UsedAmount);
+                            balanceMinutes = minBundle.Sum(a => a.SubscriberFreeResource.TotalRemainingAmount);
+                            usedMinutes = minBundle.Sum(a => a.SubscriberFreeResource.UsedAmount);
                         }
 
                         if (secBundle != null && secBundle.Count > 0)
                         {
-                            // Seconds are divided by 60, so both running totals hold minutes
-                            // despite their names. For example, 90 seconds adds 1.5.
-                            balanceSeconds += secBundle.Sum(a => a.SubscriberFreeResource.TotalRemainingAmount) / 60;
-                            usedSeconds += secBundle.Sum(a => a.SubscriberFreeResource.UsedAmount) / 60;
+                            // Seconds are divided by 60, so both running totals hold minutes.
+                            // For example, 90 seconds adds 1.5.
+                            balanceMinutes += secBundle.Sum(a => a.SubscriberFreeResource.TotalRemainingAmount) / 60;
+                            usedMinutes += secBundle.Sum(a => a.SubscriberFreeResource.UsedAmount) / 60;
                         }
 
                         // Progress is the used share of all minutes, passed through the minutes
                         // formatter with 0 decimals.
-                        minutesBundle.Progress = _dataSizeFormatter.GetFormattedMinutesAndSeconds((usedSeconds / (balanceSeconds + usedSeconds)) * 100, _unitOfMeasurement, 0);
-                        minutesBundle.UsedValue = _dataSizeFormatter.GetFormattedMinutesAndSeconds(usedSeconds, _unitOfMeasurement, 2);
-                        minutesBundle.LeftValue = _dataSizeFormatter.GetFormattedMinutesAndSeconds(balanceSeconds, _unitOfMeasurement, 2);
+                        minutesBundle.Progress = _dataSizeFormatter.GetFormattedMinutesAndSeconds((usedMinutes / (balanceMinutes + usedMinutes)) * 100, _unitOfMeasurement, 0);
+                        minutesBundle.UsedValue = _dataSizeFormatter.GetFormattedMinutesAndSeconds(usedMinutes, _unitOfMeasurement, 2);
+                        minutesBundle.LeftValue = _dataSizeFormatter.GetFormattedMinutesAndSeconds(balanceMinutes, _unitOfMeasurement, 2);
                         minutesBundle.UsedText = "Min Used";
                         minutesBundle.LeftText = "Min Left";
                         minutesBundle.UsageBalances = new List<ViewDetailedUsageModel>();
@@ -265,7 +265,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
 
                         //Minutes With List
 
-                        foreach (var minute in minutesDesc)
+                        foreach (var minute in voiceResources)
                         {
                             minutesBundle.UsageBalances.Add(new ViewDetailedUsageModel()
                             {
@@ -296,14 +296,14 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                     }
 
                     //SMS
-                    var smsDesc = freeResources.Where(s => s.Service.ToUpper() == "SMS/MMS");
-                    if (smsDesc != null && smsDesc.Any())
+                    var smsResources = freeResources.Where(s => s.Service.ToUpper() == "SMS/MMS");
+                    if (smsResources != null && smsResources.Any())
                     {
                         var sms = new ViewDetailedUsageModel();
-                        double unusedSms = smsDesc.Sum(a => a.SubscriberFreeResource.TotalRemainingAmount);
-                        double usedSms = smsDesc.Sum(a => a.SubscriberFreeResource.UsedAmount);
+                        double unusedSms = smsResources.Sum(a => a.SubscriberFreeResource.TotalRemainingAmount);
+                        double usedSms = smsResources.Sum(a => a.SubscriberFreeResource.UsedAmount);
                         // The unit is read from the first SMS entry only.
-                        var unitOfMeasurement = smsDesc.FirstOrDefault().SubscriberFreeResource.Measure.ToUpper();
+                        var unitOfMeasurement = smsResources.FirstOrDefault().SubscriberFreeResource.Measure.ToUpper();
 
                         sms.UsageType = UsageType.SMS;
                         sms.Progress = (usedSms / (unusedSms + usedSms)) * 100;
@@ -313,7 +313,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
                         sms.UsedText = "SMS Used";
                         sms.UsageBalances = new List<ViewDetailedUsageModel>();
 
-                        foreach (var item in smsDesc)
+                        foreach (var item in smsResources)
                         {
                             sms.UsageBalances.Add(new ViewDetailedUsageModel()
                             {
