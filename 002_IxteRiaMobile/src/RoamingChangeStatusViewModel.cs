@@ -95,7 +95,7 @@ namespace IxteRia.Mobile
 
                 // Value and Action come from the PrepaidModel passed in at navigation, and the
                 // view model's name is sent as the caller.
-                var response = await _productsManager.InternationalRoamingyAsync(SettingsManager.GetMSISDN(), PrepaidModel.Value, PrepaidModel.Action, nameof(RoamingChangeStatusViewModel));
+                var response = await _productsManager.InternationalRoamingAsync(SettingsManager.GetMSISDN(), PrepaidModel.Value, PrepaidModel.Action, nameof(RoamingChangeStatusViewModel));
                 Console.WriteLine(response);
 
                 // The not-eligible checks run first, so resultCode 1 or -1, or a message code

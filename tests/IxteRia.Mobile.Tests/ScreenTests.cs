@@ -224,7 +224,7 @@ namespace IxteRia.Mobile.Tests
             var orders = Open<OrdersViewModel>();
             orders.SearchTerm = "ROUTER";
             var router = Assert.Single(orders.Orders);
-            Screen.Run(orders.GoToOrderDetailsPageCommmand, router);
+            Screen.Run(orders.GoToOrderDetailsPageCommand, router);
             Assert.Equal(subscriber.Orders.Single(o => o.OfferName.Contains("Router")).Number, Screen.ViewModel<OrderDetailsViewModel>().Order.Id);
         }
 

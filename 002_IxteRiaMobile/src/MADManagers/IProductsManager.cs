@@ -49,7 +49,7 @@ namespace IxteRia.Mobile.MADManagers
         /// <summary>
         /// roamingOption and action are free strings passed through as given.
         /// </summary>
-        Task<InternationalRoamingResponse> InternationalRoamingyAsync(string serviceId, string roamingOption, string action, string viewName);
+        Task<InternationalRoamingResponse> InternationalRoamingAsync(string serviceId, string roamingOption, string action, string viewName);
 
         /// <summary>
         /// Limits are looked up by CRM customer, while the setters below use an MSISDN.
@@ -79,7 +79,7 @@ namespace IxteRia.Mobile.MADManagers
         /// <summary>
         /// Queries transferable resources async.
         /// </summary>
-        Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsdisdn, string recipentMsdisdn, string viewName);
+        Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsisdn, string recipientMsisdn, string viewName);
 
         /// <summary>
         /// Intiates query transferable gb resources async.

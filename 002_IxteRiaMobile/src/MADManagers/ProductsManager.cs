@@ -53,9 +53,9 @@ namespace IxteRia.Mobile.MADManagers
             return response;
         }
 
-        public async Task<InternationalRoamingResponse> InternationalRoamingyAsync(string serviceId, string roamingOption, string action, string viewName)
+        public async Task<InternationalRoamingResponse> InternationalRoamingAsync(string serviceId, string roamingOption, string action, string viewName)
         {
-            var response = await _productsService.InternationalRoamingyAsync(serviceId, roamingOption, action, viewName);
+            var response = await _productsService.InternationalRoamingAsync(serviceId, roamingOption, action, viewName);
             CheckServiceResponse(response);
             return response;
         }
@@ -195,9 +195,9 @@ namespace IxteRia.Mobile.MADManagers
         }
 
 
-        public async Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsdisdn, string recipentMsdisdn, string viewName)
+        public async Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsisdn, string recipientMsisdn, string viewName)
         {
-            var response = await _productsService.GetQueryTransferableResourcesAsync(donorMsdisdn, recipentMsdisdn, viewName).ConfigureAwait(false);
+            var response = await _productsService.GetQueryTransferableResourcesAsync(donorMsisdn, recipientMsisdn, viewName).ConfigureAwait(false);
             CheckServiceResponse(response);
             return response;
         }

@@ -37,14 +37,14 @@ namespace IxteRia.Mobile.ViewModels
 
         }
 
-        private EmergencyInitiate _sesion;
-        public EmergencyInitiate Sionn
+        private EmergencyInitiate _session;
+        public EmergencyInitiate Session
         {
-            get { return _sesion; }
+            get { return _session; }
             set
             {
-                _sesion = value;
-                OnPropertyChanged("Sionn");
+                _session = value;
+                OnPropertyChanged("Session");
             }
 
         }
@@ -52,7 +52,7 @@ namespace IxteRia.Mobile.ViewModels
         {
             // This assigns the backing field to its own property and so changes nothing; it only
             // raises a property-changed notification.
-            Sionn = _sesion;
+            Session = _session;
         }
         async Task GotoTransferData(PaymentModel paymentModel)
         {

@@ -20,7 +20,7 @@ namespace IxteRia.Mobile.ViewModels
     public class TelbemexOTPViewModel : ViewModelBase
     {
         PaymentModel paymentModel;
-        TelbemexProvission _sesion;
+        TelbemexProvission _session;
         string _firstInput;
         string _secondInput;
         string _thirdInput;
@@ -36,14 +36,14 @@ namespace IxteRia.Mobile.ViewModels
                 OnPropertyChanged("PaymentModel");
             }
         }
-        public TelbemexProvission Sionn
+        public TelbemexProvission Session
         {
-            get => _sesion;
+            get => _session;
 
             set
             {
-                _sesion = value;
-                OnPropertyChanged("Sionn");
+                _session = value;
+                OnPropertyChanged("Session");
             }
         }
         public string FirstInput
@@ -92,7 +92,7 @@ namespace IxteRia.Mobile.ViewModels
             // Both fields are still null here, so these assignments only raise change
             // notifications.
             PaymentModel = paymentModel;
-            Sionn = _sesion;
+            Session = _session;
         }
 
         private async Task BuyTelbemexAsync()

@@ -143,7 +143,7 @@ namespace IxteRia.Mobile.Services.Http
             return string.Empty;
         }
 
-        private async Task<HttpResponse<T>> QueryCurrencyServiceWithRetryPolicy<T>(Func<Task<HttpResponse<T>>> action, int numberOfTimesToRetry = 3)
+        private async Task<HttpResponse<T>> ExecuteWithRetryAsync<T>(Func<Task<HttpResponse<T>>> action, int numberOfTimesToRetry = 3)
         {
             return await Policy
               .Handle<HttpRequestException>(ex =>
@@ -255,7 +255,7 @@ namespace IxteRia.Mobile.Services.Http
                     url = AddUrlParams(url, parameters);
                 }
 
-                return await QueryCurrencyServiceWithRetryPolicy(async () =>
+                return await ExecuteWithRetryAsync(async () =>
                  {
                      var response = await client.GetAsync(url).ConfigureAwait(false);
 

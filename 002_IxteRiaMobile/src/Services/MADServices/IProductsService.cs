@@ -44,12 +44,12 @@ namespace IxteRia.Mobile.Services.MADServices
         /// The requestor, donor and recipient may differ, so a transfer can be started for someone
         /// else's number.
         /// </summary>
-        Task<InitiateTransferAirtimeResponse> InitiateTransferAirtimeAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, double amount, string viewName);
+        Task<InitiateTransferAirtimeResponse> InitiateTransferAirtimeAsync(string requestorMsisdn, string donorMsisdn, string recipientMsisdn, double amount, string viewName);
         /// <summary>
         /// This public form returns a complete-transfer response at once, with no separate OTP
         /// step.
         /// </summary>
-        Task<CompleteTransferAirtimeResponse> InitiateTransferAirtimePublicAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, double amount, string viewName);
+        Task<CompleteTransferAirtimeResponse> InitiateTransferAirtimePublicAsync(string requestorMsisdn, string donorMsisdn, string recipientMsisdn, double amount, string viewName);
         /// <summary>
         /// Finishes a transfer started above, using the OTP sent during the start step.
         /// </summary>
@@ -61,7 +61,7 @@ namespace IxteRia.Mobile.Services.MADServices
         /// <summary>
         /// resource and denomination are strings that name the item and amount being moved.
         /// </summary>
-        Task<CompleteTransferDataResponse> InitiateTransferDataAsync(string donorMsdisdn, string recipentMsdisdn, string resource, string denomination, string viewName);
+        Task<CompleteTransferDataResponse> InitiateTransferDataAsync(string donorMsisdn, string recipientMsisdn, string resource, string denomination, string viewName);
         /// <summary>
         /// The amount here is an int, while the airtime transfers take a double.
         /// </summary>
@@ -95,14 +95,14 @@ namespace IxteRia.Mobile.Services.MADServices
         /// </summary>
         Task<SetBundleBehaviourResponse> SetOutOfBundleBehaviourAsync(string msisdn, string newOOBoption, string viewName);
 
-        Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsdisdn, string recipentMsdisdn, string viewName);
+        Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsisdn, string recipientMsisdn, string viewName);
         
         Task<GetProductConfigurationResponse> RoamingStatusProducts(string msisdn, string viewName);
 
         /// <summary>
         /// action together with roamingOption says what change is asked for on serviceId.
         /// </summary>
-        Task<InternationalRoamingResponse> InternationalRoamingyAsync(string serviceId, string roamingOption, string action, string viewName);
+        Task<InternationalRoamingResponse> InternationalRoamingAsync(string serviceId, string roamingOption, string action, string viewName);
 
         }
 }

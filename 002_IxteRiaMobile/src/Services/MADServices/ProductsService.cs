@@ -36,9 +36,9 @@ namespace IxteRia.Mobile.Services.MADServices
         protected string PURCHASE_ADVANCE_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}purchaseAirtimeAdvance";
         protected string PURCHASE_ADVANCE_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}purchaseAirtimeAdvance";
         protected string EMERGENCY_TOPUP_HISTORY_PROTECTED => $"{BaseService.ONNET_PUBLIC_HTTPS}getAirtimeAdvanceHistory";
-        protected string REGISTER_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC => $"{BaseService.ONNET_PROTECTED_HTTPS}registerForEmergencyTopup";
-        protected string GET_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}getEmergencyTopUpEligibility";
-        protected string GET_EMERGENCY_TOPUP_ELEGIBILITY_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}getEmergencyTopUpEligibility";
+        protected string REGISTER_EMERGENCY_TOPUP_ELIGIBILITY_PUBLIC => $"{BaseService.ONNET_PROTECTED_HTTPS}registerForEmergencyTopup";
+        protected string GET_EMERGENCY_TOPUP_ELIGIBILITY_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}getEmergencyTopUpEligibility";
+        protected string GET_EMERGENCY_TOPUP_ELIGIBILITY_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}getEmergencyTopUpEligibility";
         protected string GET_ELIGIBLE_BUNDLES_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}getEligibleBundles";
         protected string GET_ELIGIBLE_BUNDLES_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}getEligibleBundles";
         protected string PURCHASE_BUNDLE_PUBLIC=> $"{BaseService.ONNET_PUBLIC_HTTPS}purchaseBundle";
@@ -54,8 +54,8 @@ namespace IxteRia.Mobile.Services.MADServices
         protected string INITIATE_TRANSFER_DATA_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}initiateTransferData";
         protected string TRANSFER_DATA => $"{BaseService.ONNET_PROTECTED_HTTPS}transferData";
         protected string INITIATE_TRANSFER_AIRTIME_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}initiateTransferAirtime";
-        protected string INITIATE_QUERYTRANSFEABLERESOURCES_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}initiateQueryTransferableResources";
-        protected string COMPLETE_QUERYTRANSFEABLERESOURCES_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}CompleteQueryTransferableResourcesResponse";
+        protected string INITIATE_QUERYTRANSFERABLERESOURCES_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}initiateQueryTransferableResources";
+        protected string COMPLETE_QUERYTRANSFERABLERESOURCES_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}CompleteQueryTransferableResourcesResponse";
         protected string COMPLETE_TRANSFER_AIRTIME_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}completeTransferAirtime";
         protected string COMPLETE_TRANSFER_DATA_PUBLIC => $"{BaseService.ONNET_PUBLIC_HTTPS}completeTransferData";
         protected string COMPLETE_TRANSFER_AIRTIME_PROTECTED => $"{BaseService.ONNET_PROTECTED_HTTPS}completeTransferAirtime";
@@ -76,7 +76,7 @@ namespace IxteRia.Mobile.Services.MADServices
         /// the console and the method returns null, so callers must treat null as "request failed"
         /// rather than expect an exception.
         /// </summary>
-        public async Task<InternationalRoamingResponse> InternationalRoamingyAsync(string serviceId, string roamingOption, string action, string viewName)
+        public async Task<InternationalRoamingResponse> InternationalRoamingAsync(string serviceId, string roamingOption, string action, string viewName)
         {
             var _params = new Dictionary<string, object>
             {
@@ -205,12 +205,12 @@ namespace IxteRia.Mobile.Services.MADServices
             AddParamsVersion(_params, 1);
             if (ShouldUsePublicEndpoint())
             {
-                var response = await HttpService.PostAsync<GetEmergencyTopUpEligibilityResponse>(REGISTER_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC, false, _params, viewName:viewName).ConfigureAwait(false);
+                var response = await HttpService.PostAsync<GetEmergencyTopUpEligibilityResponse>(REGISTER_EMERGENCY_TOPUP_ELIGIBILITY_PUBLIC, false, _params, viewName:viewName).ConfigureAwait(false);
                 return response.Response;
             }
             else
             {
-                var response = await HttpService.PostAsync<GetEmergencyTopUpEligibilityResponse>(REGISTER_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC, true, _params, viewName:viewName).ConfigureAwait(false);
+                var response = await HttpService.PostAsync<GetEmergencyTopUpEligibilityResponse>(REGISTER_EMERGENCY_TOPUP_ELIGIBILITY_PUBLIC, true, _params, viewName:viewName).ConfigureAwait(false);
                 return response.Response;
             }
         }
@@ -225,12 +225,12 @@ namespace IxteRia.Mobile.Services.MADServices
             AddParamsVersion(_params, 1);
             if (ShouldUsePublicEndpoint())
             {
-                var response = await HttpService.PostAsync<GetEmergencyTopUpEligibilityResponse>(GET_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC, false, _params, viewName:viewName).ConfigureAwait(false);
+                var response = await HttpService.PostAsync<GetEmergencyTopUpEligibilityResponse>(GET_EMERGENCY_TOPUP_ELIGIBILITY_PUBLIC, false, _params, viewName:viewName).ConfigureAwait(false);
                 return response.Response;
             }
             else
             {
-                var response = await HttpService.PostAsync<GetEmergencyTopUpEligibilityResponse>(GET_EMERGENCY_TOPUP_ELEGIBILITY_PUBLIC, true, _params, viewName:viewName).ConfigureAwait(false);
+                var response = await HttpService.PostAsync<GetEmergencyTopUpEligibilityResponse>(GET_EMERGENCY_TOPUP_ELIGIBILITY_PUBLIC, true, _params, viewName:viewName).ConfigureAwait(false);
                 return response.Response;
             }
         }
@@ -256,12 +256,12 @@ namespace IxteRia.Mobile.Services.MADServices
             }
         }
 
-        public async Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsdisdn, string recipentMsdisdn, string viewName)
+        public async Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsisdn, string recipientMsisdn, string viewName)
         {
             var _params = new Dictionary<string, object>
             {
-                { "donor", donorMsdisdn },
-                { "recipient", recipentMsdisdn },
+                { "donor", donorMsisdn },
+                { "recipient", recipientMsisdn },
             };
             AddParamsVersion(_params, 1);
             if (ShouldUsePublicEndpoint())
@@ -418,13 +418,13 @@ namespace IxteRia.Mobile.Services.MADServices
         /// Airtime transfer is a two-step flow: an initiate call names requestor, donor, recipient
         /// and amount, then a Complete call sends the one-time code with an msisdn.
         /// </summary>
-        public async Task<InitiateTransferAirtimeResponse> InitiateTransferAirtimeAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, double amount, string viewName)
+        public async Task<InitiateTransferAirtimeResponse> InitiateTransferAirtimeAsync(string requestorMsisdn, string donorMsisdn, string recipientMsisdn, double amount, string viewName)
         {
             var _params = new Dictionary<string, object>
                 {
-                    { "requestor", requestorMsdisdn },
-                    { "donor", donorMsdisdn },
-                    { "recipient", recipentMsdisdn },
+                    { "requestor", requestorMsisdn },
+                    { "donor", donorMsisdn },
+                    { "recipient", recipientMsisdn },
                     { "amount", amount },
                 };
             AddParamsVersion(_params, 1);
@@ -432,17 +432,17 @@ namespace IxteRia.Mobile.Services.MADServices
             return response.Response;
         }
 
-        public async Task<InitiateQueryTransferableResourcesResponse> InitiateQueryTransferableResourcesAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, int amount, string viewName)
+        public async Task<InitiateQueryTransferableResourcesResponse> InitiateQueryTransferableResourcesAsync(string requestorMsisdn, string donorMsisdn, string recipientMsisdn, int amount, string viewName)
         {
             var _params = new Dictionary<string, object>
                 {
-                    { "requestor", requestorMsdisdn },
-                    { "donor", donorMsdisdn },
-                    { "recipient", recipentMsdisdn },
+                    { "requestor", requestorMsisdn },
+                    { "donor", donorMsisdn },
+                    { "recipient", recipientMsisdn },
                     { "amount", amount },
                 };
             AddParamsVersion(_params, 1);
-            var response = await HttpService.PostAsync<InitiateQueryTransferableResourcesResponse>(INITIATE_QUERYTRANSFEABLERESOURCES_PROTECTED, true, _params, viewName:viewName).ConfigureAwait(false);
+            var response = await HttpService.PostAsync<InitiateQueryTransferableResourcesResponse>(INITIATE_QUERYTRANSFERABLERESOURCES_PROTECTED, true, _params, viewName:viewName).ConfigureAwait(false);
             return response.Response;
         }
 
@@ -450,12 +450,12 @@ namespace IxteRia.Mobile.Services.MADServices
         /// Despite the name this returns CompleteTransferDataResponse. It posts to the public
         /// initiate-data URL but with true as the second argument.
         /// </summary>
-        public async Task<CompleteTransferDataResponse> InitiateTransferDataAsync(string donorMsdisdn, string recipentMsdisdn, string resource, string denomination, string viewName)
+        public async Task<CompleteTransferDataResponse> InitiateTransferDataAsync(string donorMsisdn, string recipientMsisdn, string resource, string denomination, string viewName)
         {
             var _params = new Dictionary<string, object>
                 {
-                    { "donor", donorMsdisdn },
-                    { "recipient", recipentMsdisdn },
+                    { "donor", donorMsisdn },
+                    { "recipient", recipientMsisdn },
                     { "resource", resource },
                     { "denomination", denomination },
                 };
@@ -464,13 +464,13 @@ namespace IxteRia.Mobile.Services.MADServices
             return response.Response;
         }
 
-        public async Task<CompleteTransferAirtimeResponse> InitiateTransferAirtimePublicAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, double amount, string viewName)
+        public async Task<CompleteTransferAirtimeResponse> InitiateTransferAirtimePublicAsync(string requestorMsisdn, string donorMsisdn, string recipientMsisdn, double amount, string viewName)
         {
             var _params = new Dictionary<string, object>
                 {
-                    { "requestor", requestorMsdisdn },
-                    { "donor", donorMsdisdn },
-                    { "recipient", recipentMsdisdn },
+                    { "requestor", requestorMsisdn },
+                    { "donor", donorMsisdn },
+                    { "recipient", recipientMsisdn },
                     { "amount", amount },
                 };
             AddParamsVersion(_params, 1);
@@ -478,17 +478,17 @@ namespace IxteRia.Mobile.Services.MADServices
             return response.Response;
         }
 
-        public async Task<CompleteQueryTransferableResourcesResponse> InitiateQueryTransferableResourcesPublicAsync(string requestorMsdisdn, string donorMsdisdn, string recipentMsdisdn, int amount, string viewName)
+        public async Task<CompleteQueryTransferableResourcesResponse> InitiateQueryTransferableResourcesPublicAsync(string requestorMsisdn, string donorMsisdn, string recipientMsisdn, int amount, string viewName)
         {
             var _params = new Dictionary<string, object>
                 {
-                    { "requestor", requestorMsdisdn },
-                    { "donor", donorMsdisdn },
-                    { "recipient", recipentMsdisdn },
+                    { "requestor", requestorMsisdn },
+                    { "donor", donorMsisdn },
+                    { "recipient", recipientMsisdn },
                     { "amount", amount },
                 };
             AddParamsVersion(_params, 1);
-            var response = await HttpService.PostAsync<CompleteQueryTransferableResourcesResponse>(COMPLETE_QUERYTRANSFEABLERESOURCES_PUBLIC, false, _params, viewName:viewName).ConfigureAwait(false);
+            var response = await HttpService.PostAsync<CompleteQueryTransferableResourcesResponse>(COMPLETE_QUERYTRANSFERABLERESOURCES_PUBLIC, false, _params, viewName:viewName).ConfigureAwait(false);
             return response.Response;
         }
 

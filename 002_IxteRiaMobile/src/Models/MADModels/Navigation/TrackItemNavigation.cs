@@ -23,7 +23,7 @@ namespace IxteRia.Mobile.Models.MADModels.Navigation
         private string _imageName;
         private ObservableCollection<TrackItemDetailNavigation> _detailItems;
         private bool _hideDate;
-        private bool _successfullyRetreived;
+        private bool _successfullyRetrieved;
         private string _errorMessageFriendlyName;
 
         #endregion
@@ -119,10 +119,10 @@ namespace IxteRia.Mobile.Models.MADModels.Navigation
         /// <summary>
         /// When this is false, the card shows ErrorMessageFriendlyName instead of data.
         /// </summary>
-        public bool SuccessfullyRetreived
+        public bool SuccessfullyRetrieved
         {
-            get { return _successfullyRetreived; }
-            set { SetProperty(ref _successfullyRetreived, value, nameof(SuccessfullyRetreived)); }
+            get { return _successfullyRetrieved; }
+            set { SetProperty(ref _successfullyRetrieved, value, nameof(SuccessfullyRetrieved)); }
         }
 
         public string ErrorMessageFriendlyName

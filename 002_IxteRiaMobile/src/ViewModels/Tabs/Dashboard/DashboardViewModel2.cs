@@ -43,8 +43,8 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
         /// Airtime balance list; its setter raises change notification itself instead of calling
         /// SetProperty.
         /// </summary>
-        private ObservableRangeCollection<AirtimeBalanceModel> _balancess;
-        private string _dataRemaning;
+        private ObservableRangeCollection<AirtimeBalanceModel> _airtimeBalances;
+        private string _dataRemaining;
         private string _airtimeAmount;
         private ObservableCollection<ViewDetailedUsageModel> _balances;
 
@@ -69,20 +69,20 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
         /// <summary>
         /// The setter always raises PropertyChanged, even when the same instance is assigned again.
         /// </summary>
-        public ObservableRangeCollection<AirtimeBalanceModel> Balancess
+        public ObservableRangeCollection<AirtimeBalanceModel> AirtimeBalances
         {
-            get => _balancess;
+            get => _airtimeBalances;
             set
             {
-                _balancess = value;
-                this.OnPropertyChanged("Balancess");
+                _airtimeBalances = value;
+                this.OnPropertyChanged("AirtimeBalances");
             }
         }
 
         public string DataRemaining
         {
-            get { return _dataRemaning; }
-            set => SetProperty(ref _dataRemaning, value);
+            get { return _dataRemaining; }
+            set => SetProperty(ref _dataRemaining, value);
         }
 
         public string AirtimeAmount

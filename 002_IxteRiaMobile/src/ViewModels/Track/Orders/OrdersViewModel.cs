@@ -21,18 +21,18 @@ namespace IxteRia.Mobile.ViewModels.Track.Orders
 
         private List<OrderResponse> CompleteList { get; set; } = new List<OrderResponse>();
 
-        private System.Collections.ObjectModel.ObservableCollection<OrderResponse> _orderReponses;
+        private System.Collections.ObjectModel.ObservableCollection<OrderResponse> _orderResponses;
         private string _searchTerm;
 
         public System.Collections.ObjectModel.ObservableCollection<OrderResponse> Orders
         {
             get
             {
-                return _orderReponses;
+                return _orderResponses;
             }
             set
             {
-                _orderReponses = value;
+                _orderResponses = value;
                 OnPropertyChanged(nameof(Orders));
             }
         }
@@ -56,7 +56,7 @@ namespace IxteRia.Mobile.ViewModels.Track.Orders
         /// <summary>
         /// A new Command is built on every read of this property.
         /// </summary>
-        public ICommand GoToOrderDetailsPageCommmand => new Xamarin.Forms.Command<OrderResponse>(GotoOrderDetailsPage);
+        public ICommand GoToOrderDetailsPageCommand => new Xamarin.Forms.Command<OrderResponse>(GotoOrderDetailsPage);
 
         private void Search(string searchTerm)
         {
