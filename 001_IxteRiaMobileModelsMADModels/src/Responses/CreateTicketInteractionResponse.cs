@@ -24,10 +24,10 @@ namespace IxteRia.Mobile.Models.MADModels.Responses
     public class CreateTicketInteraction
     {
         /// <summary>
-        /// The JSON key is "clientReference". The property name is used as it stands.
+        /// The JSON key is "clientReference".
         /// </summary>
         [JsonProperty("clientReference")]
-        public string ClientReferecne { get; set; }
+        public string ClientReference { get; set; }
 
         [JsonProperty("externalReference")]
         public string ExternalReference { get; set; }

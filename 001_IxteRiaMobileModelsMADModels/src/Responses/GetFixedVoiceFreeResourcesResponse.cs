@@ -83,15 +83,11 @@ namespace IxteRia.Mobile.Models.MADModels.Responses
             [JsonProperty("featureCode")]
             public string FeatureCode { get; set; }
 
-            /// <summary>
-            /// The property names here are misspelt, but the JSON keys are spelled correctly; the
-            /// attributes carry the mapping, so keep them if you rename.
-            /// </summary>
             [JsonProperty("pricePlanDescription")]
-            public string PricePlanDescrption { get; set; }
+            public string PricePlanDescription { get; set; }
 
             [JsonProperty("previousMonth")]
-            public string PrevousMonth { get; set; }
+            public string PreviousMonth { get; set; }
 
             [JsonProperty("limitTotal")]
             public string LimitTotal { get; set; }

@@ -40,7 +40,7 @@ namespace IxteRia.Mobile.Models.MADModels.Responses
             /// "UNCAPPED" for an uncapped service, in any case.
             /// </summary>
             [JsonProperty("serviceCategory")]
-            public string ServiceCatergory { get; set; }
+            public string ServiceCategory { get; set; }
 
             [JsonProperty("inbundleData")]
             public double InbundleData { get; set; }

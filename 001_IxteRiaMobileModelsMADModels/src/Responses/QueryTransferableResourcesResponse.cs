@@ -45,12 +45,8 @@ namespace IxteRia.Mobile.Models.MADModels.Responses
             [JsonProperty("unitsTypeName")]
             public string UnitsTypeName { get; set; }
 
-            /// <summary>
-            /// The property name differs from the unitsLeftAmount key; the attribute keeps the
-            /// binding.
-            /// </summary>
             [JsonProperty("unitsLeftAmount")]
-            public string UnitsLeftAmountount { get; set; }
+            public string UnitsLeftAmount { get; set; }
         }
 
         public class demoninationList

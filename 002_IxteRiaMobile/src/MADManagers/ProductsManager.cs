@@ -407,7 +407,7 @@ namespace IxteRia.Mobile.MADManagers
                     freeMinutesDetails.AddRange(response.Payload.FreeResourceDetail.FreeMinutesDetail.Select(rawQuota =>
                         new IxteRia.Mobile.Models.MADModels.FixedVoiceFreeResourcesModel
                         {
-                            OfferName = rawQuota.PricePlanDescrption,
+                            OfferName = rawQuota.PricePlanDescription,
                             UOM = rawQuota.Uom,
                             Quota = rawQuota.AllowedTotal,
                             UtilizedQuota = rawQuota.UsedTotal,
@@ -850,7 +850,7 @@ namespace IxteRia.Mobile.MADManagers
 
             // Uncapped status looks at every quota, including inactive ones, unlike the totals
             // above.
-            prirodexOmniVoiceUsageModel.IsUnlimited = accessData.Any(a => a.Quota.Any(x => x.ServiceCatergory.ToUpper() == "UNCAPPED"));
+            prirodexOmniVoiceUsageModel.IsUnlimited = accessData.Any(a => a.Quota.Any(x => x.ServiceCategory.ToUpper() == "UNCAPPED"));
 
 
             prirodexOmniVoiceUsageModel.Bundles = new System.Collections.ObjectModel.ObservableCollection<ResourceModel.BundleModel>(accessData.SelectMany(x => x.Quota).Where(q =>
@@ -866,8 +866,8 @@ namespace IxteRia.Mobile.MADManagers
                UnitOfMeasureForTotalAmount = _dataSizeFormatter.GetLargestUnitOfMeasurement(quota.InbundleData).ToString(),
                UnitOfMeasureForLeftAmount = _dataSizeFormatter.GetLargestUnitOfMeasurement((quota.InbundleData + quota.RemainingTopUp) - quota.InbundleDataUsed).ToString(),
                UnitOfMeasureForUsedAmount = _dataSizeFormatter.GetLargestUnitOfMeasurement(quota.InbundleDataUsed).ToString(),
-               IsUnlimited = quota.ServiceCatergory.ToUpper() == "UNCAPPED",
-               PercentAvailable = quota.ServiceCatergory.ToUpper() == "UNCAPPED" ? 100 : (int)(100 - ((quota.InbundleDataUsed * 100) / quota.InbundleData))
+               IsUnlimited = quota.ServiceCategory.ToUpper() == "UNCAPPED",
+               PercentAvailable = quota.ServiceCategory.ToUpper() == "UNCAPPED" ? 100 : (int)(100 - ((quota.InbundleDataUsed * 100) / quota.InbundleData))
            }));
 
             prirodexOmniVoiceUsageModel.UnFormattedTotalAmount = totalAmount;
