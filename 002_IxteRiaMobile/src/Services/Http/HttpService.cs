@@ -114,14 +114,13 @@ namespace IxteRia.Mobile.Services.Http
             {
                 { "user-agent", "OIC-Agent" }
             };
-            var client = _httpClient;
-            SetHeaderValues(client, headerValues);
+            SetHeaderValues(_httpClient, headerValues);
 
             var content = new StringContent("", Encoding.UTF8, "application/json");
 
             try
             {
-                var headers = (await client.PostAsync(url, content).ConfigureAwait(false)).Headers;
+                var headers = (await _httpClient.PostAsync(url, content).ConfigureAwait(false)).Headers;
                 if (headers.Any(x => x.Key.ToLower() == "www-authenticate"))
                 {
                     var context = headers.FirstOrDefault(x => x.Key.ToLower() == "www-authenticate").Value?.FirstOrDefault();
@@ -198,8 +197,6 @@ namespace IxteRia.Mobile.Services.Http
         {
             try
             {
-                var client = _httpClient;
-
                 if (Connectivity.NetworkAccess != NetworkAccess.Internet)
                 {
                     throw new ConnectivityException();
@@ -229,7 +226,7 @@ namespace IxteRia.Mobile.Services.Http
 
                         foreach (var header in customHeaders)
                         {
-                            client.DefaultRequestHeaders.Add(header.Key, header.Value);
+                            _httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
                         }
                     }
                     else
@@ -247,7 +244,7 @@ namespace IxteRia.Mobile.Services.Http
 
                 if (customHeaders != null)
                 {
-                    SetHeaderValues(client, customHeaders);
+                    SetHeaderValues(_httpClient, customHeaders);
                 }
 
                 if (parameters != null && parameters.Count > 0)
@@ -257,7 +254,7 @@ namespace IxteRia.Mobile.Services.Http
 
                 return await ExecuteWithRetryAsync(async () =>
                  {
-                     var response = await client.GetAsync(url).ConfigureAwait(false);
+                     var response = await _httpClient.GetAsync(url).ConfigureAwait(false);
 
                      if (response.IsSuccessStatusCode)
                      {
@@ -311,9 +308,7 @@ namespace IxteRia.Mobile.Services.Http
                     throw new ConnectivityException();
                 }                
 
-                var client = _httpClient;
-
-                client.DefaultRequestHeaders.Clear();
+                _httpClient.DefaultRequestHeaders.Clear();
 
                 //Check if request needs token and request access accordingly
                 if (protectedResource)
@@ -352,14 +347,14 @@ namespace IxteRia.Mobile.Services.Http
 
                 if (customHeaders != null)
                 {
-                    SetHeaderValues(client, customHeaders);
+                    SetHeaderValues(_httpClient, customHeaders);
                 }
-                client.DefaultRequestHeaders.Add("ADRUM", "isAjax:true");
-                client.DefaultRequestHeaders.Add("ADRUM_1", "isMobile:true");
-                client.DefaultRequestHeaders.Add("TKG-API-Client", "PrepaidAPP");
+                _httpClient.DefaultRequestHeaders.Add("ADRUM", "isAjax:true");
+                _httpClient.DefaultRequestHeaders.Add("ADRUM_1", "isMobile:true");
+                _httpClient.DefaultRequestHeaders.Add("TKG-API-Client", "PrepaidAPP");
                 if (!url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession") && !url.Equals("http://gateway.example/onnet/public/api/checkOnnet"))
                 {
-                    client.DefaultRequestHeaders.Add("Cookie", "JSESSIONID=" + JSESSIONID );
+                    _httpClient.DefaultRequestHeaders.Add("Cookie", "JSESSIONID=" + JSESSIONID );
                 }
                 List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
                 if (postData != null)
@@ -374,7 +369,7 @@ namespace IxteRia.Mobile.Services.Http
 
                 var content = new FormUrlEncodedContent(paramList.ToArray());
 
-                var response = await client.PostAsync(url, content).ConfigureAwait(false);
+                var response = await _httpClient.PostAsync(url, content).ConfigureAwait(false);
                 if (url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession"))
                 {
                     var uri = new Uri(url);

@@ -301,11 +301,10 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.TopUp
                     var MobNumber = MobileNumber.Value;
                     // Removes brackets and spaces from the formatted number, e.g. "(082) 123 4567"
                     // becomes "0821234567".
-                    var newMobNumber = MobNumber.Replace("(", "").Replace(")", "");
-                    var newMobNumb = newMobNumber.Replace(" ", "");
+                    var plainNumber = MobNumber.Replace("(", "").Replace(")", "").Replace(" ", "");
                     paymentModel.BundleTitle = "Airtime Top Up";
                     paymentModel.Amount = SelectedAmount;
-                    paymentModel.MobileNumber = newMobNumb;
+                    paymentModel.MobileNumber = plainNumber;
                     paymentModel.BundleType = "Airtime";
 
                     await NavigationService.NavigateToAsync<AirtimePaymentViewModel>(paymentModel); ;
