@@ -17,13 +17,13 @@ namespace IxteRia.Mobile.Helpers
         /// </summary>
         public static async Task ClearCacheAsync()
         {
-            await Invalidate("associated:services");
-            await Invalidate("associated:accounts");
-            await Invalidate("products:bundles");
-            await Invalidate("inbox:messages");
-            await Invalidate("billing:billingitem");
-            await Invalidate("billing:address");
-            await Invalidate("products:moveline");
+            await Invalidate(Constants.ASSOCIATED_SERVICES);
+            await Invalidate(Constants.ASSOCIATED_ACCOUNTS);
+            await Invalidate(Constants.ALL_BUNDLES);
+            await Invalidate(Constants.INBOX_MESSAGES);
+            await Invalidate(Constants.BILLING_ITEM);
+            await Invalidate(Constants.BILLING_ADDRESS);
+            await Invalidate(Constants.MOVE_LINE);
         }
 
         /// <summary>

@@ -269,7 +269,7 @@ namespace IxteRia.Mobile.MADManagers
             // Contact details are cached under one fixed key whatever crmContactId is passed. A
             // second contact reads the first contact's data until InvalidateMyBillItemAsync clears
             // "billing:address".
-            var result = await PrirodexCache.GetOrFetchObject("billing:address", async () =>
+            var result = await PrirodexCache.GetOrFetchObject(Constants.BILLING_ADDRESS, async () =>
             {
                 isCleanRequest = true;
 
@@ -533,12 +533,12 @@ namespace IxteRia.Mobile.MADManagers
         {
             // The selected bill item shares one cache key, so setting it replaces the previous
             // selection.
-            return await PrirodexCache.GetObject<MyBillItemViewModel>("billing:billingitem");
+            return await PrirodexCache.GetObject<MyBillItemViewModel>(Constants.BILLING_ITEM);
         }
 
         public async Task SetMyBillItemModelAsync(MyBillItemViewModel myBillItemModel)
         {
-            await PrirodexCache.InsertObject("billing:billingitem", myBillItemModel);
+            await PrirodexCache.InsertObject(Constants.BILLING_ITEM, myBillItemModel);
         }
 
         /// <summary>
@@ -547,8 +547,8 @@ namespace IxteRia.Mobile.MADManagers
         /// </summary>
         public async Task InvalidateMyBillItemAsync()
         {
-            await PrirodexCache.Invalidate("billing:billingitem");
-            await PrirodexCache.Invalidate("billing:address");
+            await PrirodexCache.Invalidate(Constants.BILLING_ITEM);
+            await PrirodexCache.Invalidate(Constants.BILLING_ADDRESS);
         }
 
         #endregion Private Mapping Methods

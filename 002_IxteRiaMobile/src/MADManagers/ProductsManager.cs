@@ -324,8 +324,8 @@ namespace IxteRia.Mobile.MADManagers
             // The friendly name appears in the cached associated services and accounts. Both
             // entries are invalidated only after the service call succeeds, so the next read
             // fetches the new name.
-            await PrirodexCache.Invalidate("associated:services");
-            await PrirodexCache.Invalidate("associated:accounts");
+            await PrirodexCache.Invalidate(Constants.ASSOCIATED_SERVICES);
+            await PrirodexCache.Invalidate(Constants.ASSOCIATED_ACCOUNTS);
         }
 
         public async Task<List<MyProductItemViewModel>> GetAssociatedProductsAsync(List<GetCustomerAssociatedServicesResponse.AssociatedServices> associatedServices)
@@ -768,7 +768,7 @@ namespace IxteRia.Mobile.MADManagers
 
             // The mapped options are cached under a fixed key, replacing earlier values. The raw
             // response is still what is returned.
-            await PrirodexCache.InsertObject("products:feasibilitymatrix", enabledOptions);
+            await PrirodexCache.InsertObject(Constants.PRODUCT_FEASIBILITY_MATRIX, enabledOptions);
             return resp;
         }
 

@@ -352,7 +352,7 @@ namespace IxteRia.Mobile.Services.Http
                 _httpClient.DefaultRequestHeaders.Add("ADRUM", "isAjax:true");
                 _httpClient.DefaultRequestHeaders.Add("ADRUM_1", "isMobile:true");
                 _httpClient.DefaultRequestHeaders.Add("TKG-API-Client", "PrepaidAPP");
-                if (!url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession") && !url.Equals("http://gateway.example/onnet/public/api/checkOnnet"))
+                if (!url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession") && !url.Equals(CHECK_ONNET_SESSION))
                 {
                     _httpClient.DefaultRequestHeaders.Add("Cookie", "JSESSIONID=" + JSESSIONID );
                 }
@@ -425,7 +425,7 @@ namespace IxteRia.Mobile.Services.Http
                 else
                 {
                     var friendlyMessage = result.FriendlyCustomerMessage;
-                    friendlyMessage = string.IsNullOrEmpty(friendlyMessage) ? $"We are currently encountering a problem retrieving your info. Please try again in a few minutes." : result.FriendlyCustomerMessage;
+                    friendlyMessage = string.IsNullOrEmpty(friendlyMessage) ? Constants.FRIENDLY_ERROR_MESSAGE : result.FriendlyCustomerMessage;
                     
                     throw new ExceptionWithPrirodexResponseCodes(friendlyMessage)
                     {
@@ -788,7 +788,7 @@ namespace IxteRia.Mobile.Services.Http
                     else
                     {
                         var friendlyMessage = result.FriendlyCustomerMessage;
-                        friendlyMessage = string.IsNullOrEmpty(friendlyMessage) ? $"We are currently encountering a problem retrieving your info. Please try again in a few minutes." : result.FriendlyCustomerMessage;
+                        friendlyMessage = string.IsNullOrEmpty(friendlyMessage) ? Constants.FRIENDLY_ERROR_MESSAGE : result.FriendlyCustomerMessage;
                         throw new ExceptionWithPrirodexResponseCodes(friendlyMessage)
                         {
                             ErrorCode = result.ResultCode
