@@ -53,9 +53,9 @@ namespace IxteRia.Mobile.MADManagers
             return response;
         }
 
-        public async Task<InternationalRoamingResponse> InternationalRoamingyAsync(string serviceId, string roamingOption, string action, string viewName)
+        public async Task<InternationalRoamingResponse> InternationalRoamingAsync(string serviceId, string roamingOption, string action, string viewName)
         {
-            var response = await _productsService.InternationalRoamingyAsync(serviceId, roamingOption, action, viewName);
+            var response = await _productsService.InternationalRoamingAsync(serviceId, roamingOption, action, viewName);
             CheckServiceResponse(response);
             return response;
         }
@@ -101,9 +101,9 @@ namespace IxteRia.Mobile.MADManagers
                     try
                     {
                         bundleType.BundleTypes = JsonConvert.DeserializeObject<List<GetEligibleBundlesResponse.BundleType>>(bundleType.NodeChildren.ToString());
-                        foreach (var b in bundleType.BundleTypes)
+                        foreach (var nestedType in bundleType.BundleTypes)
                         {
-                            b.Bundles = JsonConvert.DeserializeObject<List<GetEligibleBundlesResponse.Bundle>>(b.NodeChildren.ToString());
+                            nestedType.Bundles = JsonConvert.DeserializeObject<List<GetEligibleBundlesResponse.Bundle>>(nestedType.NodeChildren.ToString());
                         }
                     }
                     catch
@@ -195,9 +195,9 @@ namespace IxteRia.Mobile.MADManagers
         }
 
 
-        public async Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsdisdn, string recipentMsdisdn, string viewName)
+        public async Task<QueryTransferableResourcesResponse> GetQueryTransferableResourcesAsync(string donorMsisdn, string recipientMsisdn, string viewName)
         {
-            var response = await _productsService.GetQueryTransferableResourcesAsync(donorMsdisdn, recipentMsdisdn, viewName).ConfigureAwait(false);
+            var response = await _productsService.GetQueryTransferableResourcesAsync(donorMsisdn, recipientMsisdn, viewName).ConfigureAwait(false);
             CheckServiceResponse(response);
             return response;
         }
@@ -324,8 +324,8 @@ namespace IxteRia.Mobile.MADManagers
             // The friendly name appears in the cached associated services and accounts. Both
             // entries are invalidated only after the service call succeeds, so the next read
             // fetches the new name.
-            await PrirodexCache.Invalidate("associated:services");
-            await PrirodexCache.Invalidate("associated:accounts");
+            await PrirodexCache.Invalidate(Constants.ASSOCIATED_SERVICES);
+            await PrirodexCache.Invalidate(Constants.ASSOCIATED_ACCOUNTS);
         }
 
         public async Task<List<MyProductItemViewModel>> GetAssociatedProductsAsync(List<GetCustomerAssociatedServicesResponse.AssociatedServices> associatedServices)
@@ -407,7 +407,7 @@ namespace IxteRia.Mobile.MADManagers
                     freeMinutesDetails.AddRange(response.Payload.FreeResourceDetail.FreeMinutesDetail.Select(rawQuota =>
                         new IxteRia.Mobile.Models.MADModels.FixedVoiceFreeResourcesModel
                         {
-                            OfferName = rawQuota.PricePlanDescrption,
+                            OfferName = rawQuota.PricePlanDescription,
                             UOM = rawQuota.Uom,
                             Quota = rawQuota.AllowedTotal,
                             UtilizedQuota = rawQuota.UsedTotal,
@@ -458,11 +458,11 @@ namespace IxteRia.Mobile.MADManagers
             }
 
 
-            var response1 = await _productsService.GetFreeResourcesAsync(msisdn, viewName).ConfigureAwait(false);
-            CheckServiceResponse(response1);
+            var freeResourcesResponse = await _productsService.GetFreeResourcesAsync(msisdn, viewName).ConfigureAwait(false);
+            CheckServiceResponse(freeResourcesResponse);
 
             var freeResources = new List<GetFreeResourceModel>();
-            foreach (var payload in response1.Payload)
+            foreach (var payload in freeResourcesResponse.Payload)
             {
                 freeResources.Add(new GetFreeResourceModel
                 {
@@ -768,7 +768,7 @@ namespace IxteRia.Mobile.MADManagers
 
             // The mapped options are cached under a fixed key, replacing earlier values. The raw
             // response is still what is returned.
-            await PrirodexCache.InsertObject("products:feasibilitymatrix", enabledOptions);
+            await PrirodexCache.InsertObject(Constants.PRODUCT_FEASIBILITY_MATRIX, enabledOptions);
             return resp;
         }
 
@@ -850,7 +850,7 @@ namespace IxteRia.Mobile.MADManagers
 
             // Uncapped status looks at every quota, including inactive ones, unlike the totals
             // above.
-            prirodexOmniVoiceUsageModel.IsUnlimited = accessData.Any(a => a.Quota.Any(x => x.ServiceCatergory.ToUpper() == "UNCAPPED"));
+            prirodexOmniVoiceUsageModel.IsUnlimited = accessData.Any(a => a.Quota.Any(x => x.ServiceCategory.ToUpper() == "UNCAPPED"));
 
 
             prirodexOmniVoiceUsageModel.Bundles = new System.Collections.ObjectModel.ObservableCollection<ResourceModel.BundleModel>(accessData.SelectMany(x => x.Quota).Where(q =>
@@ -866,8 +866,8 @@ namespace IxteRia.Mobile.MADManagers
                UnitOfMeasureForTotalAmount = _dataSizeFormatter.GetLargestUnitOfMeasurement(quota.InbundleData).ToString(),
                UnitOfMeasureForLeftAmount = _dataSizeFormatter.GetLargestUnitOfMeasurement((quota.InbundleData + quota.RemainingTopUp) - quota.InbundleDataUsed).ToString(),
                UnitOfMeasureForUsedAmount = _dataSizeFormatter.GetLargestUnitOfMeasurement(quota.InbundleDataUsed).ToString(),
-               IsUnlimited = quota.ServiceCatergory.ToUpper() == "UNCAPPED",
-               PercentAvailable = quota.ServiceCatergory.ToUpper() == "UNCAPPED" ? 100 : (int)(100 - ((quota.InbundleDataUsed * 100) / quota.InbundleData))
+               IsUnlimited = quota.ServiceCategory.ToUpper() == "UNCAPPED",
+               PercentAvailable = quota.ServiceCategory.ToUpper() == "UNCAPPED" ? 100 : (int)(100 - ((quota.InbundleDataUsed * 100) / quota.InbundleData))
            }));
 
             prirodexOmniVoiceUsageModel.UnFormattedTotalAmount = totalAmount;

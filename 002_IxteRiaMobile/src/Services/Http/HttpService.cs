@@ -92,10 +92,10 @@ namespace IxteRia.Mobile.Services.Http
                 var deviceInfoService = DependencyService.Resolve<IDeviceInfoService>();
                 var parameters = $"{{\"X-Idaas-Rest-Application-Context\":\"{applicationContext}\",\"X-Idaas-Rest-Application-Resource\":\"{applicationResource}\",\"X-Idaas-Rest-New-Token-Type-To-Create\":\"ACCESSTOKEN\",\"X-Idaas-Rest-Subject-Type\":\"TOKEN\",\"X-Idaas-Rest-Subject-Value\":\"{userToken}\",\"deviceProfile\":{{\"oracle:idm:claims:client:sdkversion\":\"11.1.2.0.0\",\"oracle:idm:claims:client:ostype\":\"{deviceInfoService.OperatingSystem}\",\"oracle:idm:claims:client:osversion\":\"{deviceInfoService.OperatingSystemVersion}\",\"hardwareIds\":{{}}}},\"clientId\":\"Prirodex\"}}";
 
-                var rest = await GetTokenAsync<GetAccessTokenResponse>(GET_ACCESS_TOKEN, parameters, headerValues).ConfigureAwait(false);
+                var tokenResponse = await GetTokenAsync<GetAccessTokenResponse>(GET_ACCESS_TOKEN, parameters, headerValues).ConfigureAwait(false);
 
 
-                return rest.AccessToken;
+                return tokenResponse.AccessToken;
 
             }
             catch (UnauthorizedException ex)
@@ -114,14 +114,13 @@ namespace IxteRia.Mobile.Services.Http
             {
                 { "user-agent", "OIC-Agent" }
             };
-            var client = _httpClient;
-            SetHeaderValues(client, headerValues);
+            SetHeaderValues(_httpClient, headerValues);
 
             var content = new StringContent("", Encoding.UTF8, "application/json");
 
             try
             {
-                var headers = (await client.PostAsync(url, content).ConfigureAwait(false)).Headers;
+                var headers = (await _httpClient.PostAsync(url, content).ConfigureAwait(false)).Headers;
                 if (headers.Any(x => x.Key.ToLower() == "www-authenticate"))
                 {
                     var context = headers.FirstOrDefault(x => x.Key.ToLower() == "www-authenticate").Value?.FirstOrDefault();
@@ -143,7 +142,7 @@ namespace IxteRia.Mobile.Services.Http
             return string.Empty;
         }
 
-        private async Task<HttpResponse<T>> QueryCurrencyServiceWithRetryPolicy<T>(Func<Task<HttpResponse<T>>> action, int numberOfTimesToRetry = 3)
+        private async Task<HttpResponse<T>> ExecuteWithRetryAsync<T>(Func<Task<HttpResponse<T>>> action, int numberOfTimesToRetry = 3)
         {
             return await Policy
               .Handle<HttpRequestException>(ex =>
@@ -198,8 +197,6 @@ namespace IxteRia.Mobile.Services.Http
         {
             try
             {
-                var client = _httpClient;
-
                 if (Connectivity.NetworkAccess != NetworkAccess.Internet)
                 {
                     throw new ConnectivityException();
@@ -229,7 +226,7 @@ namespace IxteRia.Mobile.Services.Http
 
                         foreach (var header in customHeaders)
                         {
-                            client.DefaultRequestHeaders.Add(header.Key, header.Value);
+                            _httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
                         }
                     }
                     else
@@ -247,7 +244,7 @@ namespace IxteRia.Mobile.Services.Http
 
                 if (customHeaders != null)
                 {
-                    SetHeaderValues(client, customHeaders);
+                    SetHeaderValues(_httpClient, customHeaders);
                 }
 
                 if (parameters != null && parameters.Count > 0)
@@ -255,9 +252,9 @@ namespace IxteRia.Mobile.Services.Http
                     url = AddUrlParams(url, parameters);
                 }
 
-                return await QueryCurrencyServiceWithRetryPolicy(async () =>
+                return await ExecuteWithRetryAsync(async () =>
                  {
-                     var response = await client.GetAsync(url).ConfigureAwait(false);
+                     var response = await _httpClient.GetAsync(url).ConfigureAwait(false);
 
                      if (response.IsSuccessStatusCode)
                      {
@@ -311,9 +308,7 @@ namespace IxteRia.Mobile.Services.Http
                     throw new ConnectivityException();
                 }                
 
-                var client = _httpClient;
-
-                client.DefaultRequestHeaders.Clear();
+                _httpClient.DefaultRequestHeaders.Clear();
 
                 //Check if request needs token and request access accordingly
                 if (protectedResource)
@@ -352,14 +347,14 @@ namespace IxteRia.Mobile.Services.Http
 
                 if (customHeaders != null)
                 {
-                    SetHeaderValues(client, customHeaders);
+                    SetHeaderValues(_httpClient, customHeaders);
                 }
-                client.DefaultRequestHeaders.Add("ADRUM", "isAjax:true");
-                client.DefaultRequestHeaders.Add("ADRUM_1", "isMobile:true");
-                client.DefaultRequestHeaders.Add("TKG-API-Client", "PrepaidAPP");
-                if (!url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession") && !url.Equals("http://gateway.example/onnet/public/api/checkOnnet"))
+                _httpClient.DefaultRequestHeaders.Add("ADRUM", "isAjax:true");
+                _httpClient.DefaultRequestHeaders.Add("ADRUM_1", "isMobile:true");
+                _httpClient.DefaultRequestHeaders.Add("TKG-API-Client", "PrepaidAPP");
+                if (!url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession") && !url.Equals(CHECK_ONNET_SESSION))
                 {
-                    client.DefaultRequestHeaders.Add("Cookie", "JSESSIONID=" + JSESSIONID );
+                    _httpClient.DefaultRequestHeaders.Add("Cookie", "JSESSIONID=" + JSESSIONID );
                 }
                 List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
                 if (postData != null)
@@ -374,7 +369,7 @@ namespace IxteRia.Mobile.Services.Http
 
                 var content = new FormUrlEncodedContent(paramList.ToArray());
 
-                var response = await client.PostAsync(url, content).ConfigureAwait(false);
+                var response = await _httpClient.PostAsync(url, content).ConfigureAwait(false);
                 if (url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession"))
                 {
                     var uri = new Uri(url);
@@ -407,30 +402,30 @@ namespace IxteRia.Mobile.Services.Http
                 }
                 else if ((result.ResultCode != -1 && result.ResultCode != 1) || url.Equals("https://secure-gateway.example/onnet/public/api/setMsisdnNonSecure") || url.Equals("https://secure-gateway.example/onnet/public/api/getEmergencyTopUpEligibility"))
                 {
-                    var mfinalResponse = responseString.Replace("\\u0027", "'");
+                    var unescapedResponse = responseString.Replace("\\u0027", "'");
                     ONNET_RETRY_ATTEMPT = 0;
                     return new HttpResponse<T>()
                     {
                         ErrorMessage = string.Empty,
-                        Response = _jsonService.Deserialize<T>(mfinalResponse, Converter.Settings),
+                        Response = _jsonService.Deserialize<T>(unescapedResponse, Converter.Settings),
                         Success = true
                     };
                 }
                 else if(result.ResultMessageCode.Equals("api-pwsrr-015") || result.ResultMessageCode.Equals("api-pwsrr-002"))
                 {
-                    var mfinalResponse = responseString.Replace("\\u0027", "'");
+                    var unescapedResponse = responseString.Replace("\\u0027", "'");
                     ONNET_RETRY_ATTEMPT = 0;
                     return new HttpResponse<T>()
                     {
                         ErrorMessage = result.FriendlyCustomerMessage,
-                        Response = _jsonService.Deserialize<T>(mfinalResponse, Converter.Settings),
+                        Response = _jsonService.Deserialize<T>(unescapedResponse, Converter.Settings),
                         Success = true
                     };
                 }
                 else
                 {
                     var friendlyMessage = result.FriendlyCustomerMessage;
-                    friendlyMessage = string.IsNullOrEmpty(friendlyMessage) ? $"We are currently encountering a problem retrieving your info. Please try again in a few minutes." : result.FriendlyCustomerMessage;
+                    friendlyMessage = string.IsNullOrEmpty(friendlyMessage) ? Constants.FRIENDLY_ERROR_MESSAGE : result.FriendlyCustomerMessage;
                     
                     throw new ExceptionWithPrirodexResponseCodes(friendlyMessage)
                     {
@@ -782,18 +777,18 @@ namespace IxteRia.Mobile.Services.Http
                     ONNET_RETRY_ATTEMPT = 0;
                     if (result.ResultCode != -1 && result.ResultCode != 1)
                     {
-                        var mfinalResponse = responseString.Replace("\\u0027", "'");
+                        var unescapedResponse = responseString.Replace("\\u0027", "'");
                         return new HttpResponse<T>()
                         {
                             ErrorMessage = string.Empty,
-                            Response = _jsonService.Deserialize<T>(mfinalResponse, Converter.Settings),
+                            Response = _jsonService.Deserialize<T>(unescapedResponse, Converter.Settings),
                             Success = true
                         };
                     }
                     else
                     {
                         var friendlyMessage = result.FriendlyCustomerMessage;
-                        friendlyMessage = string.IsNullOrEmpty(friendlyMessage) ? $"We are currently encountering a problem retrieving your info. Please try again in a few minutes." : result.FriendlyCustomerMessage;
+                        friendlyMessage = string.IsNullOrEmpty(friendlyMessage) ? Constants.FRIENDLY_ERROR_MESSAGE : result.FriendlyCustomerMessage;
                         throw new ExceptionWithPrirodexResponseCodes(friendlyMessage)
                         {
                             ErrorCode = result.ResultCode
