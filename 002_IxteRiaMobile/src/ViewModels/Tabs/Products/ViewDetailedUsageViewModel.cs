@@ -33,10 +33,10 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
         public bool Airtime { get => _airtime; set => SetProperty(ref _airtime, value); }
         private bool _data ;
         public bool Data { get => _data; set => SetProperty(ref _data, value); }
-        private bool _grid1;
-        public bool Grid1 { get => _grid1; set => SetProperty(ref _grid1, value); }
-        private bool _grid2;
-        public bool Grid2 { get => this._grid2; set => SetProperty(ref _grid2, value); }
+        private bool _usageGridVisible;
+        public bool UsageGridVisible { get => _usageGridVisible; set => SetProperty(ref _usageGridVisible, value); }
+        private bool _balancesGridVisible;
+        public bool BalancesGridVisible { get => this._balancesGridVisible; set => SetProperty(ref _balancesGridVisible, value); }
         private bool _voice;
         public bool Voice { get => _voice; set => SetProperty(ref _voice, value); }
         private bool _sms ;
@@ -69,7 +69,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
             }
         }
         /// <summary>
-        /// Airtime shows Grid2 and hides Grid1. The other three commands do the reverse and also
+        /// Airtime shows BalancesGridVisible and hides UsageGridVisible. The other three commands do the reverse and also
         /// pick the matching Usages entry.
         /// </summary>
         public ICommand AirtimeCommand => new Command(() =>
@@ -78,13 +78,13 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
             Voice = false;
             SMS = false;
             Airtime = true;
-            Grid1 = false;
-            Grid2 = true;
+            UsageGridVisible = false;
+            BalancesGridVisible = true;
         });
         public ICommand DataCommand => new Command(() =>
         {
-            Grid1 = true;
-            Grid2 = false;
+            UsageGridVisible = true;
+            BalancesGridVisible = false;
             Data = true;
             Voice = false;
             SMS = false;
@@ -95,8 +95,8 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
         });
         public ICommand VoiceCommand => new Command(() =>
         {
-            Grid1 = true;
-            Grid2 = false;
+            UsageGridVisible = true;
+            BalancesGridVisible = false;
             Data = false;
             Voice = true;
             SMS = false;
@@ -105,8 +105,8 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Products
         });
         public ICommand SMSCommand => new Command(() =>
         {
-            Grid1 = true;
-            Grid2 = false;
+            UsageGridVisible = true;
+            BalancesGridVisible = false;
             Data = false;
             Voice = false;
             SMS = true;

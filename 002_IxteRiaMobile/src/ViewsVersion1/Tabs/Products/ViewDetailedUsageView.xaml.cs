@@ -112,7 +112,7 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
 
             var usageGrid = new Grid();
             Grid.SetRow(usageGrid, 1);
-            usageGrid.SetBinding(IsVisibleProperty, "Grid1");
+            usageGrid.SetBinding(IsVisibleProperty, "UsageGridVisible");
             var usageTemplate = new ViewDetailedUsageDataTemplate();
             // The page is the binding source, so the buy command resolves against the page's
             // BindingContext instead of the template's own BindingContext, which is bound to Usage.
@@ -122,7 +122,7 @@ namespace IxteRia.Mobile.ViewsVersion1.Tabs.Products
             content.Children.Add(usageGrid);
 
             var balancesGrid = new Grid();
-            balancesGrid.SetBinding(IsVisibleProperty, "Grid2");
+            balancesGrid.SetBinding(IsVisibleProperty, "BalancesGridVisible");
             Grid.SetRow(balancesGrid, 1);
             balancesGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
             balancesGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
