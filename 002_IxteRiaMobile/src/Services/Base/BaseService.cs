@@ -10,10 +10,12 @@ namespace IxteRia.Mobile.Services.Base
     public abstract class BaseService
     {
         /// <summary>
-        /// The ONNET bases start on the secure gateway and are replaced from the checkOnnet reply's
-        /// secureHost; services read them when they are constructed.
+        /// The ONNET bases start on the secure gateway and are set again from the checkOnnet reply's
+        /// secureHost only when it names that gateway, as the reply comes over plain HTTP; services
+        /// read them when they are constructed.
         /// </summary>
-        public static string ONNET_BASE_HTTPS_URL { get; set; } = "https://secure-gateway.example";
+        public const string ONNET_SECURE_HOST = "secure-gateway.example";
+        public static string ONNET_BASE_HTTPS_URL { get; set; } = "https://" + ONNET_SECURE_HOST;
         public static string ONNET_PUBLIC_HTTPS { get; set; } = ONNET_BASE_HTTPS_URL + "/onnet/public/api/";
         public static string ONNET_PROTECTED_HTTPS { get; set; } = ONNET_BASE_HTTPS_URL + "/onnet/protected/api/";
 

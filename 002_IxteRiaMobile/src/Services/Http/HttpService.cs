@@ -494,9 +494,12 @@ namespace IxteRia.Mobile.Services.Http
             var postData = new Dictionary<string, object>();
 
             var result = await PostAsync<CheckONNETSessionResponse>(CHECK_ONNET_SESSION, false, postData, null, 0, viewName).ConfigureAwait(false);
-            ONNET_BASE_HTTPS_URL = "https://" + result.Response.Payload.SecureHost;
-            ONNET_PROTECTED_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/protected/api/";
-            ONNET_PUBLIC_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/public/api/";
+            if (result.Response.Payload.SecureHost == ONNET_SECURE_HOST)
+            {
+                ONNET_BASE_HTTPS_URL = "https://" + result.Response.Payload.SecureHost;
+                ONNET_PROTECTED_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/protected/api/";
+                ONNET_PUBLIC_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/public/api/";
+            }
 
             return new ONNETSession
             {

@@ -25,9 +25,12 @@ namespace IxteRia.Mobile.Services.MADServices
 
             var response = await HttpService.PostAsync<CheckONNETSessionResponse>(CHECK_ONNET_SESSION, false, param, viewName: viewName    ).ConfigureAwait(false);
         
-            ONNET_BASE_HTTPS_URL = "https://" + response.Response.Payload.SecureHost;
-            ONNET_PROTECTED_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/protected/api/";
-            ONNET_PUBLIC_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/public/api/";
+            if (response.Response.Payload.SecureHost == ONNET_SECURE_HOST)
+            {
+                ONNET_BASE_HTTPS_URL = "https://" + response.Response.Payload.SecureHost;
+                ONNET_PROTECTED_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/protected/api/";
+                ONNET_PUBLIC_HTTPS = ONNET_BASE_HTTPS_URL + "/onnet/public/api/";
+            }
             return response.Response;
         }
 
