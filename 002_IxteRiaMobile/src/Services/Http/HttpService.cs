@@ -34,7 +34,7 @@ namespace IxteRia.Mobile.Services.Http
         // Number of times to retry on ONNET
         private const int ONNET_RETRY_COUNT = 3;
         private readonly IJsonService _jsonService;
-        private readonly HttpClient _httpClient;
+        private readonly HttpClientHandler _handler;
         private readonly CookieContainer cookies;
         public static string JSESSIONID = "";
         public static int ONNET_RETRY_ATTEMPT = 0;
@@ -45,14 +45,18 @@ namespace IxteRia.Mobile.Services.Http
         public HttpService(IJsonService jsonService)
         {
             cookies = new CookieContainer();
-            var handler = new HttpClientHandler
+            _handler = new HttpClientHandler
             {
                 CookieContainer = cookies
             };
             _jsonService = jsonService;
-            _httpClient = new HttpClient(handler);
-            _httpClient.Timeout = TimeSpan.FromSeconds(TIMEOUT_SECONDS);
         }
+
+        /// <summary>
+        /// Each call gets a client of its own on the shared handler (cookies and connections), so the
+        /// headers one call sets never reach a call that runs at the same time.
+        /// </summary>
+        private HttpClient NewHttpClient() => new HttpClient(_handler, false) { Timeout = TimeSpan.FromSeconds(TIMEOUT_SECONDS) };
 
         protected void CheckThrowNotConnectedException()
         {
@@ -114,13 +118,14 @@ namespace IxteRia.Mobile.Services.Http
             {
                 { "user-agent", "OIC-Agent" }
             };
-            SetHeaderValues(_httpClient, headerValues);
+            var httpClient = NewHttpClient();
+            SetHeaderValues(httpClient, headerValues);
 
             var content = new StringContent("", Encoding.UTF8, "application/json");
 
             try
             {
-                var headers = (await _httpClient.PostAsync(url, content).ConfigureAwait(false)).Headers;
+                var headers = (await httpClient.PostAsync(url, content).ConfigureAwait(false)).Headers;
                 if (headers.Any(x => x.Key.ToLower() == "www-authenticate"))
                 {
                     var context = headers.FirstOrDefault(x => x.Key.ToLower() == "www-authenticate").Value?.FirstOrDefault();
@@ -159,13 +164,14 @@ namespace IxteRia.Mobile.Services.Http
 
         public async Task<T> GetTokenAsync<T>(string url, string parameters, Dictionary<string, string> headerValues)
         {
-            if (headerValues != null) SetHeaderValues(_httpClient, headerValues);
+            var httpClient = NewHttpClient();
+            if (headerValues != null) SetHeaderValues(httpClient, headerValues);
 
             var content = new StringContent(parameters, Encoding.UTF8, "application/json");
 
             try
             {
-                var response = await _httpClient.PostAsync(url, content).ConfigureAwait(false);
+                var response = await httpClient.PostAsync(url, content).ConfigureAwait(false);
                 int ResponseCode = response.StatusCode.GetHashCode();
                 var uri = new Uri(url);
                 AddResponseCookies(response.Headers, uri);
@@ -197,6 +203,7 @@ namespace IxteRia.Mobile.Services.Http
         {
             try
             {
+                var httpClient = NewHttpClient();
                 if (Connectivity.NetworkAccess != NetworkAccess.Internet)
                 {
                     throw new ConnectivityException();
@@ -226,7 +233,7 @@ namespace IxteRia.Mobile.Services.Http
 
                         foreach (var header in customHeaders)
                         {
-                            _httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                            httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
                         }
                     }
                     else
@@ -244,7 +251,7 @@ namespace IxteRia.Mobile.Services.Http
 
                 if (customHeaders != null)
                 {
-                    SetHeaderValues(_httpClient, customHeaders);
+                    SetHeaderValues(httpClient, customHeaders);
                 }
 
                 if (parameters != null && parameters.Count > 0)
@@ -254,7 +261,7 @@ namespace IxteRia.Mobile.Services.Http
 
                 return await ExecuteWithRetryAsync(async () =>
                  {
-                     var response = await _httpClient.GetAsync(url).ConfigureAwait(false);
+                     var response = await httpClient.GetAsync(url).ConfigureAwait(false);
 
                      if (response.IsSuccessStatusCode)
                      {
@@ -308,7 +315,7 @@ namespace IxteRia.Mobile.Services.Http
                     throw new ConnectivityException();
                 }                
 
-                _httpClient.DefaultRequestHeaders.Clear();
+                var httpClient = NewHttpClient();
 
                 //Check if request needs token and request access accordingly
                 if (protectedResource)
@@ -347,14 +354,14 @@ namespace IxteRia.Mobile.Services.Http
 
                 if (customHeaders != null)
                 {
-                    SetHeaderValues(_httpClient, customHeaders);
+                    SetHeaderValues(httpClient, customHeaders);
                 }
-                _httpClient.DefaultRequestHeaders.Add("ADRUM", "isAjax:true");
-                _httpClient.DefaultRequestHeaders.Add("ADRUM_1", "isMobile:true");
-                _httpClient.DefaultRequestHeaders.Add("TKG-API-Client", "PrepaidAPP");
+                httpClient.DefaultRequestHeaders.Add("ADRUM", "isAjax:true");
+                httpClient.DefaultRequestHeaders.Add("ADRUM_1", "isMobile:true");
+                httpClient.DefaultRequestHeaders.Add("TKG-API-Client", "PrepaidAPP");
                 if (!url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession") && !url.Equals(CHECK_ONNET_SESSION))
                 {
-                    _httpClient.DefaultRequestHeaders.Add("Cookie", "JSESSIONID=" + JSESSIONID );
+                    httpClient.DefaultRequestHeaders.Add("Cookie", "JSESSIONID=" + JSESSIONID );
                 }
                 List<KeyValuePair<string, string>> paramList = new List<KeyValuePair<string, string>>();
                 if (postData != null)
@@ -369,7 +376,7 @@ namespace IxteRia.Mobile.Services.Http
 
                 var content = new FormUrlEncodedContent(paramList.ToArray());
 
-                var response = await _httpClient.PostAsync(url, content).ConfigureAwait(false);
+                var response = await httpClient.PostAsync(url, content).ConfigureAwait(false);
                 if (url.Equals("https://secure-gateway.example/onnet/public/api/createOnnetSession"))
                 {
                     var uri = new Uri(url);
