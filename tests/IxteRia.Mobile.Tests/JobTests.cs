@@ -52,11 +52,30 @@ namespace IxteRia.Mobile.Tests
             Assert.Equal("Thandi - " + AppFixture.Unprotected, dashboard.Title);
             var airtime = dashboard.Adverts[0].DonutChart.Single(d => d.Title == "AIRTIME");
             Assert.Equal(_app.State.Airtime(AppFixture.Unprotected), airtime.LeftValue, 2);
+            var voice = _app.State.Find(AppFixture.Unprotected).Resources.Where(r => r.Service == "VOICE/VIDEO");
+            Assert.Equal(voice.Sum(r => r.Measure == "SECONDS" ? r.Remaining / 60 : r.Remaining), dashboard.Adverts[0].DonutChart.Single(d => d.Title == "MINUTES").LeftValue, 2);
 
             _app.State.Find(AppFixture.Unprotected).Balances[0].Amount -= 7;
             Screen.Run(dashboard.RefreshCommand);
 
             Assert.Equal(_app.State.Airtime(AppFixture.Unprotected), dashboard.Adverts[0].DonutChart.Single(d => d.Title == "AIRTIME").LeftValue, 2);
+        }
+
+        [Fact]
+        public void J4_BalancesLoadWhenTheSubscriberHasNoName()
+        {
+            var subscriber = _app.State.Find(AppFixture.Unprotected);
+            var name = subscriber.Name;
+            subscriber.Name = null;
+            try
+            {
+                var dashboard = Dashboard();
+                Assert.Contains(dashboard.Adverts[0].DonutChart, d => d.Title == "AIRTIME");
+            }
+            finally
+            {
+                subscriber.Name = name;
+            }
         }
 
         [Fact]

@@ -272,9 +272,9 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
 
 
                 // Uses the first word of the subscriber name as the greeting.
-                string firstName = subscriberInfo.Payload.Name.Split(' ')[0];
+                string firstName = subscriberInfo?.Payload?.Name?.Split(' ')[0];
 
-                if (subscriberInfo != null)
+                if (firstName != null)
                 {
                     Title = firstName + " - " + SettingsManager.GetMSISDN();
                     // The title is stored so the next start can show it before the network calls
@@ -366,7 +366,7 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
                     }
 
                     var voiceVideoSubscriberResources = subscriberAllResources.Where(s => s.Service.ToUpper() == "VOICE/VIDEO");
-                    if (voiceVideoSubscriberResources != null || voiceVideoSubscriberResources.Any())
+                    if (voiceVideoSubscriberResources != null && voiceVideoSubscriberResources.Any())
                     {
                         ViewDetailedUsageModel voiceModel = new ViewDetailedUsageModel();
                         double remainingVoiceMinutes = 0;
@@ -392,8 +392,8 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
                             usedVoiceMinutes += secondsSubscriberResources.Sum(a => a.SubscriberFreeResource.UsedAmount) / 60;
                         }
 
-                        // With no voice resources both totals are 0 and the ratio is 0/0, which is
-                        // NaN for doubles, not an exception.
+                        // With no minutes or seconds left or used both totals are 0 and the ratio is
+                        // 0/0, which is NaN for doubles, not an exception.
                         voiceModel.Progress = _dataSizeFormatter.GetFormattedMinutesAndSeconds((usedVoiceMinutes / (remainingVoiceMinutes + usedVoiceMinutes)) * 100, unitOfMeasurement, 0);
                         voiceModel.UsedValue = _dataSizeFormatter.GetFormattedMinutesAndSeconds(usedVoiceMinutes, unitOfMeasurement, 2);
                         voiceModel.LeftValue = _dataSizeFormatter.GetFormattedMinutesAndSeconds(remainingVoiceMinutes, unitOfMeasurement, 2);
@@ -401,9 +401,8 @@ namespace IxteRia.Mobile.ViewModels.Tabs.Dashboard
                         voiceModel.LeftText = "Min";
                         voiceModel.Title = "MINUTES";
                         voiceModel.Rand = "";
-                        // The voice model is filled in but is never added to donutCharts, so no
-                        // voice chart is shown.
                         voiceModel.UsageType = UsageType.Voice;
+                        donutCharts.Add(voiceModel);
                     }
 
                     var smsSubscriberResources = subscriberAllResources.Where(s => s.Service.ToUpper() == "SMS/MMS");
