@@ -145,6 +145,10 @@ namespace IxteRia.Mobile.ViewModels.CommandCentre.Manage
                     await NavigationService.NavigateToAsync<AirtimeTransferOTPViewModel>();
                     return;
                 }
+                        else
+                        {
+                            await NavigationService.NavigateToAsync<AirtimeTransferSuccessViewMode>();
+                        }
                     }
                     else
                     {
