@@ -220,6 +220,9 @@ namespace IxteRia.Mobile.Tests
             var problems = Open<ProblemTrackingAndHistoryViewModel>();
             Assert.Equal(subscriber.Cases.Select(c => c.Reference), problems.Problems.Select(p => p.Id));
             Assert.Equal(ProblemState.Solved, problems.Problems.Single(p => p.Status == "Resolved").ProblemState);
+            Screen.Run(problems.GoToProblemTrackingHistoryDetailsPageCommand, problems.Problems[0]);
+            Screen.Run(Screen.ViewModel<ProblemTrackingAndHistoryDetailsViewModel>().GotoProblemTrackingEnterDetailsPageCommand);
+            Assert.Same(problems.Problems[0], Screen.ViewModel<ProblemTrackingAndHistoryEnterDetailsViewModel>().Problem);
 
             var orders = Open<OrdersViewModel>();
             orders.SearchTerm = "ROUTER";

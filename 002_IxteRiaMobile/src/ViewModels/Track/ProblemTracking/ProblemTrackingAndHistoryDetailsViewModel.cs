@@ -25,8 +25,7 @@ namespace IxteRia.Mobile.ViewModels.Track.ProblemTracking
         }
 
         /// <summary>
-        /// Hands the current ticket to the entry page, which accepts only
-        /// ProblemTrackingHistoryModel, so it receives null there.
+        /// Hands the current ticket to the entry page.
         /// </summary>
         public ICommand GotoProblemTrackingEnterDetailsPageCommand => new AsyncCommand(() => NavigationService.NavigateToAsync<ProblemTrackingAndHistoryEnterDetailsViewModel>(Problem));
 

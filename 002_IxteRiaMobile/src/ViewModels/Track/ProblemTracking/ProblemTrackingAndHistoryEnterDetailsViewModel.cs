@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
 using IxteRia.Mobile.Models.Track;
+using IxteRia.Mobile.Models.Track.TroubleTicket;
 using IxteRia.Mobile.Models;
 using IxteRia.Mobile.Utils;
 using IxteRia.Mobile.ViewModels.Base;
@@ -11,8 +12,8 @@ namespace IxteRia.Mobile.ViewModels.Track.ProblemTracking
     {
         
 
-        private ProblemTrackingHistoryModel _problem;
-        public ProblemTrackingHistoryModel Problem
+        private TroubleTicketResponse _problem;
+        public TroubleTicketResponse Problem
         {
             get => _problem;
             set
@@ -25,9 +26,9 @@ namespace IxteRia.Mobile.ViewModels.Track.ProblemTracking
         public override Task InitializeAsync(object navigationData)
         {
             // The empty instance is replaced at once; data that is not a
-            // ProblemTrackingHistoryModel leaves Problem null.
-            Problem = new ProblemTrackingHistoryModel();
-            Problem = navigationData as ProblemTrackingHistoryModel;
+            // TroubleTicketResponse leaves Problem null.
+            Problem = new TroubleTicketResponse();
+            Problem = navigationData as TroubleTicketResponse;
            
             return base.InitializeAsync(navigationData);
         }
